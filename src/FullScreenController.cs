@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps at most one full screen active and mutes all sounds while one is showing.
+/// </summary>
+public class FullScreenController : MonoBehaviour
+{
+    public GameObject[] fullScreens;
+
+    public MainSceneManager mainManager;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    public void TurnOnScreen(int screen)
+    {
+        SoundController.soundController.MuteAllSounds("mute");
+
+        if (GameObject.Find("MainRoomTutorials") != null)
+        {
+            mainManager.StopTutorialCoroutines();
+            RoomTutorials._instance.TurnOffHandPointers();
+
+
+        }
+
+        // The target is activated before the others are turned off. fullScreens[screen] is not
+        // null-checked, unlike the other entries.
+        fullScreens[screen].SetActive(true);
+        mainManager.TurnOffMainBubbles();
+
+        for (int i = 0; i < fullScreens.Length; i++)
+        {
+            if (i != screen && fullScreens[i] != null)
+            {
+                fullScreens[i].SetActive(false);
+            }
+
+        }
+    }
+
+    public void TurnOffScreens()
+    {
+        SoundController.soundController.MuteAllSounds("unmute");
+        for (int i = 0; i < fullScreens.Length; i++)
+        {
+            if (fullScreens[i] != null)
+            {
+                fullScreens[i].SetActive(false);
+            }
+        }
+    }
+}
