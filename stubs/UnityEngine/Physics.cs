@@ -52,6 +52,8 @@ namespace UnityEngine
 			return new Vector3((w.x - c.x) / UnitsPerPixel + Screen.width / 2f, (w.y - c.y) / UnitsPerPixel + Screen.height / 2f, w.z - c.z);
 		}
 
+		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
+
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			Vector3 o = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane));
@@ -132,6 +134,19 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>What a collision message carries; the host or a test makes one for the object that was hit.</summary>
+	public class Collision
+	{
+		public GameObject gameObject { get; private set; }
+		public Collision(GameObject other) { gameObject = other; }
+	}
+
+	public class Collision2D
+	{
+		public GameObject gameObject { get; private set; }
+		public Collision2D(GameObject other) { gameObject = other; }
+	}
+
 	public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 	public enum ForceMode2D { Force, Impulse }
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
@@ -142,6 +157,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public bool isKinematic, useGravity = true;
 		public RigidbodyConstraints constraints;
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) { if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange) velocity += force; }
 	}

@@ -20,9 +20,10 @@ namespace UnityEngine.SocialPlatforms
 	}
 }
 
-namespace UnityEngine.SocialPlatforms.GameCenter { }
-namespace UnityEngine.iOS { }
-namespace UnityEngine.Networking { }
+// The game only imports these namespaces; one Unity type each makes them exist.
+namespace UnityEngine.SocialPlatforms.GameCenter { public class GameCenterPlatform { } }
+namespace UnityEngine.iOS { public static class Device { } }
+namespace UnityEngine.Networking { public class UnityWebRequest { } }
 
 namespace UnityEngine
 {
