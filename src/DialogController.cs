@@ -9,6 +9,41 @@ public class DialogController : MonoBehaviour {
  public GameObject[] dialogArray;
  public GameObject all3D;
 
+ // Indices into dialogArray.
+ public enum DialogMode
+ {
+  languages,
+  legalSupport,
+  reward,
+  settingsQuit,
+  quit,
+  NotEnoughD,
+  ExchangeD,
+  NotEnoughC,
+  tooTired,
+  shareScreenshot,
+  levelUp,
+  dailyReward,
+  afterTheFirstDailyReward,
+  SpecialOffer,
+  AboutDeveloper,
+  Missions,
+  Rate1,
+  Rate2,
+  Rate3,
+  Share,
+  Follow,
+  Volume,
+  WatchVideo,
+  NoInternetConnection,
+  UnlockNow,
+  BestLookReward,
+  PredictionDialogNo1,
+  PredictionDialogNo2,
+  SuccessGameSave,
+  ErrorGameSave
+ }
+
 
  #region Dialogs
 

@@ -7,6 +7,14 @@ public class FullScreenController : MonoBehaviour
 {
     public GameObject[] fullScreens;
 
+    // Indices into fullScreens.
+    public enum screenMode
+    {
+        foodRoom = 0,
+        miniGame = 1,
+        shopScreen = 2
+    }
+
     public MainSceneManager mainManager;
     // Use this for initialization
     void Start()

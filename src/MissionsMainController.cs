@@ -169,7 +169,7 @@ public class MissionsMainController : MonoBehaviour {
     /// Progress counts only while the mission is active, meaning among the five chosen by
     /// MissionController. Events for inactive or already completed missions are dropped.
     /// </summary>
-    public void MissionCompleted(missionName whatMission2, int amount, int whatPart) {
+    public void MissionCompleted(missionName whatMission2, int amount, int whatPart = 0) {
         // three cases, 
         //a) mission only happens once in a game and needs to finish as we play game ( never starts more than once by code) 
         //b) mission starts and ends during one game (ie: earn 10 coins in game xxx)

@@ -62,7 +62,7 @@ public class SetFieldsDailyBonus : MonoBehaviour {
 			fieldStateC [i].SetActive (false);
 		}
 
-		if (state == DailyRewardController.DailyBonusFieldState.NormalState) {
+		if (state == DailyRewardController.DailyBonusFieldState.ActiveState) {
 
 			if (Constants.dobijaNovciceDnevneNagrade) {
 

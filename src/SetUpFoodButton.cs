@@ -21,7 +21,7 @@ public class SetUpFoodButton : MonoBehaviour
 
         if (type == FoodShop.BuyingFoodType.Diamond)
             foodButtons[0].SetActive(true);
-        else if (type == FoodShop.BuyingFoodType.Money)
+        else if (type == FoodShop.BuyingFoodType.Coin)
             foodButtons[0].SetActive(true);
         else if (type == FoodShop.BuyingFoodType.Video)
             foodButtons[1].SetActive(true);
