@@ -107,7 +107,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (IsCoreField(f)) continue;
+					if (IsCoreField(f) || f.IsNotSerialized) continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
 				}
 			Behaviour b = from as Behaviour;
