@@ -149,9 +149,9 @@ public class Constants
     public static int mogucManikirNivo = 1;
     public static int moguceSminkanjeNivo = 1;
     // Indexed by ShopCoinsEkran.ItemType: special, video, handfull, pile, bag, chest, safe.
-    public static int[] dobitakCoinShop = new int[] { 0, 0, 5000, 11000, 25000, 55000, 195000 };
-    public static string[] dobitakCoinShopFormated = new string[] { "", "", "5000", "11000", "25000", "55000", "195000" };
-    public static string[] dobitakDiamondsShopFormated = new string[] { "", "", "200", "550", "1250", "2000", "6500" };
+    public static int[] dobitakCoinShop = new int[] { 0, 100, 5000, 11000, 25000, 55000, 195000 };
+    public static string[] dobitakCoinShopFormated = new string[] { "", "100", "5000", "11000", "25000", "55000", "195000" };
+    public static string[] dobitakDiamondsShopFormated = new string[] { "1100", "5", "200", "550", "1250", "2000", "6500" };
     public static string dobitakDiamondsShopSpecialOfferOldValue = "550";
     public static string gameVersionNumber = "1.0";
     public static int trenutnaVerzijaIgre = 1;
