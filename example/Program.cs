@@ -1,0 +1,34 @@
+// The start: does Unity's part. It registers the scene builders, starts scene 0, runs the player loop
+// for a bounded time and prints what a player would see change, then quits (which saves PlayerPrefs).
+using System;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+public static class Start
+{
+	public static int Main(string[] args)
+	{
+		float seconds = args.Length > 0 ? float.Parse(args[0], System.Globalization.CultureInfo.InvariantCulture) : 30f;
+		System.IO.TextWriter log = Console.Out;
+		Debug.writer = System.IO.TextWriter.Null;
+		Phone.PhoneStandIn.Install();
+		Scenes.RegisterAll();
+		int scene = -1;
+		Player.Start(0);
+		for (float t = 0f; t < seconds; t += Player.FrameTime)
+		{
+			if (t > 0f) Player.Frame();
+			int now = UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
+			if (now != scene)
+			{
+				scene = now;
+				log.WriteLine(string.Format("{0,6:F1}s  scene {1} {2}", Time.time, now, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name));
+			}
+		}
+		log.WriteLine(Scenes.Describe());
+		Player.Quit();
+		log.WriteLine(Player.Exceptions.Count + " exceptions in the game's code");
+		foreach (Exception e in Player.Exceptions) log.WriteLine("  " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0]);
+		return 0;
+	}
+}

@@ -1,0 +1,127 @@
+// Scenes 2 (the intro: the pet asleep in its bag) and 12 (the tutorial: pet, feed, toilet, bedroom, lights).
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	static partial void RegisterIntroAndTutorial()
+	{
+		UnityEngine.StandIn.Player.RegisterScene(2, "2.Intro", Intro);
+		UnityEngine.StandIn.Player.RegisterScene(12, "12.Tutorial", Tutorial);
+	}
+
+	static void Intro()
+	{
+		MakeCamera("Main Camera", new Vector3(0f, 0f, -10f), "MainCamera");
+		Button("IntroCollider", null, 0f, 0f, 2f);
+		GameObject prefabs = Obj("IntroPrefabs", (Transform)null, false);
+
+		IntroAnimationController intro = Add<IntroAnimationController>("IntroAnimationController");
+		intro.animation = PetAnimations(false, true);
+		intro.soundController = PetSounds();
+		PetMusic();
+		intro.effects = Objs("Effect", prefabs, 7);
+		intro.effectLocations = new Transform[7];
+		for (int i = 0; i < 7; i++)
+		{
+			intro.effects[i].AddComponent<ParticleSystem>();
+			intro.effectLocations[i] = Obj("EffectLocation" + i).transform;
+		}
+		intro.aura = Add<ParticleSystem>("Aura", prefabs).gameObject;
+		intro.tapToContinue = Obj("TapToContinue");
+		intro.handPointerTut = Obj("HandPointerTut", (Transform)null, false);
+		intro.transitionObject = Transition();
+
+		LoaderIntro loader = Add<LoaderIntro>("LoaderIntro", (Transform)null, false);
+		loader.splash = Add<SpriteRenderer>("Splash", loader.gameObject);
+		loader.logo = Add<SpriteRenderer>("Logo", loader.gameObject);
+		intro.loaderIntro = loader.gameObject;
+	}
+
+	static void Tutorial()
+	{
+		Camera main = MakeCamera("Main Camera", new Vector3(0f, 0f, -10f), "MainCamera");
+		main.gameObject.AddComponent<Animator>();
+		Camera hud = MakeCamera("HUDCamera", new Vector3(100f, 0f, -10f));
+		PetSounds();
+		PetMusic();
+
+		ScreenFlowControllerTutorial flow = Add<ScreenFlowControllerTutorial>("ScreenFlowControllerTutorial");
+		flow.animManager = PetAnimations(true, false);
+		flow.commonForRooms = new[] { Obj("MainRoom"), Obj("KitchenRoom"), Obj("ToiletRoom"), Obj("Bedroom") };
+		GameObject pointers = Obj("HandPointers");
+		flow.allHandPointers = Objs("HandPointer", pointers, 8, false);
+		flow.speechBubble = Obj("SpeechBubble", (Transform)null, false);
+		flow.speechBubbleTutorial = flow.speechBubble.AddComponent<SpeechBubbleTutorial>();
+		flow.speechBubbleTutorial.bubbleHolder = Obj("BubbleHolder", flow.speechBubble);
+		flow.speechBubbleTutorial.speechBubbleText = new GameObject[6];
+		for (int i = 0; i < 6; i++) flow.speechBubbleTutorial.speechBubbleText[i] = Label("Text" + i, flow.speechBubbleTutorial.bubbleHolder, false).gameObject;
+		flow.transitionObject = Transition();
+
+		LoaderMiniIgre loader = Add<LoaderMiniIgre>("Loader", (Transform)null, false);
+		loader.splash = Add<SpriteRenderer>("Splash", loader.gameObject);
+		loader.logo = Add<SpriteRenderer>("Logo", loader.gameObject);
+		flow.loader = loader.gameObject;
+
+		EnergyControllerTutorial energy = Add<EnergyControllerTutorial>("EnergyControllerTutorial");
+		RoomButton[] rooms = Many<RoomButton>("RoomButton", energy.gameObject, 4);
+		foreach (RoomButton room in rooms) room.progressBar = Add<Image>("ProgressBar", room.gameObject);
+		energy.livingRoomButton = rooms[0];
+		energy.kitchenButton = rooms[1];
+		energy.sleepingRoomButton = rooms[2];
+		energy.toiletRoomButton = rooms[3];
+
+		GameObject dialog = Obj("SkipSleepDialog", (Transform)null, false);
+		dialog.transform.position = new Vector3(100f, 0f, 0f);
+		dialog.AddComponent<Animator>();
+		MainControllerTutorial mainController = Add<MainControllerTutorial>("MainControllerTutorial");
+		mainController.skipSleepDialog = dialog;
+		mainController.screenFlowControllerTutorial = flow;
+		SkipSleepDialogTutorial skip = dialog.AddComponent<SkipSleepDialogTutorial>();
+		skip.hudCamera = hud;
+		skip.mainCamera = main;
+		skip.screenFlowControllerTutorial = flow;
+		skip.mainControllerTutorial = mainController;
+		skip.text = Label("TimerText", dialog);
+		skip.handTutorial = Obj("HandTutorial", dialog, false);
+		Button("SkipSleepButton", dialog, 0f, -3f, 2f);
+	}
+
+	/// <summary>The pet's animation list (every id the game plays) on an Animator.</summary>
+	static AnimationsController PetAnimations(bool tutorial, bool intro)
+	{
+		AnimationsController animations = Add<AnimationsController>("AnimationsController");
+		animations.tutorial = tutorial;
+		animations.intro = intro;
+		animations.avatarAnimator = Add<Animator>("Avatar", animations.gameObject);
+		animations.animation_array = new AnimationsController.ElementList();
+		for (int i = 0; i < 80; i++) animations.animation_array.Add(new AnimationsController.Animation { name_animation = "Animation" + i, number_animation = i });
+		return animations;
+	}
+
+	/// <summary>The scene's sound list: one AudioSource child per sound id.</summary>
+	static SoundController PetSounds()
+	{
+		SoundController sounds = Add<SoundController>("SoundController");
+		AudioSource[] clips = Many<AudioSource>("Sound", sounds.gameObject, 112);
+		sounds.allSounds = new SoundController.Sounds[clips.Length];
+		for (int i = 0; i < clips.Length; i++) sounds.allSounds[i] = new SoundController.Sounds { animationName = clips[i].name, clip = clips[i] };
+		return sounds;
+	}
+
+	static void PetMusic()
+	{
+		MusicController music = Add<MusicController>("MusicController");
+		music.allMusicTracks = new MusicController.AllMusicTracks();
+		music.allMusicTracks.Add(new MusicController.MusicTracks { trackName = "Default", musicTrack = Add<AudioSource>("Default", music.gameObject), volume = 100f, themes = MusicController.Themes.Default_Theme_1 });
+	}
+
+	/// <summary>The transition over the screen, with its splash.</summary>
+	static GameObject Transition()
+	{
+		TransitionController transition = Add<TransitionController>("Transition", (Transform)null, false);
+		transition.transitionAnim = transition.gameObject.AddComponent<Animator>();
+		transition.splash = Add<SpriteRenderer>("TransitionSplash", transition.gameObject).gameObject;
+		return transition.gameObject;
+	}
+}

@@ -1,0 +1,87 @@
+// What every test shares: a fresh game (stand-in, PlayerPrefs, the game's static state), the start's
+// scene builders, the phone stand-in, and the player's gestures (a tap through a camera, Back).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		Player.Reset();
+		ResetStatics();
+		Debug.writer = TextWriter.Null;
+		Phone.PhoneStandIn.Install();
+		Scenes.RegisterAll();
+	}
+
+	static Dictionary<FieldInfo, object> initial;
+
+	// A new run of the game: every static of the game's own classes back to its initial value
+	// (taken on the first run, before any test changed it).
+	static void ResetStatics()
+	{
+		bool first = initial == null;
+		if (first) initial = new Dictionary<FieldInfo, object>();
+		foreach (Type t in typeof(Constants).Assembly.GetTypes())
+		{
+			if (t.Name.Contains("<") || t.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly) continue;
+				if (first) initial[f] = Copy(f.GetValue(null));
+				else f.SetValue(null, Copy(initial[f]));
+			}
+		}
+	}
+
+	static object Copy(object value)
+	{
+		Array a = value as Array;
+		return a != null ? a.Clone() : value;
+	}
+
+	/// <summary>Loads a scene as the game does, and runs its first frame.</summary>
+	protected static void Load(int buildIndex)
+	{
+		Player.Start(buildIndex);
+		Player.Frame();
+	}
+
+	/// <summary>Presses and releases the pointer on an object, as seen through a camera.</summary>
+	protected static void Tap(Camera camera, GameObject target)
+	{
+		Vector3 screen = camera.WorldToScreenPoint(target.transform.position);
+		Input.PressMouse(screen);
+		Player.Frame();
+		Input.ReleaseMouse(screen);
+		Player.Frame();
+	}
+
+	protected static void Tap(Camera camera, string objectName)
+	{
+		GameObject target = GameObject.Find(objectName);
+		Assert.True(target != null, objectName + " is not in the scene");
+		Tap(camera, target);
+	}
+
+	/// <summary>The phone's Back key.</summary>
+	protected static void Back()
+	{
+		Input.PressKey(KeyCode.Escape);
+		Player.Frame();
+		Input.ReleaseKey(KeyCode.Escape);
+		Player.Frame();
+	}
+
+	protected static void NoExceptions()
+	{
+		Assert.True(Player.Exceptions.Count == 0, string.Join("\n", Player.Exceptions));
+	}
+}
