@@ -43,7 +43,7 @@ public static partial class Scenes
 		Camera main = MakeCamera("Main Camera", new Vector3(0f, 0f, -10f), "MainCamera");
 		main.gameObject.AddComponent<Animator>();
 		Camera hud = MakeCamera("HUDCamera", new Vector3(100f, 0f, -10f));
-		PetSounds();
+		SoundController sounds = PetSounds();
 		PetMusic();
 
 		ScreenFlowControllerTutorial flow = Add<ScreenFlowControllerTutorial>("ScreenFlowControllerTutorial");
@@ -77,6 +77,7 @@ public static partial class Scenes
 		MainControllerTutorial mainController = Add<MainControllerTutorial>("MainControllerTutorial");
 		mainController.skipSleepDialog = dialog;
 		mainController.screenFlowControllerTutorial = flow;
+		mainController.soundControler = sounds;
 		SkipSleepDialogTutorial skip = dialog.AddComponent<SkipSleepDialogTutorial>();
 		skip.hudCamera = hud;
 		skip.mainCamera = main;

@@ -10,6 +10,13 @@ public class MainControllerTutorial : MonoBehaviour
 {
     public GameObject skipSleepDialog;
     public ScreenFlowControllerTutorial screenFlowControllerTutorial;
+    public SoundController soundControler;
+
+    void Awake()
+    {
+        // The tutorial's sounds, as MainSceneManager sets up the main scene's.
+        soundControler.InitializeSoundClass();
+    }
 
     public void TurnOffSkipSleepDialog()
     {

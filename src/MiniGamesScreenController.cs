@@ -72,7 +72,7 @@ public class MiniGamesScreenController : MonoBehaviour
 
     void ClickOn2DObject(string objName)
     {
-        if (objName == "BackButtonMiniGames")
+        if (objName == "CloseMiniGames")
         {
             SoundController.soundController.PlayInterfaceSound(0);
             screenFlowController.TurnOnPreviousRoom();

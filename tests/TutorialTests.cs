@@ -11,7 +11,6 @@ public class TutorialTests : GameTest
 	// The tutorial as the game reaches it: after the intro (whose sound list the pet's calls use).
 	static ScreenFlowControllerTutorial LoadTutorial()
 	{
-		Constants.tutorial = true; // its initial value, which GameTest's reset leaves false
 		Load(2);
 		SceneManager.LoadScene(12);
 		Player.Run(1f);
