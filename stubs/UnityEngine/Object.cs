@@ -82,6 +82,10 @@ namespace UnityEngine
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;
 			copy.transform.localScale = source.transform.localScale;
+			var rt = (RectTransform)source.transform;
+			var crt = (RectTransform)copy.transform;
+			crt.anchoredPosition = rt.anchoredPosition; crt.sizeDelta = rt.sizeDelta; crt.anchorMin = rt.anchorMin;
+			crt.anchorMax = rt.anchorMax; crt.pivot = rt.pivot; crt.offsetMin = rt.offsetMin; crt.offsetMax = rt.offsetMax;
 			foreach (Component c in source.components)
 			{
 				if (c is Transform) continue;
