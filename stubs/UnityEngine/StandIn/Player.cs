@@ -52,11 +52,11 @@ namespace UnityEngine.StandIn
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
 			foreach (MonoBehaviour b in Live()) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.Message("Start"); }
-			foreach (MonoBehaviour b in Live()) if (b.isActiveAndEnabled) b.Message("FixedUpdate");
-			foreach (MonoBehaviour b in Live()) if (b.isActiveAndEnabled) b.Message("Update");
+			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("FixedUpdate");
+			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("Update");
 			RunInvokes();
 			RunCoroutines(false);
-			foreach (MonoBehaviour b in Live()) if (b.isActiveAndEnabled) b.Message("LateUpdate");
+			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("LateUpdate");
 			RunCoroutines(true);
 			foreach (Action a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
 			DestroyDue();
@@ -66,21 +66,22 @@ namespace UnityEngine.StandIn
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
-		/// <summary>Runs the loop for so many seconds of game time.</summary>
+		/// <summary>Runs the loop for so many seconds of real time (game time follows Time.timeScale).</summary>
 		public static void Run(float seconds)
 		{
-			float end = Time.time + seconds;
-			while (Time.time < end - 1e-4f) Frame();
+			Frames(Mathf.RoundToInt(seconds / FrameTime));
 		}
 
 		public static void Pause(bool paused)
 		{
 			foreach (MonoBehaviour b in Live()) b.Receive("OnApplicationPause", paused);
+			if (paused) PlayerPrefs.Save();
 		}
 
 		public static void Quit()
 		{
 			foreach (MonoBehaviour b in Live()) b.Message("OnApplicationQuit");
+			PlayerPrefs.Save();
 		}
 
 		/// <summary>Destroys every object and clears all state, PlayerPrefs included, for the next test.</summary>
