@@ -18,10 +18,9 @@ public static partial class Scenes
 		loader.logo = Add<SpriteRenderer>("Logo");
 	}
 
-	/// <summary>The objects the game finds by name in every scene; each keeps itself with DontDestroyOnLoad.</summary>
+	/// <summary>The objects the game finds by name in every scene (SceneMain.cs); each keeps itself with DontDestroyOnLoad.</summary>
 	static void Persistent()
 	{
-		Obj("Komunikacija").AddComponent<Komunikacija>();
-		Obj("PhoneAnswers").AddComponent<Phone.PhoneAnswers>();
+		PersistentObjects();
 	}
 }

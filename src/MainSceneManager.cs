@@ -2767,7 +2767,6 @@ public class MainSceneManager : MonoBehaviour
                 showerWater.SetActive(false);
                 StartCoroutine("DelayDogsReturn", "shower");
                 CancelShowerOnTransition();
-                startedWashingFoam = true;
             }
             else if (isPeeing)
             {

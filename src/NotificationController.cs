@@ -659,20 +659,18 @@ public class NotificationController : MonoBehaviour
 		if (element == 25)
 		{
 			uzmiIzListe1 = 24;
-			// List<int>.Remove removes by value, not by index. Remove(0) and Remove(randomN) only
-			// take out an entry whose value equals that number.
-			shownNotifications.Remove(0);
+			shownNotifications.RemoveAt(0);
 		}
 		else
 		{
 			uzmiIzListe1 = element;
-			shownNotifications.Remove(random1);
+			shownNotifications.RemoveAt(random1);
 		}
 
 		int random2 = UnityEngine.Random.Range(0, shownNotifications.Count);
 		int element2 = shownNotifications[random2];
 		uzmiIzListe2 = element2;
-		shownNotifications.Remove(random2);
+		shownNotifications.RemoveAt(random2);
 
 		int random3 = UnityEngine.Random.Range(0, shownNotifications.Count);
 		int element3 = shownNotifications[random3];

@@ -17,11 +17,11 @@ public class TutorialTests : GameTest
 		return Object.FindObjectOfType<ScreenFlowControllerTutorial>();
 	}
 
-	// Runs until the in-between scene is up, without going on into the next scene.
-	static void RunToInBetweenScene()
+	// Runs until the in-between scene has brought up the main scene.
+	static void RunToMainScene()
 	{
-		for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex != 1; i++) Player.Frame();
-		Assert.Equal("1.MedjuScena", SceneManager.GetActiveScene().name);
+		for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex != 3; i++) Player.Frame();
+		Assert.Equal("3.MainScene", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -110,8 +110,7 @@ public class TutorialTests : GameTest
 		Assert.True(flow.loader.activeSelf);
 		Assert.False(Constants.uKuciciJe || Constants.umoranJe || Constants.gladanJe || Constants.piskiMuSe);
 		NoExceptions();
-		RunToInBetweenScene();
-		Assert.Equal(3, MedjuScenaLoader.sceneForLoadMedjuscena);
+		RunToMainScene();
 	}
 
 	[Fact]
@@ -124,8 +123,7 @@ public class TutorialTests : GameTest
 		Player.Run(1.1f);
 		Assert.True(flow.loader.activeSelf);
 		NoExceptions();
-		RunToInBetweenScene();
-		Assert.Equal(3, MedjuScenaLoader.sceneForLoadMedjuscena);
+		RunToMainScene();
 	}
 
 	[Fact]
