@@ -22,11 +22,7 @@ public class AboutDeveloperDialog : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// "Enable" is not a Unity message name, so Unity does not call this method on activation. It
-    /// runs only if some other code calls it.
-    /// </summary>
-    void Enable()
+    void OnEnable()
     {
         if (GameObject.Find("Komunikacija") != null)
         {

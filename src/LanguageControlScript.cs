@@ -152,8 +152,7 @@ public class LanguageControlScript : MonoBehaviour {
     {
         string jezik = language;
 
-        // Reads from the mini-game folder path, not the notification path.
-        asset4 = (TextAsset)Resources.Load(pathToLocalizationMiniGames + jezik);
+        asset4 = (TextAsset)Resources.Load(pathToLocalizationNotif + jezik);
 
         XmlDocument xm = new XmlDocument();
 

@@ -1,0 +1,216 @@
+// B13-B18, E2-E3, F1-F7, G1: the main scene's dialogs (quit, missions, settings, language, info, rate,
+// cloud save) and the mini-games list.
+using System.Linq;
+using System.Xml;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Xunit;
+
+public class DialogTests : GameTest
+{
+	static void MainScene()
+	{
+		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
+		Load(3);
+		Player.Run(1f);
+	}
+
+	static bool Active(DialogController.DialogMode mode)
+	{
+		return Main.dialogs[(int)mode].activeSelf;
+	}
+
+	static bool Called(string method, string arg)
+	{
+		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
+	}
+
+	[Fact]
+	public void B13_QuitDialogNoClosesAndYesQuits()
+	{
+		MainScene();
+		Main.flow.QuitDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "NoButton");
+		Assert.False(Active(DialogController.DialogMode.quit));
+		Main.flow.QuitDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "YesButton");
+		Assert.True(PlayerPrefs.HasKey("StaroVremeIzlaz"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void E2_E3_MissionsShowTheirCardsAndACompletedOneIsCollected()
+	{
+		// Mission 0 (the tutorial) is done when the main scene starts.
+		MainScene();
+		Main.flow.TurnOnMissionsDialog();
+		Player.Frames(2);
+		Transform slider = Main.missionController.sliderHolder;
+		Assert.Equal(5, slider.childCount);
+		Assert.Equal("MisijaDugme0", slider.GetChild(0).name);
+		PodesiDugmeZaMisije card = slider.GetChild(0).GetComponent<PodesiDugmeZaMisije>();
+		Assert.False(string.IsNullOrEmpty(card.imeMisije2TXT.text));
+		Assert.EndsWith("/ " + MissionsMainController.missionControl.missionList[0].missionNumberToComplete, card.loaderOdnos2TXT.text);
+
+		int coins = PlayerPrefs.GetInt("brojKoina");
+		Tap(Main.hudCamera, "CollectDugme0");
+		Player.Run(1f);
+		Assert.True(PlayerPrefs.HasKey("pokupioNagradu0"));
+		Assert.Equal(coins + MissionsMainController.missionControl.missionList[0].rewardAmount, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Null(GameObject.Find("MisijaDugme0"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F1_SettingsToggleSoundAndNotificationsAndRenameThePet()
+	{
+		MainScene();
+		Main.flow.TurnOnSettings();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "SoundButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Tap(Main.hudCamera, "NotificationsButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("NotificationOn"));
+		GameObject.Find("2.SettingsDialog").GetComponent<SettingsScreenController>().input.text = "Rex";
+		Tap(Main.hudCamera, "xButton");
+		Assert.Equal("Rex", PlayerPrefs.GetString("imeAvatara"));
+		Assert.False(Active(DialogController.DialogMode.settingsQuit));
+		NoExceptions();
+	}
+
+	static string FirstText(string folder, string language)
+	{
+		XmlDocument xml = new XmlDocument();
+		xml.LoadXml(Resources.Load<TextAsset>("Lokalizacija/" + folder + "/" + language).text);
+		return xml.FirstChild.ChildNodes[0].InnerText;
+	}
+
+	[Fact]
+	public void F2_ChoosingSerbianReloadsEveryTextAndTheSameLanguageDoesNothing()
+	{
+		MainScene();
+		Main.flow.ChangeLanguageDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "LanguageButton00");
+		Assert.True(Active(DialogController.DialogMode.languages));
+		Tap(Main.hudCamera, "LanguageButton16");
+		Assert.Equal("Srpski", PlayerPrefs.GetString("jezik"));
+		Assert.True(Active(DialogController.DialogMode.settingsQuit));
+		Assert.Equal(FirstText("Interfejs", "Srpski"), Main.dialogs[(int)DialogController.DialogMode.settingsQuit].transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal(FirstText("Notifikacije", "Srpski"), Main.language.allNotificationText[0].textData);
+		Assert.Equal(FirstText("MiniIgrice", "Srpski"), Main.language.allMiniGamesText[0].textData);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F2_ArabicTextsGoThroughTheFixer()
+	{
+		MainScene();
+		Main.flow.ChangeLanguageDialog();
+		Player.Frames(2);
+		Assert.Equal(ArabicSupport.ArabicFixer.Fix("العربية"), Main.dialogs[0].GetComponent<LanguageDialog>().arabicText.text);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F3_LegalAndAboutDeveloperLinks()
+	{
+		PlayerPrefs.SetInt("rejtovao", 1);
+		MainScene();
+		Main.flow.LegalSuportDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "PrivacyPolicyButton");
+		Assert.True(Called("RazneFunkcije", "PrivacyPolicy"));
+		Tap(Main.hudCamera, "AboutDeveloper");
+		Assert.True(Active(DialogController.DialogMode.AboutDeveloper));
+		// Opening the dialog sets its buttons: a rated game shows no rate button.
+		Assert.False(Main.dialogs[(int)DialogController.DialogMode.AboutDeveloper].transform.Find("RateUs").gameObject.activeSelf);
+		Tap(Main.hudCamera, "Mail");
+		Assert.True(Called("RazneFunkcije", "ContactUs"));
+		Tap(Main.hudCamera, "Website");
+		Assert.Contains("https://www.gamestudio.example/", Application.openedUrls);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F4_RateDialogsRateAndSendFeedbackToTheDatabase()
+	{
+		MainScene();
+		Main.flow.TurnOnRate2Dialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "5starsButton");
+		Assert.Equal("rate", PlayerPrefs.GetString("GameRated"));
+		Assert.True(Called("RazneFunkcije", "RateUS"));
+
+		Main.flow.TurnOnRate3Dialog();
+		Player.Frames(2);
+		Main.dialogs[(int)DialogController.DialogMode.Rate3].GetComponent<Rate3Dialog>().input.text = "Nice pet";
+		Tap(Main.hudCamera, "SendButton");
+		var sent = (System.Collections.Generic.Dictionary<string, object>)Firebase.Database.FirebaseDatabase.DefaultInstance.RootReference.Child("rate_feedback").Value;
+		Assert.Contains(sent.Values, v => ((System.Collections.Generic.Dictionary<string, object>)v)["userRateText"].Equals("Nice pet"));
+		Assert.False(Active(DialogController.DialogMode.Rate3));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F5_SettingsShowNotSignedInAndTheSavePayloadRestoresTheState()
+	{
+		PlayerPrefs.SetInt("brojKoina", 321);
+		PlayerPrefs.SetString("imeAvatara", "Rex");
+		MainScene();
+		Main.flow.TurnOnSettings();
+		Player.Frames(2);
+		Assert.False(Constants.prijavljenNaGoogle);
+		byte[] payload = SaveLoadControll.control.GetPlayerData();
+		PlayerPrefs.SetInt("brojKoina", 5);
+		PlayerPrefs.DeleteKey("imeAvatara");
+		SaveLoadControll.control.SetPlayerData(payload);
+		Assert.Equal(321, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("Rex", PlayerPrefs.GetString("imeAvatara"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F7_InfoDialogsCloseOnOk()
+	{
+		MainScene();
+		Main.flow.TurnOnVolumeDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "OkButtonVolume");
+		Assert.False(Active(DialogController.DialogMode.Volume));
+		Main.flow.NoInternetConnectionDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "OkButton");
+		Assert.False(Active(DialogController.DialogMode.NoInternetConnection));
+		Assert.False(Constants.dialogActive);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G1_AMiniGameLoadsThroughTheInBetweenScene()
+	{
+		MainScene();
+		Main.flow.TurnOnMiniGames();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "TicTacToe");
+		Assert.Equal(11, MedjuScenaLoader.sceneForLoadMedjuscena);
+		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+	}
+
+	[Fact]
+	public void G1_TooTiredOpensTheDialogInstead()
+	{
+		MainScene();
+		Constants.umoranJe = true;
+		Main.flow.TurnOnMiniGames();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "TicTacToe");
+		Assert.True(Active(DialogController.DialogMode.tooTired));
+		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+		NoExceptions();
+	}
+}

@@ -1,0 +1,207 @@
+// C. Coins, diamonds, shops and rewards in the main scene: the fridge, the coin/diamond shop, the wheel,
+// the daily reward, the welcome-back gifts and the reward dialog.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+public class ShopTests : GameTest
+{
+	static void MainScene(int coins = 0, int diamonds = 0)
+	{
+		PlayerPrefs.SetInt("brojKoina", coins);
+		PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
+		Load(3);
+		Player.Run(1f);
+	}
+
+	static bool Called(string method, string arg)
+	{
+		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
+	}
+
+	static GameObject Dialog(DialogController.DialogMode mode)
+	{
+		return Main.dialogs[(int)mode];
+	}
+
+	static void OpenFridge()
+	{
+		Main.flow.TurnOnRefrigerator();
+		Player.Run(1.6f);
+	}
+
+	[Fact]
+	public void C2_FridgeFoodCostsAmountTimesPriceAndIsStored()
+	{
+		MainScene(coins: 100);
+		OpenFridge();
+		Tap(Main.foodShop.mainCamera, "Plus Button 0");
+		Tap(Main.foodShop.mainCamera, "Plus Button 0");
+		Tap(Main.foodShop.mainCamera, "Hrana0");
+		Assert.Equal(70, PlayerPrefs.GetInt("brojKoina"));
+		Tap(Main.hudCamera, "QuitFoodShop");
+		Player.Run(1.5f);
+		Assert.Equal(3, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[0]);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C2_NotEnoughCoinsOpensTheDialogThatLeadsToTheCoinShop()
+	{
+		MainScene(coins: 5);
+		OpenFridge();
+		Tap(Main.foodShop.mainCamera, "Hrana0");
+		Assert.Equal(5, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Dialog(DialogController.DialogMode.NotEnoughC).activeSelf);
+		Tap(Main.hudCamera, "GoButtonCoins");
+		Assert.True(Main.shop.gameObject.activeInHierarchy);
+		Assert.True(Constants.coinsShop);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C3_DiamondFoodCostsDiamonds()
+	{
+		MainScene(diamonds: 10);
+		OpenFridge();
+		Tap(Main.foodShop.mainCamera, "Hrana4");
+		Assert.Equal(8, PlayerPrefs.GetInt("brojDijamanata"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C4_VideoFoodGivesOneItemAfterTheVideoAndNeedsTheNetwork()
+	{
+		PlayerPrefs.SetString("WatchVideoDialogFoodShop", "foodshop");
+		MainScene();
+		OpenFridge();
+		Tap(Main.foodShop.mainCamera, "Hrana5");
+		Player.Frames(3);
+		Main.foodShop.gameObject.SetActive(false);
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[5]);
+
+		Player.internetReachability = NetworkReachability.NotReachable;
+		Constants.ImaNet = false;
+		Main.flow.TurnOnRefrigerator();
+		Player.Run(1.6f);
+		Tap(Main.foodShop.mainCamera, "Hrana5");
+		Assert.True(Dialog(DialogController.DialogMode.NoInternetConnection).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C5_CoinPackCostsDiamondsAndGivesItsCoins()
+	{
+		MainScene(diamonds: 60);
+		Main.flow.TurnOnCoinsShop();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(Constants.dobitakCoinShop[2], PlayerPrefs.GetInt("brojKoina"));
+
+		Tap(Main.hudCamera, "ButtonBuyPileOffer");
+		Assert.True(Dialog(DialogController.DialogMode.NotEnoughD).activeSelf);
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C6_DiamondPackAnsweredUnpaidGrantsNothing()
+	{
+		MainScene();
+		Main.flow.TurnOnDiamondsShop();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
+		Player.Frames(3);
+		Assert.True(Called("InAppKupovina", "PaketDijamanti1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.False(Komunikacija.pozvanInApp);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C7_ShopVideoGivesCoinsAfterTheVideo()
+	{
+		MainScene();
+		Main.flow.TurnOnCoinsShop();
+		Player.Run(1.1f);
+		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
+		Player.Frames(3);
+		Assert.Equal(Constants.dobitakCoinShop[(int)ShopCoinsEkran.ItemType.video], PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Dialog(DialogController.DialogMode.reward).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C7_WithoutNetworkTheShopShowsTheToastAndGivesNothing()
+	{
+		Player.internetReachability = NetworkReachability.NotReachable;
+		MainScene();
+		Constants.imaVideoReklame = true;
+		Main.flow.TurnOnCoinsShop();
+		Player.Run(1.1f);
+		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
+		Player.Frames(3);
+		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
+		Assert.False(Called("PustiVideoReklame", "shop"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C10_ShopTabsAndBackToTheMainRoom()
+	{
+		MainScene();
+		Main.flow.TurnOnCoinsShop();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "DiamondsTabButton");
+		Assert.True(Constants.diamondsShop);
+		Assert.True(Main.shop.diamondsActiveTab.activeSelf);
+		Tap(Main.hudCamera, "BackButton");
+		Assert.False(Main.shop.gameObject.activeInHierarchy);
+		Assert.True(Main.commonForRooms.activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C11_WheelStopsAndCollectsItsField()
+	{
+		MainScene();
+		Main.manager.WheelOfFortuneCamera();
+		Player.Run(0.5f);
+		Tap(Main.hudCamera, "StopTheWheelButton");
+		Player.Run(3f);
+		Tap(Main.hudCamera, "CollectPrizeButton");
+		int coins = PlayerPrefs.GetInt("brojKoina"), diamonds = PlayerPrefs.GetInt("brojDijamanata");
+		Assert.True((coins >= 100 && coins < 300) || (diamonds >= 2 && diamonds < 12), Scenes.Describe());
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C13_WelcomeBackGiftAddsTheReward()
+	{
+		MainScene(coins: 10);
+		Main.flow.PredictionDialogNo1();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "CollectGiftButton");
+		Assert.Equal(110, PlayerPrefs.GetInt("brojKoina"));
+		Assert.False(Dialog(DialogController.DialogMode.PredictionDialogNo1).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C15_ContinueClosesTheRewardDialog()
+	{
+		MainScene();
+		Main.flow.SetRewardDialog(50, true);
+		Main.flow.RewardDialog();
+		Player.Frames(2);
+		Assert.Equal("+ 50", Main.flow.rewardTextCoins.text);
+		Tap(Main.hudCamera, "ContinueRewardDialogBtn");
+		Assert.False(Dialog(DialogController.DialogMode.reward).activeSelf);
+		Assert.False(Constants.dialogActive);
+		NoExceptions();
+	}
+}
