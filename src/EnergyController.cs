@@ -858,7 +858,7 @@ public class EnergyController : MonoBehaviour
             sleepingRoomEnergy = 0;
         }
 
-        if (sleepingRoomEnergy <= 100)
+        if (kitchenRoomEnergy <= 100)
         {
             levelController.IncrementPoints(Mathf.Clamp((int)en, 0, 101));
         }
