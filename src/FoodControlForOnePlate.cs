@@ -257,7 +257,7 @@ public class FoodControlForOnePlate : MonoBehaviour {
         }
         else if (whatFood.Contains("FoodSweet"))
         {
-            int foodIndex = int.Parse(whatFood.Substring(9));
+            int foodIndex = int.Parse(whatFood.Substring(10));
             foodAmountSweets[foodIndex]--;
 
             if (foodAmountSweets[foodIndex] == 0)

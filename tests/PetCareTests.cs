@@ -42,17 +42,17 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void B3_FeedingRaisesFoodEnergyAndLevelPoints()
 	{
-		PlayerPrefsX.SetIntArray("foodAmountDrinks", new[] { 2, 0, 0, 0, 0, 0 });
+		PlayerPrefsX.SetIntArray("foodAmountSweets", new[] { 2, 0, 0, 0, 0, 0 });
 		PlayerPrefs.SetInt("EnergijaKuhinja", 50);
 		MainScene();
 		Tap(Main.hudCamera, "KitchenRoom");
 		Player.Run(0.5f);
 
-		FeedFirstDrink();
+		Drag(Main.hudCamera, GameObject.Find("FoodSweets0"), Main.manager.mouthPosition.position);
 
-		Assert.Equal(50 + Main.manager.foodShop.ReturnEnergyOfTheCurrentFood(0, 0), Main.energy.ReturnKitchenEnergy());
-		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[0]);
-		Assert.Equal(Main.manager.foodShop.ReturnEnergyOfTheCurrentFood(0, 0), PlayerPrefs.GetInt("PoeniNivoa"));
+		Assert.Equal(50 + Main.manager.foodShop.ReturnEnergyOfTheCurrentFood(4, 0), Main.energy.ReturnKitchenEnergy());
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountSweets", 0, 6)[0]);
+		Assert.Equal(Main.manager.foodShop.ReturnEnergyOfTheCurrentFood(4, 0), PlayerPrefs.GetInt("PoeniNivoa"));
 		NoExceptions();
 	}
 
