@@ -485,9 +485,6 @@ public static partial class Scenes
 			for (int i = 0; i < Main.fullScreens.Length; i++)
 				Main.fullScreens[i] = Obj(((FullScreenController.screenMode)i).ToString(), hud, false);
 		}
-		// The dress-up room's exit is "CloseDuggme" (MainSceneManager takes the pet back on the same tap).
-		if (!dressUpHud.GetComponentsInChildren<Transform>(true).Any(t => t.name == "CloseDuggme"))
-			Button("CloseDuggme", dressUpHud, 2.2f, -3.8f, 0.6f);
 		dialogController.dialogArray = Main.dialogs;
 		fullScreens.fullScreens = Main.fullScreens;
 

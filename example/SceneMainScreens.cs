@@ -581,7 +581,7 @@ public static partial class Scenes
 		g.transform.position = screensRoot.transform.position;
 		DressUpRoom room = Main.dressUp = Mine(g.AddComponent<DressUpRoom>());
 		GameObject[] b = Grid(g, "btn_Oci", "btn_Krzna", "btn_Naocare", "btn3_Kostimi", "btn_UpperOutfit", "btn_LowerOutfit", "btn_FacePaint", "btn3_KapeKose",
-			"btn_OgrliceDugme", "btn_CipeleDugme", "btnLeft", "btnRight", "btnExit", "btnSelect", "btnSminkanje", "btnManikir", "btnVisit", "btnScreenshot",
+			"btn_OgrliceDugme", "btn_CipeleDugme", "btnLeft", "btnRight", "CloseDuggme", "btnSelect", "btnSminkanje", "btnManikir", "btnVisit", "btnScreenshot",
 			"btnshopZaCoins", "btnshopZaDiamonds");
 		room.btn_Oci = b[0].transform; room.btn_Krzna = b[1].transform; room.btn_Naocare = b[2].transform; room.btn3_Kostimi = b[3].transform;
 		room.btn_UpperOutfit = b[4].transform; room.btn_LowerOutfit = b[5].transform; room.btn_FacePaint = b[6].transform; room.btn3_KapeKose = b[7].transform;
