@@ -65,10 +65,8 @@ public class DoubleCoins2CatchTheCandy : MonoBehaviour
                     {
                         KlikZvuk.Play();
 
-                        // The flag is set before the ad is requested, and this screen has already
-                        // closed to the end screen.
-                        Constants.odgledaoVideoCatch = true;
-                        krajEkran.SetActive(true);
+                        // kontrolaEkrana.OdgledaoVideoMajmuni opens the end screen with the bonus
+                        // when the video has been watched.
                         gameObject.SetActive(false);
 
                         // SendMessage goes out only when a Komunikacija object exists; without

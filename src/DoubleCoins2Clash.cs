@@ -74,13 +74,8 @@ public class DoubleCoins2Clash : MonoBehaviour
 						{
 							KlikZvuk.Play();
 							
-							// The flag is set before the video request, so it is set even if no
-							// communication object is present.
-							Constants.odgledaoVideoClash=true;
-							
-							// The end screen is shown before the video starts, so it is already up
-							// when the ad returns.
-							krajEkran.SetActive(true);
+							// KontrolaWatchOut.OdgledaoVideoWatchOut pays the bonus and opens the
+							// end screen when the video has been watched.
 							this.gameObject.SetActive(false);
 							
 						  if(GameObject.Find("Komunikacija")!=null)

@@ -70,7 +70,10 @@ public class DoubleCoins2Tower : MonoBehaviour {
                     if (rez1 == "YesDugme")
                     {
                         KlikZvuk.Play();                      
-
+                        if (GameObject.Find("Komunikacija") != null)
+                        {
+                            GameObject.Find("Komunikacija").SendMessage("PustiVideoReklame", "minigames");
+                        }
                     }
                     else if (rez1 == "NoDugme")
                     {

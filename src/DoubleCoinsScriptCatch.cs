@@ -77,7 +77,6 @@ public class DoubleCoinsScriptCatch : MonoBehaviour
 
                                 // Unlike the other prompt, Yes leaves this screen open while the
                                 // ad is requested.
-                                Constants.odgledaoVideoCatch = true;
 
                                 if ((GameObject.Find("Komunikacija") != null))
                                 {

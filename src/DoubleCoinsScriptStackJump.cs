@@ -36,7 +36,7 @@ public class DoubleCoinsScriptStackJump : MonoBehaviour
             }
             else
             {
-                if (Constants.brojacPartijaMiniGames % 1 == 0)
+                if (Constants.brojacPartijaMiniGames % 2 == 0)
                 {
                     drugiEkranZaVideo.SetActive(true);
                     this.gameObject.SetActive(false);

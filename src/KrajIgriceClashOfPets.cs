@@ -168,13 +168,11 @@ public class KrajIgriceClashOfPets : MonoBehaviour
 
         
 
-        // After a watched video the label shows double the coins, but only one extra
-        // CurrentCoinsClash goes into brojKoina here; the flag is then cleared so it applies once.
+        // After a watched video the label shows double the coins, which
+        // KontrolaWatchOut.OdgledaoVideoWatchOut already banked; the flag is then cleared so it applies once.
         if (Constants.odgledaoVideoClash)
         {
             brojCoina.text = "+ " + (PlayerPrefs.GetInt("CurrentCoinsClash") * 2).ToString();
-            // povecaj skupljene coinse za taj broj
-            PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + PlayerPrefs.GetInt("CurrentCoinsClash"));
             Constants.odgledaoVideoClash = false;
         }
         else

@@ -180,7 +180,7 @@ public class KrajIgriceConnect : MonoBehaviour {
         // Only every second round, for example counts 2, 4 and 6, gets an interstitial.
         if (Constants.brojacPartijaMiniGames % 2 == 0)
         {
-            StartCoroutine("PustiReklame");
+            PustiReklame();
         }
     }
 

@@ -206,9 +206,7 @@ public class KrajIgriceDrawLines : MonoBehaviour {
 
     void OnDisable()
     {
-        // Clears the block controller's coin score and asks Komunikacija to preload the next
-        // native ad after a delay.
-        KontrolaBlokova._instanca.coinsScore = 0;
+        // Asks Komunikacija to preload the next native ad after a delay.
 
         if (GameObject.Find("Komunikacija") != null)
         {

@@ -133,8 +133,9 @@ public class ReviveEkranMajmuni : MonoBehaviour
 		else if(imeObjekta == "YesDugme") // +2x
 		{
 	 
-					// Yes only plays the click sound here.
+					// The video's end reaches kontrolaEkrana.OdgledaoVideoMajmuni.
 					if(pustiZvuk!=null){pustiZvuk.PustiZvuk(1);}
+					if(GameObject.Find("Komunikacija")!=null){GameObject.Find("Komunikacija").SendMessage("PustiVideoReklame","minigames");}
 		}
 	}
 	

@@ -57,7 +57,7 @@ public class ReviveEkranTapTheColor : MonoBehaviour {
                 // first it opens the missing bonus screen.
                 if (!prviEkran)
                 {
-                    kontrola.PoginuoSigurno();
+                    kontrola.NeDodajKoineAkoVideoNijeOdgledan();
                 }
                 else
                 {

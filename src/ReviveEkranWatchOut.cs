@@ -74,7 +74,7 @@ public class ReviveEkranWatchOut : MonoBehaviour {
     }
 
     /// <summary>
-    /// YesDugme has no action here.
+    /// YesDugme asks for the video; KontrolaWatchOut.OdgledaoVideoWatchOut answers it.
     /// </summary>
     void KlikNa2DObjekat(string imeObjekta)
     {
@@ -92,6 +92,8 @@ public class ReviveEkranWatchOut : MonoBehaviour {
         }
         else if(imeObjekta== "YesDugme")
             {
+            if (GameObject.Find("Komunikacija") != null)
+                GameObject.Find("Komunikacija").SendMessage("PustiVideoReklame", "minigames");
         }
     }
 

@@ -75,6 +75,8 @@ public class ReviveEkranWatchOut2 : MonoBehaviour {
         }
         else if(imeObjekta== "YesDugme")
         {
+            if (GameObject.Find("Komunikacija") != null)
+                GameObject.Find("Komunikacija").SendMessage("PustiVideoReklame", "minigames");
         }
     }
 

@@ -155,6 +155,7 @@ public class kontrolaEkrana : MonoBehaviour {
 	}
 	public void OdgledaoVideoMajmuni()
 	{
+		Constants.odgledaoVideoCatch = true;
 		UpaliEkran (1);
 	}
 }

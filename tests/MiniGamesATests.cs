@@ -1,0 +1,296 @@
+// G. Mini-games: Catch the Cake (4), The Big Guy Jumps (5), Juicy Splash (6), Draw Lines (7); A5 leaving a mini-game.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+public class MiniGamesATests : GameTest
+{
+	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
+	static void Komunikacija() { new GameObject("Komunikacija").AddComponent<Komunikacija>(); }
+
+	static void TapScreen() { Tap(Camera.main, Camera.main.gameObject); }
+
+	static string Tekst(string path) { return GameObject.Find(path).GetComponent<Text>().text; }
+
+	static bool Upaljen(string name) { return GameObject.Find(name) != null; }
+
+	[Theory]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	[InlineData(7)]
+	public void G_SceneRunsOneSecond(int scene)
+	{
+		Load(scene);
+		Player.Run(1f);
+		NoExceptions();
+	}
+
+	// ---- 4. Catch the Cake ----
+
+	/// <summary>Fires once and the host reports what the shot hit; a bomb always goes to the wall, where it pays.</summary>
+	static void Pucaj(string meta)
+	{
+		string cilj = kontrolaMajmuni.aktivnaBomba ? "GranicaGore" : meta;
+		TapScreen();
+		KretanjeBanana metak = Object.FindObjectsOfType<KretanjeBanana>().Last(b => b.name.EndsWith("(Clone)"));
+		metak.SendMessage("OnTriggerEnter2D", GameObject.Find(cilj).GetComponent<Collider2D>());
+		Player.Frame();
+	}
+
+	static void Promasaj()
+	{
+		while (kontrolaMajmuni.aktivnaBomba) Pucaj("GranicaGore");
+		Pucaj("GranicaGore");
+	}
+
+	[Fact]
+	public void G4_CatchTheCakeHitsScoreAndTheEndScreenBanksCoinsAndBest()
+	{
+		Load(4);
+		Tap(Camera.main, "xDugmeTutEkran");
+		Pucaj("MajmunGore");
+		Pucaj("MajmunDole");
+		int koini = kontrolaMajmuni.coinsBroj, poeni = kontrolaMajmuni.scoreBroj;
+		Assert.True(koini >= 2 && poeni >= 2);
+		Assert.Equal(poeni.ToString(), Tekst("HudScore"));
+		Promasaj();
+		Player.Run(2.5f);
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("GamePlay"));
+		Assert.Equal(koini, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(poeni, PlayerPrefs.GetInt("HighScoreCatch"));
+		Assert.Equal("+ " + koini, Tekst("EkraniMajmuni/KrajEkran/BrojCoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G4_WithNineCoinsTheReviveYesPlaysTheVideoAndTheEndScreenPaysDouble()
+	{
+		Komunikacija();
+		Load(4);
+		Tap(Camera.main, "xDugmeTutEkran");
+		while (kontrolaMajmuni.coinsBroj < 9) Pucaj("MajmunGore");
+		int koini = kontrolaMajmuni.coinsBroj;
+		Promasaj();
+		Player.Run(0.5f);
+		Assert.True(Upaljen("ReviveEkran") && !Upaljen("KrajEkran"));
+		Tap(Camera.main, "EkraniMajmuni/ReviveEkran/YesDugme");
+		Player.Frame();
+		Assert.Contains(Device.Calls, c => c.Item2 == "PustiVideoReklame");
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran"));
+		Assert.Equal(2 * koini, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G11_CatchDoubleCoinsPaysOnlyAfterTheVideoAndNoGoesToTheEndScreen()
+	{
+		Load(4);
+		PlayerPrefs.SetInt("CurrentCoinsCatchCandy", 5);
+		GameObject ekran = Object.FindObjectOfType<kontrolaEkrana>().transform.Find("DoubleCoinsEkran2").gameObject;
+		// Without the phone bridge no video plays, and no bonus is paid.
+		ekran.SetActive(true);
+		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran2/YesDugme");
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.False(Upaljen("KrajEkran"));
+
+		Komunikacija();
+		ekran.SetActive(true);
+		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran2/YesDugme");
+		Player.Frame();
+		Assert.True(Upaljen("KrajEkran"));
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 10", Tekst("EkraniMajmuni/KrajEkran/BrojCoina"));
+
+		GameObject.Find("KrajEkran").SetActive(false);
+		Constants.brojacPartijaMiniGames = 1;
+		ekran.transform.parent.Find("DoubleCoinsEkran").gameObject.SetActive(true);
+		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran/NoDugme");
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("DoubleCoinsEkran"));
+		Assert.Equal(15, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G12_SoundToggleFromThePauseMenu()
+	{
+		Load(4);
+		Tap(Camera.main, "xDugmeTutEkran");
+		Tap(Camera.main, "PauzaDugme");
+		Assert.True(Upaljen("PauzaEkran"));
+		Tap(Camera.main, "PauzaEkran/SoundOnOffDugme");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Tap(Camera.main, "PauzaEkran/SoundOnOffDugme");
+		Assert.Equal(1, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(1f, AudioListener.volume);
+		NoExceptions();
+	}
+
+	// ---- 5. The Big Guy Jumps ----
+
+	static void StartClash()
+	{
+		PlayerPrefs.SetString("tutWatch", "aa");
+		Load(5);
+		TapScreen();
+		Assert.True(Upaljen("Kontrola"));
+	}
+
+	/// <summary>One pass: the left one jumps as the two meet, the jump is judged, and its animation ends.</summary>
+	static void Prolaz()
+	{
+		Player.Run(0.7f);
+		Vector3 levo = new Vector3(200f, 960f, 0f);
+		Input.PressMouse(levo);
+		Player.Frame();
+		Input.ReleaseMouse(levo);
+		Player.Run(0.7f);
+		Object.FindObjectOfType<ZavrshioSkok>().Hop();
+		Player.Run(0.6f);
+	}
+
+	static void Pogini()
+	{
+		GameObject veliki = GameObject.Find("LevoVeliki") ?? GameObject.Find("DesnoVeliki");
+		Object.FindObjectOfType<TriggerMali>().SendMessage("OnTriggerEnter", veliki.GetComponent<Collider>());
+		Player.Run(1.2f);
+	}
+
+	[Fact]
+	public void G5_APassScoresThreeAndACoinAndTheEndScreenKeepsTheBest()
+	{
+		Komunikacija();
+		StartClash();
+		Prolaz();
+		Assert.Equal("3", Tekst("HUD/Score"));
+		Assert.Equal("1", Tekst("HUD/Coins"));
+		Pogini();
+		// A video is available, but one coin is too few for the revive offer.
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran"));
+		Assert.Equal(1, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(3, PlayerPrefs.GetInt("HighScoreClash"));
+		Assert.Equal("+ 1", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G5_NineCoinsOfferTheReviveWhoseVideoDoublesThemOnce()
+	{
+		Komunikacija();
+		StartClash();
+		for (int i = 0; i < 9; i++) Prolaz();
+		Pogini();
+		Assert.True(Upaljen("ReviveEkran") && !Upaljen("KrajEkran"));
+		Assert.Equal(9, PlayerPrefs.GetInt("brojKoina"));
+		Tap(Camera.main, "Ekrani/ReviveEkran/YesDugme");
+		Player.Frame();
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran"));
+		Assert.Equal(18, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 18", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G11_ClashDoubleCoinsYesPaysTheBonusOnceAfterTheVideo()
+	{
+		Komunikacija();
+		StartClash();
+		Prolaz();
+		Pogini();
+		GameObject.Find("KrajEkran").SetActive(false);
+		GameObject.Find("Ekrani").transform.Find("DoubleCoinsEkran2").gameObject.SetActive(true);
+		Tap(Camera.main, "Ekrani/DoubleCoinsEkran2/YesDugme");
+		Player.Frame();
+		Assert.True(Upaljen("KrajEkran"));
+		Assert.Equal(2, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 2", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		Assert.False(Constants.odgledaoVideoClash);
+		NoExceptions();
+	}
+
+	// ---- 6. Juicy Splash ----
+
+	[Fact]
+	public void G6_JuicySplashEndVideoDoublesCoinsKeepsTheBestAndAWinOpensTheNextLevel()
+	{
+		Komunikacija();
+		Load(6);
+		Player.Frame(); // the phone's answer: a video is available
+		Constants.brojacPartijaMiniGames = 1;
+		LevelManager kit = LevelManager.THIS;
+		LevelManager.GlobalScore = 120;
+		kit.CoinsWon = kit.CoinsWonREAL = 6;
+		kit.gameStatus = GameState.GameOver;
+		GameObject.Find("NoviMeniji").transform.Find("MenuFailed").gameObject.SetActive(true);
+		Object.FindObjectOfType<Komunikacija>().PustiVideoReklame("minigames");
+		Player.Frames(2);
+		Assert.Equal(12, kit.CoinsWonREAL);
+		Assert.Equal(6, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 12", Tekst("NoviMeniji/KrajEkran/BrojCoina"));
+		Assert.Equal(120, PlayerPrefs.GetInt("ConnectHighScore"));
+		// Every second round ends with an interstitial.
+		Assert.Contains(Device.Calls, c => c.Item2 == "PrikaziInterstitalReklamu" && (string)c.Item3[0] == "juicysplash");
+
+		kit.gameStatus = GameState.Win;
+		Assert.Equal(1, PlayerPrefs.GetInt("OpenLevel"));
+		NoExceptions();
+	}
+
+	// ---- 7. Draw Lines ----
+
+	[Fact]
+	public void G7_DrawLinesTimerEndsTheRoundAndTheEndScreenBanksCoinsBestAndMissions()
+	{
+		MissionsMainController misije = new GameObject("MissionsMainController").AddComponent<MissionsMainController>();
+		misije.missionList = new MissionsMainController.MissionsFinal();
+		var ids = new[] { MissionsMainController.missionName.Mission20_Play_the_game_Draw_lines_5_times, MissionsMainController.missionName.Mission24_Play_the_game_Draw_lines_10_times, MissionsMainController.missionName.Mission34_Earn_coins_and_get_your_pet_something_nice_Play_the_game_Draw_lines_15_times };
+		foreach (var id in ids)
+			misije.missionList.Add(new MissionsMainController.Missions { mission_name = id.ToString(), missionID = id, multipleSameMissions = true, missionNumberToComplete = 5, activeMission = true });
+		NoviTajmer.sekundeDoKraja = 1f;
+		Load(7);
+		Player.Run(0.5f);
+		Assert.NotNull(Mission.selectedMission);
+		// The kit counts what the lines earn.
+		SelectLevelManualy.brojOsvojenihNovcica = 4;
+		SelectLevelManualy.brojOsvojenihPoena = 30;
+		TapScreen();
+		Assert.True(NoviTajmer.tajmerUpaljen);
+		Player.Run(3.5f);
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("HUD"));
+		Assert.False(GameManager.isRunning);
+		Assert.Equal(4, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(30, PlayerPrefs.GetInt("scoreDrawLines"));
+		Assert.Equal("+ 4", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		foreach (var id in ids) Assert.Equal(1, PlayerPrefs.GetInt(id.ToString()));
+
+		// Restarting leaves the end screen without a fault.
+		Tap(Camera.main, "Ekrani/KrajEkran/RestartDugme");
+		Player.Frames(2);
+		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
+		NoExceptions();
+	}
+
+	// ---- A5. Back to the main scene ----
+
+	[Fact]
+	public void A5_LeavingAMiniGameDestroysItsKeptObjectsAndLoadsTheInBetweenScene()
+	{
+		Load(7);
+		Object.DontDestroyOnLoad(new GameObject("DataManager"));
+		new GameObject("AudioSources").AddComponent<AudioSources>();
+		Player.Run(0.5f);
+		// The kit's pause button opens the pause menu; its exit turns the loader on.
+		GameObject.Find("Ekrani").transform.Find("PauseEkran").gameObject.SetActive(true);
+		Tap(Camera.main, "Ekrani/PauseEkran/ExitDugme");
+		for (int i = 0; i < 10 && SceneManager.GetActiveScene().buildIndex != 1; i++) Player.Frame();
+		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(3, MedjuScenaLoader.sceneForLoadMedjuscena);
+		Assert.True(HudKontrola.hudKontrola == null && AudioSources.audioSourcesInstance == null);
+		Assert.Null(GameObject.Find("DataManager"));
+		NoExceptions();
+	}
+}
