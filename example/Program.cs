@@ -15,20 +15,37 @@ public static class Start
 		Scenes.RegisterAll();
 		int scene = -1;
 		Player.Start(0);
+		string said = "";
 		for (float t = 0f; t < seconds; t += Player.FrameTime)
 		{
 			if (t > 0f) Player.Frame();
+			TapTheIntro();
 			int now = UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
 			if (now != scene)
 			{
 				scene = now;
 				log.WriteLine(string.Format("{0,6:F1}s  scene {1} {2}", Time.time, now, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name));
 			}
+			string state = now == 3 ? Scenes.Describe() : "";
+			if (state != said && Player.frameCount % 30 == 0)
+			{
+				said = state;
+				log.WriteLine(string.Format("{0,6:F1}s  {1}", Time.time, state));
+			}
 		}
-		log.WriteLine(Scenes.Describe());
 		Player.Quit();
 		log.WriteLine(Player.Exceptions.Count + " exceptions in the game's code");
 		foreach (Exception e in Player.Exceptions) log.WriteLine("  " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0]);
 		return 0;
+	}
+
+	// The player's part in the intro: every two seconds a tap on the bag, which also taps to continue once the pet is up.
+	static void TapTheIntro()
+	{
+		GameObject bag = GameObject.Find("IntroCollider");
+		if (bag == null || Camera.main == null || Player.frameCount % 60 != 0) return;
+		Vector3 screen = Camera.main.WorldToScreenPoint(bag.transform.position);
+		Input.PressMouse(screen);
+		Input.ReleaseMouse(screen);
 	}
 }

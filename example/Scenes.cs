@@ -92,6 +92,16 @@ public static partial class Scenes
 	/// <summary>What a player sees of the game's state: coins, diamonds, level, needs, the open room and dialog.</summary>
 	public static string Describe()
 	{
-		return string.Format("coins {0}, diamonds {1}, level {2}", PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("brojDijamanata"), Constants.level);
+		string state = string.Format("coins {0}, diamonds {1}, level {2}", PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("brojDijamanata"), Constants.level);
+		if (Main.energy == null) return state;
+		string room = Constants.poceoIdleZaJedenje ? "kitchen" : Constants.poceoIdleZaTusiranje ? "bath" : Constants.uKuciciJe ? "bedroom"
+			: Constants.poceoIdleZaWC ? "toilet" : Constants.poceloLjuljanje ? "swing" : Constants.poceoDressUp ? "dress-up" : "yard";
+		string dialog = "none";
+		if (Main.dialogs != null)
+			for (int i = 0; i < Main.dialogs.Length; i++)
+				if (Main.dialogs[i] != null && Main.dialogs[i].activeSelf) dialog = ((DialogController.DialogMode)i).ToString();
+		return state + string.Format(", needs: play {0}, food {1}, clean {2}, sleep {3:F0}, toilet {4:F0}, room {5}, dialog {6}",
+			Main.energy.ReturnLivingRoomEnergy(), Main.energy.ReturnKitchenEnergy(), Main.energy.ReturnBathroomEnergy(),
+			Main.energy.ReturnSleepingRoomEnergy(), Main.energy.ReturnToiletEnergy(), room, dialog);
 	}
 }
