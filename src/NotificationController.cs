@@ -651,9 +651,9 @@ public class NotificationController : MonoBehaviour
 	private int[] NotificationToShow()
 	{
 		int uzmiIzListe1 = 0, uzmiIzListe2 = 0, uzmiIzListe3 = 0;
-		// Each pick removes its entry from shownNotifications, so the three picks are distinct
-		// within a run. The removals are lasting, and the list starts with 7 entries, so each call
-		// uses 2 of them.
+		// Each pick removes its entry from a copy of shownNotifications, so the three picks are
+		// distinct within a call and every call picks from all 7 entries.
+		List<int> shownNotifications = new List<int>(this.shownNotifications);
 		int random1 = UnityEngine.Random.Range(0, shownNotifications.Count);
 		int element = shownNotifications[random1];
 		if (element == 25)

@@ -446,11 +446,11 @@ public class PetCareTests : GameTest
 		var xml = new XmlDocument();
 		xml.LoadXml(((TextAsset)Resources.Load("Lokalizacija/Notifikacije/Engleski")).text);
 
-		for (int session = 0; session < 5; session++)
+		for (int session = 0; session < 3; session++)
 		{
 			MainScene();
 			Constants.notifDozvojene = true;   // as the settings screen leaves it
-			for (int pause = 0; pause < 2; pause++)
+			for (int pause = 0; pause < 4; pause++)
 			{
 				Device.Calls.Clear();
 				Player.Pause(true);
