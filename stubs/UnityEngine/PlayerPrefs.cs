@@ -71,7 +71,7 @@ namespace UnityEngine
 				string v = pair.Value is float ? ((float)pair.Value).ToString("R", CultureInfo.InvariantCulture) : System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
 				b.Append(type).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(v)).Append('\n');
 			}
-			File.WriteAllText(FilePath, b.ToString(), Encoding.UTF8);
+			File.WriteAllText(FilePath, b.ToString(), new UTF8Encoding(false));
 		}
 
 		/// <summary>Stand-in only: forget what is in memory, so the next read loads the saved file (a new run).</summary>
