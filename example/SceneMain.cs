@@ -313,13 +313,19 @@ public static partial class Scenes
 		BubblesMainController mainBubbleController = mainBubble.AddComponent<BubblesMainController>();
 		BubblesController bubbles = Main.bubbles = Add<BubblesController>("Bubbles", hud);
 		bubbles.bubbles = Objs("Bubble", bubbles.gameObject, 5, false);
-		string[] bubbleButtons = { "emmaDugme", "oscarDugme", "mashaDugme", "ladyDogDugme", "NativeAdBubbleButton" };
+		string[] bubbleButtons = { "emmaDugme", "oscarDugme", "mashaDugme", "ladyDogDugme", "nativeAdDugme" };
 		bubbles.bubblesForBedroom = new GameObject[5];
 		for (int i = 0; i < 5; i++)
 		{
 			bubbles.bubblesForBedroom[i] = Obj("BedroomBubble" + i, bubbles.gameObject, false);
 			Button(bubbleButtons[i], bubbles.bubblesForBedroom[i], 0f, 2.5f, 0.5f);
 		}
+		SetBubbleForNativeAd nativeAd = bubbles.bubblesForBedroom[4].AddComponent<SetBubbleForNativeAd>();
+		nativeAd.hudCamera = hudCamera;
+		nativeAd.screenFlowController = flow;
+		nativeAd.titleTXT = Label("Title", nativeAd.gameObject);
+		nativeAd.callToActionTXT = Label("CallToAction", nativeAd.gameObject);
+		nativeAd.icon = Add<Image>("Icon", nativeAd.gameObject);
 
 		RoomTutorials tutorials = Add<RoomTutorials>("MainRoomTutorials", hud);
 		tutorials.swingHandPointer = Obj("SwingHandPointer", tutorials.gameObject, false);

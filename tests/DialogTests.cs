@@ -1,4 +1,4 @@
-// B13-B18, E2-E3, F1-F7, G1: the main scene's dialogs (quit, missions, settings, language, info, rate,
+// B13, E2-E3, F1-F7, G1: the main scene's dialogs (quit, missions, settings, language, info, rate,
 // cloud save) and the mini-games list.
 using System.Linq;
 using System.Xml;

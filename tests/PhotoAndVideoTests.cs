@@ -1,0 +1,197 @@
+// B14-B18: photos of the pet and their share dialog, the bubbles over the pet, the present's video
+// and the HUD video button.
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+public class PhotoAndVideoTests : GameTest
+{
+	static string Photos { get { return Application.persistentDataPath + "/LouieThePug"; } }
+
+	/// <summary>The main scene after its first second, with no photos left from an earlier run.</summary>
+	static void MainScene()
+	{
+		if (Directory.Exists(Photos)) Directory.Delete(Photos, true);
+		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
+		PlayerPrefs.SetString("GameRated", "rate");
+		Load(3);
+		Player.Run(1f);
+	}
+
+	static bool Active(DialogController.DialogMode mode)
+	{
+		return Main.dialogs[(int)mode].activeSelf;
+	}
+
+	static bool Called(string method, string arg = null)
+	{
+		return Device.Calls.Any(c => c.Item2 == method && (arg == null || (c.Item3.Length > 0 && (string)c.Item3[0] == arg)));
+	}
+
+	static void TakePhoto()
+	{
+		Tap(Main.hudCamera, "CameraBtn");
+		Player.Run(1f);
+	}
+
+	static string Mission(int i)
+	{
+		return ((MissionsMainController.missionName)i).ToString();
+	}
+
+	[Fact]
+	public void B14_CameraWritesThePhotoCountsTheMissionsAndSharesIt()
+	{
+		// Missions 29 and 35 among the five active ones: every earlier reward collected.
+		for (int i = 0; i < 35; i++) if (i != 29) PlayerPrefs.SetInt("pokupioNagradu" + i, 1);
+		MainScene();
+		Tap(Main.hudCamera, "CameraBtn");
+		Main.screenShot.TakeScreenShot();   // a second tap while the first photo is taken
+		Player.Run(1f);
+
+		Assert.True(File.Exists(Photos + "/Photo01.png"));
+		Assert.Single(Directory.GetFiles(Photos));
+		Assert.Equal(1, PlayerPrefs.GetInt("number"));
+		Assert.Equal(1, PlayerPrefs.GetInt(Mission(29)));
+		Assert.Equal(1, PlayerPrefs.GetInt(Mission(35)));
+		Assert.True(Active(DialogController.DialogMode.shareScreenshot));
+		Assert.NotNull(Main.screenShot.pictureHolder.GetComponent<RawImage>().texture);
+		Assert.True(Called("OsveziGaleriju", Photos + "/Photo01.png"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B15_ShareDialogBrowsesSharesAndDeletesPhotos()
+	{
+		MainScene();
+		TakePhoto();
+		Back();
+		TakePhoto();
+		Tap(Main.hudCamera, "FaceButton");
+		Player.Run(0.6f);
+		Assert.True(Called("FaceShareSlike", Photos + "/Photo02.png"));
+		Tap(Main.hudCamera, "ScreenshotButtonLeft");
+		Tap(Main.hudCamera, "DefaultButton");
+		Player.Run(0.6f);
+		Assert.True(Called("DefaultShareSlike", Photos + "/Photo01.png"));
+
+		Tap(Main.hudCamera, "DeleteButton");
+		Assert.False(File.Exists(Photos + "/Photo01.png"));
+		Assert.True(File.Exists(Photos + "/Photo02.png"));
+		Assert.True(Active(DialogController.DialogMode.shareScreenshot));
+		Assert.Null(GameObject.Find("ScreenshotButtonLeft"));   // one photo left: no arrows
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B15_DeletingTheLastPhotoClosesTheDialog()
+	{
+		MainScene();
+		TakePhoto();
+		Tap(Main.hudCamera, "DeleteButton");
+		Player.Run(1f);
+		Assert.False(File.Exists(Photos + "/Photo01.png"));
+		Assert.False(Active(DialogController.DialogMode.shareScreenshot));
+		NoExceptions();
+	}
+
+	static void Sleep()
+	{
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 50f);
+		MainScene();
+		Tap(Main.hudCamera, "BedRoom");
+		Player.Run(0.5f);
+		Tap(Main.camera, "BedroomLightsCollider");
+	}
+
+	[Fact]
+	public void B16_MoodBubbleForANeedAndTheNativeAdBubbleOpensTheAd()
+	{
+		PlayerPrefs.SetInt("EnergijaKuhinja", 5);
+		MainScene();
+		Player.Run(2f);
+		Assert.True(Main.manager.mainBubble.activeSelf, "a hungry pet shows its mood bubble");
+
+		Sleep();
+		Object.FindObjectOfType<Komunikacija>().SendMessage("NativeAdUcitan", "nativeAd|Ad title|About|Install|https://ads.example/|none.png");
+		Player.Run(5.5f);
+		GameObject adBubble = Main.bubbles.bubblesForBedroom[4];
+		Assert.True(adBubble.activeSelf);
+		Assert.Equal("Ad title", adBubble.GetComponent<SetBubbleForNativeAd>().titleTXT.text);
+		Tap(Main.hudCamera, "nativeAdDugme");
+		Assert.True(Called("OtvoriNativeAd"));
+		Assert.False(adBubble.activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B16_NoBedroomBubbleWhileTheDailyBonusShows()
+	{
+		Sleep();
+		Main.flow.TurnOnDailyRewardDialog();
+		Player.Run(5.5f);
+		Assert.DoesNotContain(Main.bubbles.bubblesForBedroom, b => b.activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B17_PresentVideoOpensTheWheelOncePerVisit()
+	{
+		MainScene();
+		Tap(Main.camera, "Present");
+		Assert.True(Active(DialogController.DialogMode.WatchVideo));
+		Assert.False(Main.wheelOfFortune.activeSelf);
+		Tap(Main.hudCamera, "WatchVideoButton");
+		Player.Frames(3);
+		Assert.True(Called("PustiVideoReklame", "kutija"));
+		Assert.True(Main.wheelOfFortune.activeSelf);
+		Assert.True(Constants.pustenVideoNaKutiju);
+
+		// Back from the wheel to the yard: the present gives no second video on this visit.
+		Main.manager.WheelOfFortuneCamera();
+		Player.Run(1f);
+		Tap(Main.camera, "Present");
+		Assert.False(Active(DialogController.DialogMode.WatchVideo));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B18_VideoButtonExplainsTwiceThenPlaysAndPays()
+	{
+		MainScene();
+		for (int i = 0; i < 2; i++)
+		{
+			Tap(Main.hudCamera, "VideoButton");
+			Assert.True(Active(DialogController.DialogMode.WatchVideo));
+			Tap(Main.hudCamera, "xWatchVideoButton");
+			Player.Run(0.5f);
+		}
+		Assert.False(Called("PustiVideoReklame"));
+		Tap(Main.hudCamera, "VideoButton");
+		Assert.False(Active(DialogController.DialogMode.WatchVideo));
+		Player.Frames(3);
+		Assert.True(Called("PustiVideoReklame", "dugme"));
+		Assert.Equal(Constants.dobitakCoinShop[(int)ShopCoinsEkran.ItemType.video], PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Active(DialogController.DialogMode.reward));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B18_NoVideoHidesTheButton()
+	{
+		Device.Responder phone = Device.Answer;
+		Device.Answer = (string target, string method, object[] args, out object answer) =>
+		{
+			answer = null;
+			return method == "ProveriVideoReklame" || phone(target, method, args, out answer);
+		};
+		MainScene();
+		Tap(Main.hudCamera, "BathRoom");
+		Player.Run(7f);
+		Assert.False(Main.manager.GetComponent<SetButtonForVideo>().videoButton.activeSelf);
+		NoExceptions();
+	}
+}
