@@ -64,7 +64,7 @@ public static partial class Scenes
 			apps.extApps = new CheckExternalApps.ExternalAppsFinal();
 			foreach (CheckExternalApps.appList app in Enum.GetValues(typeof(CheckExternalApps.appList)))
 			{
-				var e = new CheckExternalApps.ExternalApps { appName = app, appBundle = "", appBundleIOS = "" };
+				var e = new CheckExternalApps.ExternalApps { appName = app, appBundle = "", appBundleIOS = "", defaultHas = app == CheckExternalApps.appList.DefaultShare };
 				if (app == CheckExternalApps.appList.Emma) e.appBundle = "com.example.petgameone";
 				if (app == CheckExternalApps.appList.Oscar) e.appBundle = "com.example.petgametwo";
 				if (app == CheckExternalApps.appList.Masha) e.appBundle = "com.example.petgamethree";
@@ -256,6 +256,7 @@ public static partial class Scenes
 		GameObject videoButton = Button("VideoButton", mainRoomHud, -1.1f, 3.8f, 0.6f);
 		Animator videoButtonAnimator = videoButton.AddComponent<Animator>();
 		GameObject specialOfferButton = Button("SpecialOfferButton", mainRoomHud, 0f, 3.8f, 0.6f);
+		specialOfferButton.AddComponent<SpecialOfferButtonTimer>().timerTXT = Label("Timer", specialOfferButton);
 		Button("CameraBtn", mainRoomHud, 1.1f, 3.8f, 0.6f);
 		GameObject miniGamesButton = Button("MiniGamesButton", mainRoomHud, 2.2f, 3.8f, 0.6f);
 

@@ -59,6 +59,7 @@ public static partial class Scenes
 		// The core's fields that point at these screens.
 		Main.flow.foodShopUI = Main.foodShop.transform.Find("FoodShopUI").gameObject;
 		Main.flow.dailyBonus = Main.dialogs[(int)DialogController.DialogMode.dailyReward];
+		Main.dialogs[(int)DialogController.DialogMode.UnlockNow].GetComponent<UnlockNowDialog>().dressUpSoba = Main.dressUp.gameObject;
 		Main.missionController.sliderHolder = Main.dialogs[(int)DialogController.DialogMode.Missions].transform.Find("Slider");
 		Main.missionController.missionHolderAnim = Main.missionController.sliderHolder;
 		foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) Link(b, false);
@@ -608,6 +609,14 @@ public static partial class Scenes
 		room.ControlFlow = Main.flow.transform;
 		room.ControlCoins = Main.coins.transform;
 		room.zvezdica = Obj("Star", g, false);
+		// The seven-day reward and the code buttons, with the seven-day countdown.
+		SpecialButtonsController special = Add<SpecialButtonsController>("SpecialButtons", g);
+		special.dressUpRoom = g;
+		special.sevenDaysButton = Obj("SevenDaysButton", special.gameObject);
+		special.codeSystemButton = Obj("CodeSystemButton", special.gameObject);
+		special.buttonWithTimer = Obj("WithTimer", special.sevenDaysButton);
+		special.buttonWithoutTimer = Obj("WithoutTimer", special.sevenDaysButton, false);
+		special.timerTXT = Label("Timer", special.buttonWithTimer);
 		DressUpRotationModel rotation = g.AddComponent<DressUpRotationModel>();
 		rotation.rotationModel = Main.dress.transform;
 	}

@@ -1,0 +1,259 @@
+// C8, C9, C12, C14, D4, D6, D7: rewards and offers in the main scene: share/follow offers, the weekend
+// special offer, the daily reward, the seven-day and code buttons, unlocking an item now, the best-look
+// reward and the dress-up badges kept between sessions.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+public class RewardTests : GameTest
+{
+	static void MainScene(int coins = 0, int diamonds = 0)
+	{
+		PlayerPrefs.SetInt("brojKoina", coins);
+		PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
+		PlayerPrefs.SetString("strelicaDressUpPrviPut", "sss");
+		Load(3);
+		Player.Run(1f);
+	}
+
+	static bool Called(string method, string arg)
+	{
+		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
+	}
+
+	static bool Active(DialogController.DialogMode mode)
+	{
+		return Main.dialogs[(int)mode].activeSelf;
+	}
+
+	static bool Row(string name)
+	{
+		return Main.shop.transform.Find(name).gameObject.activeSelf;
+	}
+
+	[Fact]
+	public void C8_ShareOfferPaysOnReturnAndItsRowIsHiddenAfter()
+	{
+		MainScene(coins: 10);
+		Main.flow.TurnOnCoinsShop();
+		Player.Frames(2);
+		Assert.True(Row("Offer7"));
+		Tap(Main.hudCamera, "ButtonBuyShareOffer");
+		Assert.True(Active(DialogController.DialogMode.Share));
+		Tap(Main.hudCamera, "Field1");
+		Assert.True(Called("RazneFunkcije", "DefaultShareSlikeIzShopa"));
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Run(2.5f);
+		Assert.Equal(510, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefs.HasKey("ponudaShare0"));
+		Assert.True(Active(DialogController.DialogMode.reward));
+		Main.flow.TurnOnCoinsShop();
+		Player.Frames(2);
+		Assert.False(Row("Offer7"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C8_OffersOfAppsNotInstalledAreHidden()
+	{
+		MainScene();
+		Main.flow.TurnOnCoinsShop();
+		Player.Frames(2);
+		Assert.False(Row("Offer8"));
+		Tap(Main.hudCamera, "ButtonBuyShareOffer");
+		Assert.True(GameObject.Find("Field1") != null);
+		Assert.Null(GameObject.Find("Field2"));
+		Assert.Null(GameObject.Find("Field3"));
+		NoExceptions();
+	}
+
+	static string Stored(DateTime time)
+	{
+		return time.ToBinary().ToString();
+	}
+
+	[Fact]
+	public void C9_SpecialOfferShowsOnWeekendsWithItsCountdown()
+	{
+		PlayerPrefs.SetInt("Sesija", 2);
+		MainScene();
+		DayOfWeek day = DateTime.Now.DayOfWeek;
+		bool weekend = day == DayOfWeek.Friday || day == DayOfWeek.Saturday || day == DayOfWeek.Sunday;
+		GameObject button = Main.specialOffer.buttonSpecialOffer;
+		Assert.Equal(weekend, Constants.prikaziSpecial);
+		Assert.Equal(weekend, button.activeSelf);
+		Player.Run(1f);
+		if (weekend)
+			Assert.Matches(@"^\d\d(d:\d\dh|h:\d\dm|m:\d\ds)$", button.GetComponent<SpecialOfferButtonTimer>().timerTXT.text);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C9_BoughtOfferStaysHiddenForSixDays()
+	{
+		PlayerPrefs.SetInt("Sesija", 2);
+		PlayerPrefs.SetString("KupioSpecialOfferDijamanti", Stored(DateTime.Now.AddDays(-3)));
+		MainScene();
+		Assert.False(Constants.prikaziSpecial);
+		Assert.False(Main.specialOffer.buttonSpecialOffer.activeSelf);
+		Assert.True(PlayerPrefs.HasKey("KupioSpecialOfferDijamanti"));
+		NoExceptions();
+	}
+
+	// A returning player whose last daily reward was stored more than a day ago.
+	static void DailyRewardDue(int dayEntered)
+	{
+		PlayerPrefs.SetInt("Sesija", 4);
+		PlayerPrefs.SetString("SetTimeFirstTime", "time");
+		PlayerPrefs.SetString("SetTimeFirstTime2", "set");
+		PlayerPrefs.SetString("ShowedDailyRewardForFirstSession", "session");
+		PlayerPrefs.SetString("OldTimeDailyMission", Stored(DateTime.Now.AddHours(-25)));
+		PlayerPrefs.SetInt("dayEntered", dayEntered);
+		for (int i = 0; i < dayEntered; i++) PlayerPrefs.SetString("CollectedDailyReward" + i, "day");
+	}
+
+	[Fact]
+	public void C12_TheDayIsCollectedAndTheWeekPaysItsTotal()
+	{
+		DailyRewardDue(1);
+		PlayerPrefs.SetInt("currentNumberOfCollectedCoins", 50);
+		MainScene(coins: 10);
+		Assert.True(Active(DialogController.DialogMode.dailyReward));
+		Tap(Main.hudCamera, "AktivnoStanje1");
+		Player.Run(3f);
+		Assert.True(PlayerPrefs.HasKey("CollectedDailyReward1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("dayEntered"));
+		Assert.Equal(150, PlayerPrefs.GetInt("currentNumberOfCollectedCoins"));
+		Assert.False(Active(DialogController.DialogMode.dailyReward));
+
+		// Back six days later: the week is over and its total is paid.
+		PlayerPrefs.SetString("OldTimeDailyMission", Stored(DateTime.Now.AddHours(-145)));
+		Load(3);
+		Player.Run(1f);
+		Assert.True(Active(DialogController.DialogMode.dailyReward));
+		Tap(Main.hudCamera, "SakupiNagraduDugme");
+		Player.Run(2f);
+		Assert.Equal(160, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(0, PlayerPrefs.GetInt("dayEntered"));
+		Assert.False(PlayerPrefs.HasKey("CollectedDailyReward1"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C12_NothingMoreToCollectTheSameDay()
+	{
+		DailyRewardDue(2);
+		PlayerPrefs.SetString("OldTimeDailyMission", Stored(DateTime.Now.AddHours(-5)));
+		MainScene();
+		Assert.False(Active(DialogController.DialogMode.dailyReward));
+		Assert.Equal(2, PlayerPrefs.GetInt("dayEntered"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C14_OfflineTheSevenDayAndCodeButtonsAreHiddenAndNothingUnlocks()
+	{
+		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddDays(-1).ToBinary().ToString());
+		MainScene();
+		Main.flow.TurnOnDressUp();
+		Player.Run(3f);
+		Assert.Null(GameObject.Find("SevenDaysButton"));
+		Assert.Null(GameObject.Find("CodeSystemButton"));
+		Assert.False(PlayerPrefs.HasKey("PokupioNagradaZa7danaTemp"));
+		NoExceptions();
+	}
+
+	// The dress-up room on glasses item 1..4 (2 is a diamond item, 4 opens at level 10).
+	static void Glasses(int element)
+	{
+		Main.flow.TurnOnDressUp();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "btn_Naocare");
+		for (int i = 1; i < element; i++) Tap(Main.hudCamera, "btnRight");
+	}
+
+	[Fact]
+	public void D4_ALevelLockedItemIsUnlockedNowForDiamonds()
+	{
+		// Glasses 4 open at level 10: 9 levels at 5 diamonds, plus 300 coins as 3 diamonds, rounded up to 50.
+		MainScene(diamonds: 60);
+		Glasses(4);
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.True(Active(DialogController.DialogMode.UnlockNow));
+		Tap(Main.hudCamera, "UnlockDressNOWButton");
+		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter3", false, 5)[4]);
+		Assert.False(Active(DialogController.DialogMode.UnlockNow));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D4_NotEnoughDiamondsOpensTheDiamondShop()
+	{
+		MainScene(diamonds: 20);
+		Glasses(4);
+		Tap(Main.hudCamera, "btnSelect");
+		Tap(Main.hudCamera, "UnlockDressNOWButton");
+		Assert.Equal(20, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Main.shop.gameObject.activeInHierarchy);
+		Assert.True(Constants.diamondsShop);
+		Assert.False(PlayerPrefsX.GetBoolArray("boughtCharacter3", false, 5)[4]);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D6_BestLookRewardIsPaidAfterTheVideo()
+	{
+		MainScene(coins: 10);
+		Constants.nagradaZaNajboljiIzgled = 150;
+		Main.flow.TurnOnBestLookRewardDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
+		Assert.True(Called("PustiVideoReklame", "dressupbestlook"));
+		Assert.Equal(160, PlayerPrefs.GetInt("brojKoina"));
+		Assert.False(Active(DialogController.DialogMode.BestLookReward));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D6_WithoutNetworkTheToastShowsAndNothingIsPaid()
+	{
+		Player.internetReachability = NetworkReachability.NotReachable;
+		MainScene(coins: 10);
+		Constants.nagradaZaNajboljiIzgled = 150;
+		Main.flow.TurnOnBestLookRewardDialog();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
+		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D7_SeenAndBoughtItemsAndTheBadgeCountAreKeptAfterARestart()
+	{
+		MainScene(coins: 150);
+		int fresh = int.Parse(Main.dress.newElementsCountBadge.text);
+		Glasses(1);
+		Tap(Main.hudCamera, "btnSelect");
+		Player.Run(4.5f);
+		Tap(Main.hudCamera, "CloseDuggme");
+		Player.Run(1f);
+		int count = int.Parse(Main.dress.newElementsCountBadge.text);
+		Assert.True(count < fresh);
+		Assert.True(PlayerPrefsX.GetBoolArray("characterSeen3", false, 5)[1]);
+
+		Load(3);
+		Player.Run(1f);
+		Assert.True(Main.dress.dogArray[3].elements[1].bought);
+		Assert.True(Main.dress.dogArray[3].elements[1].seen);
+		Assert.Equal(count.ToString(), Main.dress.newElementsCountBadge.text);
+		NoExceptions();
+	}
+}
