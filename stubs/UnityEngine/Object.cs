@@ -165,7 +165,9 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject g = target as GameObject ?? (target as Component)?.gameObject;
-			if (g != null) g.transform.root.gameObject.keptOnLoad = true;
+			if (g == null) return;
+			if (g.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects"); return; }
+			g.keptOnLoad = true;
 		}
 
 		// ---- Find ----
