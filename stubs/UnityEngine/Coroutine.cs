@@ -105,7 +105,6 @@ namespace UnityEngine
 	{
 		internal bool done;
 		internal float progress0;
-		internal Action activate;
 		public bool allowSceneActivation = true;
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : progress0; } }
