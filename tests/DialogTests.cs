@@ -213,4 +213,56 @@ public class DialogTests : GameTest
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
 		NoExceptions();
 	}
+
+	[Fact]
+	public void B13_BackOpensTheQuitDialogAndBackClosesIt()
+	{
+		MainScene();
+		Back();
+		Assert.True(Active(DialogController.DialogMode.quit));
+		Back();
+		Assert.False(Active(DialogController.DialogMode.quit));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void E1_ADoneMissionIsNotAnnouncedAgain()
+	{
+		// Mission 0 (the tutorial) is done when the main scene starts.
+		MainScene();
+		Animator banner = GameObject.Find("MisijeNotifikacija").GetComponent<Animator>();
+		banner.standInTriggers.Clear();
+		MissionsMainController.missionControl.MissionCompleted(MissionsMainController.missionName.Mission0_Go_through_the_tutorial, 1);
+		Assert.Empty(banner.standInTriggers);
+	}
+
+	[Fact]
+	public void E3_ASecondTapOnCollectPaysOnce()
+	{
+		MainScene();
+		Main.flow.TurnOnMissionsDialog();
+		Player.Frames(2);
+		int coins = PlayerPrefs.GetInt("brojKoina");
+		Tap(Main.hudCamera, "CollectDugme0");
+		Tap(Main.hudCamera, "CollectDugme0");
+		Player.Run(1f);
+		Assert.Equal(coins + MissionsMainController.missionControl.missionList[0].rewardAmount, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void F4_EmptyFeedbackIsNotSent()
+	{
+		var feedback = Firebase.Database.FirebaseDatabase.DefaultInstance.RootReference.Child("rate_feedback");
+		System.Func<int> sent = () => feedback.Value == null ? 0 : ((System.Collections.Generic.Dictionary<string, object>)feedback.Value).Count;
+		int before = sent();
+		MainScene();
+		Main.flow.TurnOnRate3Dialog();
+		Player.Frames(2);
+		Main.dialogs[(int)DialogController.DialogMode.Rate3].GetComponent<Rate3Dialog>().input.text = "";
+		Tap(Main.hudCamera, "SendButton");
+		Assert.Equal(before, sent());
+		Assert.Equal("rate", PlayerPrefs.GetString("GameRated"));
+		NoExceptions();
+	}
 }

@@ -90,4 +90,46 @@ public class DressUpTests : GameTest
 		Assert.True(SelectState(SelectButtonInterface.SelectButtonType.Selected).activeSelf);
 		NoExceptions();
 	}
+
+	[Fact]
+	public void D1_GlassesTakeOffTheCostumeAndACostumeTakesOffTheGlasses()
+	{
+		PlayerPrefs.SetInt("characterActive2", 1);
+		PlayerPrefsX.SetBoolArray("boughtCharacter2", new[] { true, true, false, false, false });
+		PlayerPrefsX.SetBoolArray("boughtCharacter3", new[] { true, true, false, false, false });
+		GlassesItem(1);
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive3"));
+		Assert.Equal(0, PlayerPrefs.GetInt("characterActive2"));
+		Tap(Main.hudCamera, "btn3_Kostimi");
+		for (int i = 0; i < 5 && Main.dress.getCurrentElementIndex(2) != 1; i++) Tap(Main.hudCamera, "btnRight");
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.Equal(1, PlayerPrefs.GetInt("characterActive2"));
+		Assert.Equal(0, PlayerPrefs.GetInt("characterActive3"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D2_TooFewDiamondsForTheTradeOpenTheDiamondsDialog()
+	{
+		GlassesItem(1, coins: 40, diamonds: 1);
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.True(Main.dialogs[(int)DialogController.DialogMode.NotEnoughD].activeSelf);
+		Assert.False(Main.dialogs[(int)DialogController.DialogMode.ExchangeD].activeSelf);
+		Assert.Equal(40, PlayerPrefs.GetInt("brojKoina"));
+		Assert.False(Bought(3)[1]);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void D5_WithoutNetworkTheVideoItemShowsTheDialog()
+	{
+		Player.internetReachability = NetworkReachability.NotReachable;
+		GlassesItem(3);
+		Tap(Main.hudCamera, "btnSelect");
+		Player.Frames(3);
+		Assert.True(Main.dialogs[(int)DialogController.DialogMode.NoInternetConnection].activeSelf);
+		Assert.False(Bought(3)[3]);
+		NoExceptions();
+	}
 }

@@ -476,4 +476,45 @@ public class PetCareTests : GameTest
 		Assert.Single(PhoneCalls("OtkaziNotifikacije"));
 		Assert.Empty(PhoneCalls("NotifikacijaStandardna"));
 	}
+
+	[Fact]
+	public void B1_ADueDailyRewardIsTheOnlyDialogAfterSevenDaysAway()
+	{
+		PlayerPrefs.SetString("SetTimeFirstTime", "time");
+		PlayerPrefs.SetString("SetTimeFirstTime2", "set");
+		PlayerPrefs.SetString("ShowedDailyRewardForFirstSession", "session");
+		PlayerPrefs.SetInt("dayEntered", 0);
+		PlayerPrefs.SetString("OldTimeDailyMission", System.DateTime.Now.AddHours(-25).ToBinary().ToString());
+		PlayerPrefs.SetString("StaroVremeIzlaz", System.DateTime.Now.AddDays(-8).ToBinary().ToString());
+		MainScene();
+		Assert.True(Main.dialogs[(int)DialogController.DialogMode.dailyReward].activeSelf);
+		Assert.Equal(1, Main.dialogs.Count(d => d.activeSelf));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+	}
+
+	[Fact]
+	public void B3_AMissedDropPutsTheFoodBack()
+	{
+		PlayerPrefsX.SetIntArray("foodAmountDrinks", new[] { 2, 0, 0, 0, 0, 0 });
+		PlayerPrefs.SetInt("EnergijaKuhinja", 50);
+		MainScene();
+		GoTo("KitchenRoom");
+		GameObject food = GameObject.Find("FoodDrinks0");
+		Vector3 start = food.transform.position;
+		Drag(Main.hudCamera, food, Main.manager.mouthPosition.position + new Vector3(2f, 0f, 0f));
+		Assert.Equal(2, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[0]);
+		Assert.Equal(50, Main.energy.ReturnKitchenEnergy());
+		Assert.Equal(start, food.transform.position);
+		Assert.True(food.activeSelf);
+	}
+
+	[Fact]
+	public void A6_TheFirstEverStartSkipsTheSponsoredScreen()
+	{
+		PlayerPrefs.SetInt("Sesija", 2);
+		Load(3);
+		Assert.False(Constants.nativeNaContinue);
+		Assert.Null(GameObject.Find("MainHUD/NativeOnContinue"));
+		Assert.True(PlayerPrefs.HasKey("NativeOnContinue"));
+	}
 }

@@ -204,4 +204,40 @@ public class ShopTests : GameTest
 		Assert.False(Constants.dialogActive);
 		NoExceptions();
 	}
+
+	[Fact]
+	public void C3_NotEnoughDiamondsOpensTheDiamondsDialog()
+	{
+		MainScene(diamonds: 1);
+		OpenFridge();
+		Tap(Main.foodShop.mainCamera, "Hrana4");
+		Assert.Equal(1, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Dialog(DialogController.DialogMode.NotEnoughD).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C6_WithoutNetworkTheDiamondPackShowsTheToast()
+	{
+		Player.internetReachability = NetworkReachability.NotReachable;
+		MainScene();
+		Main.flow.TurnOnDiamondsShop();
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
+		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
+		Assert.False(Called("InAppKupovina", "PaketDijamanti1"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C11_NothingIsCollectedWhileTheWheelSpins()
+	{
+		MainScene();
+		Main.manager.WheelOfFortuneCamera();
+		Player.Run(0.5f);
+		Tap(Main.hudCamera, "CollectPrizeButton");
+		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
+		NoExceptions();
+	}
 }

@@ -62,6 +62,7 @@ public class TutorialTests : GameTest
 		Assert.False(Intro().transitionObject.activeSelf);
 		Assert.False(Intro().loaderIntro.activeSelf);
 		Assert.False(PlayerPrefs.HasKey("tutorialScena"));
+		Assert.Single(Object.FindObjectsOfType<ParticleSystem>(), p => p.name == Intro().effects[0].name + "(Clone)");
 		NoExceptions();
 	}
 
