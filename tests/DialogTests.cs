@@ -9,23 +9,6 @@ using Xunit;
 
 public class DialogTests : GameTest
 {
-	static void MainScene()
-	{
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
-		Load(3);
-		Player.Run(1f);
-	}
-
-	static bool Active(DialogController.DialogMode mode)
-	{
-		return Main.dialogs[(int)mode].activeSelf;
-	}
-
-	static bool Called(string method, string arg)
-	{
-		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
-	}
-
 	[Fact]
 	public void B13_QuitDialogNoClosesAndYesQuits()
 	{

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -78,6 +79,33 @@ public abstract class GameTest
 		Player.Frame();
 		Input.ReleaseKey(KeyCode.Escape);
 		Player.Frame();
+	}
+
+	/// <summary>The main scene for a player past the tutorial (its level-up already given), one second in.</summary>
+	protected static void MainScene(int coins = 0, int diamonds = 0)
+	{
+		if (coins != 0) PlayerPrefs.SetInt("brojKoina", coins);
+		if (diamonds != 0) PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
+		Load(3);
+		Player.Run(1f);
+	}
+
+	/// <summary>Whether the game asked the phone for a method (with this first argument, when one is given).</summary>
+	protected static bool Called(string method, string arg = null)
+	{
+		return Device.Calls.Any(c => c.Item2 == method && (arg == null || (c.Item3.Length > 0 && (string)c.Item3[0] == arg)));
+	}
+
+	protected static bool Active(DialogController.DialogMode mode)
+	{
+		return Main.dialogs[(int)mode].activeSelf;
+	}
+
+	/// <summary>The bridge to the phone, for a mini-game loaded on its own.</summary>
+	protected static void Komunikacija()
+	{
+		new GameObject("Komunikacija").AddComponent<Komunikacija>();
 	}
 
 	protected static void NoExceptions()

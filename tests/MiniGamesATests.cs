@@ -9,7 +9,6 @@ using Xunit;
 public class MiniGamesATests : GameTest
 {
 	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
-	static void Komunikacija() { new GameObject("Komunikacija").AddComponent<Komunikacija>(); }
 
 	static void TapScreen() { Tap(Camera.main, Camera.main.gameObject); }
 

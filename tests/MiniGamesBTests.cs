@@ -12,7 +12,6 @@ public class MiniGamesBTests : GameTest
 	static void TapScreen(Camera camera) { Tap(camera, camera.gameObject); }
 
 	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
-	static void Komunikacija() { new GameObject("Komunikacija").AddComponent<Komunikacija>(); }
 
 	[Theory]
 	[InlineData(8)]

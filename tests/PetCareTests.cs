@@ -8,13 +8,6 @@ using Xunit;
 public class PetCareTests : GameTest
 {
 	/// <summary>The main scene after its first second, with the after-tutorial level-up already had.</summary>
-	static void MainScene()
-	{
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
-		Load(3);
-		Player.Run(1f);
-	}
-
 	/// <summary>Presses on an object, moves the finger to a point and lets go there.</summary>
 	static void Drag(Camera camera, GameObject from, Vector3 to)
 	{

@@ -12,23 +12,11 @@ public class PhotoAndVideoTests : GameTest
 	static string Photos { get { return Application.persistentDataPath + "/LouieThePug"; } }
 
 	/// <summary>The main scene after its first second, with no photos left from an earlier run.</summary>
-	static void MainScene()
+	static new void MainScene()
 	{
 		if (Directory.Exists(Photos)) Directory.Delete(Photos, true);
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
 		PlayerPrefs.SetString("GameRated", "rate");
-		Load(3);
-		Player.Run(1f);
-	}
-
-	static bool Active(DialogController.DialogMode mode)
-	{
-		return Main.dialogs[(int)mode].activeSelf;
-	}
-
-	static bool Called(string method, string arg = null)
-	{
-		return Device.Calls.Any(c => c.Item2 == method && (arg == null || (c.Item3.Length > 0 && (string)c.Item3[0] == arg)));
+		GameTest.MainScene();
 	}
 
 	static void TakePhoto()

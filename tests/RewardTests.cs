@@ -9,24 +9,10 @@ using Xunit;
 
 public class RewardTests : GameTest
 {
-	static void MainScene(int coins = 0, int diamonds = 0)
+	static new void MainScene(int coins = 0, int diamonds = 0)
 	{
-		PlayerPrefs.SetInt("brojKoina", coins);
-		PlayerPrefs.SetInt("brojDijamanata", diamonds);
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
 		PlayerPrefs.SetString("strelicaDressUpPrviPut", "sss");
-		Load(3);
-		Player.Run(1f);
-	}
-
-	static bool Called(string method, string arg)
-	{
-		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
-	}
-
-	static bool Active(DialogController.DialogMode mode)
-	{
-		return Main.dialogs[(int)mode].activeSelf;
+		GameTest.MainScene(coins, diamonds);
 	}
 
 	static bool Row(string name)

@@ -7,20 +7,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	static void MainScene(int coins = 0, int diamonds = 0)
-	{
-		PlayerPrefs.SetInt("brojKoina", coins);
-		PlayerPrefs.SetInt("brojDijamanata", diamonds);
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
-		Load(3);
-		Player.Run(1f);
-	}
-
-	static bool Called(string method, string arg)
-	{
-		return Device.Calls.Any(c => c.Item2 == method && c.Item3.Length > 0 && (string)c.Item3[0] == arg);
-	}
-
 	static GameObject Dialog(DialogController.DialogMode mode)
 	{
 		return Main.dialogs[(int)mode];
@@ -117,7 +103,7 @@ public class ShopTests : GameTest
 		Player.Frames(3);
 		Assert.True(Called("InAppKupovina", "PaketDijamanti1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
-		Assert.False(Komunikacija.pozvanInApp);
+		Assert.False(global::Komunikacija.pozvanInApp);
 		NoExceptions();
 	}
 
