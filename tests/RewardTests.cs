@@ -191,8 +191,8 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void D6_BestLookRewardIsPaidAfterTheVideo()
+	// A best-look reward of 150 coins, claimed with 10 coins in hand.
+	static void ClaimBestLookReward()
 	{
 		MainScene(coins: 10);
 		Constants.nagradaZaNajboljiIzgled = 150;
@@ -200,6 +200,12 @@ public class RewardTests : GameTest
 		Player.Frames(2);
 		Tap(Main.hudCamera, "ClaimRewardButton");
 		Player.Frames(3);
+	}
+
+	[Fact]
+	public void D6_BestLookRewardIsPaidAfterTheVideo()
+	{
+		ClaimBestLookReward();
 		Assert.True(Called("PustiVideoReklame", "dressupbestlook"));
 		Assert.Equal(160, PlayerPrefs.GetInt("brojKoina"));
 		Assert.False(Active(DialogController.DialogMode.BestLookReward));
@@ -210,12 +216,7 @@ public class RewardTests : GameTest
 	public void D6_WithoutNetworkTheToastShowsAndNothingIsPaid()
 	{
 		Player.internetReachability = NetworkReachability.NotReachable;
-		MainScene(coins: 10);
-		Constants.nagradaZaNajboljiIzgled = 150;
-		Main.flow.TurnOnBestLookRewardDialog();
-		Player.Frames(2);
-		Tap(Main.hudCamera, "ClaimRewardButton");
-		Player.Frames(3);
+		ClaimBestLookReward();
 		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();
