@@ -52,8 +52,10 @@ namespace UnityEngine.StandIn
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
 			foreach (MonoBehaviour b in Live()) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.Message("Start"); }
-			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("FixedUpdate");
-			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("Update");
+			// A behaviour enabled during this frame's updates gets its first Update in the next frame.
+			MonoBehaviour[] running = Live().Where(b => b.started && b.isActiveAndEnabled).ToArray();
+			foreach (MonoBehaviour b in running) if (b.isActiveAndEnabled) b.Message("FixedUpdate");
+			foreach (MonoBehaviour b in running) if (b.isActiveAndEnabled) b.Message("Update");
 			RunInvokes();
 			RunCoroutines(false);
 			foreach (MonoBehaviour b in Live()) if (b.started && b.isActiveAndEnabled) b.Message("LateUpdate");
