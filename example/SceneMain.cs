@@ -76,7 +76,7 @@ public static partial class Scenes
 			komunikacija.AddComponent<ForcedUpdateHelper>();
 
 		if (LanguageControlScript._instance == null && GameObject.Find("LanguageControl") == null)
-			Add<LanguageControlScript>("LanguageControl");
+			Language(Add<LanguageControlScript>("LanguageControl"));
 
 		if (MissionsMainController.missionControl == null && GameObject.Find("MissionsMainController") == null)
 		{

@@ -35,7 +35,7 @@ public static partial class Scenes
 		screensRoot = Obj("Screens");
 		screensRoot.transform.position = Main.hudCamera.transform.position + new Vector3(0f, 0f, 1f);
 
-		Main.language = Language();
+		Main.language = GameObject.Find("LanguageControl").GetComponent<LanguageControlScript>();
 		Services();
 		Main.dress = DressUpLogic();
 		Main.dialogs = new GameObject[]
@@ -125,11 +125,9 @@ public static partial class Scenes
 
 	// ---- dialogs ----
 
-	/// <summary>The language of every scene (made with the persistent objects): its fonts and texts, the first time.</summary>
-	static LanguageControlScript Language()
+	/// <summary>The language's fonts and texts, the project's assets, given where LanguageControl is made.</summary>
+	static void Language(LanguageControlScript ls)
 	{
-		LanguageControlScript ls = GameObject.Find("LanguageControl").GetComponent<LanguageControlScript>();
-		if (ls.allUITexts.Length > 0) return ls;
 		ls.standardFont = Resources.Load<Font>("Fontovi/Standard");
 		ls.specialFont = Resources.Load<Font>("Fontovi/Special");
 		ls.thaiFont = Resources.Load<Font>("Fontovi/Thai");
@@ -138,7 +136,6 @@ public static partial class Scenes
 		ls.allItemsText = new[] { Text(0) };
 		ls.allMiniGamesText = new[] { Text(0) };
 		ls.allNotificationText = new[] { Text(0) };
-		return ls;
 	}
 
 	/// <summary>Sign-in and cloud save, and the feedback database, kept as their scripts keep themselves.</summary>
@@ -450,12 +447,13 @@ public static partial class Scenes
 		shop.cubeRight.localPosition = new Vector3(5f, 0f, 0f);
 		string[] types = { "Drinks", "Fruits", "Veggies", "Healthy", "FastFood", "Sweets" };
 		string[] headers = { "DrinksButton", "FruitsButton", "VeggiesButton", "HealthyButton", "FastFB", "SweetsButton" };
+		int[] names = { 46, 43, 44, 47, 67, 45 }; // the category names' entries in Lokalizacija/Interfejs
 		shop.foodType = new FoodShop.FoodType[6];
 		for (int t = 0; t < 6; t++)
 		{
 			GameObject screen = Obj(types[t], shelves, false);
 			FoodShop.FoodType type = shop.foodType[t] = new FoodShop.FoodType { foodType = types[t], foodScreens = screen, lockedFoodTillLevel = t < 4 ? 1 : t == 4 ? 3 : 5,
-				xmlCategoryNameIndex = 300 + t, notifLockedFood = Obj("Locked", screen, false), setFood = new FoodShop.FoodSettings[6] };
+				xmlCategoryNameIndex = names[t], notifLockedFood = Obj("Locked", screen, false), setFood = new FoodShop.FoodSettings[6] };
 			GameObject header = Button(headers[t], shelves, -2.2f + t * 0.9f, 4f, 0.8f);
 			type.holderButtons = header.transform;
 			header.AddComponent<SetUpHeaderButton>().active = Obj("Active", header, false);
