@@ -233,6 +233,7 @@ public class DressUpCharacter : MonoBehaviour {
         if (elementIndex == 1000) {
             elementIndex = 0;
         }
+        ReturnBestLookRewardCoins(categoryIndex, elementIndex);
 
         for (int i = 0; i < dogArray[categoryIndex].elements.Length; i++) {
             if (i == elementIndex) {
@@ -844,9 +845,6 @@ public class DressUpCharacter : MonoBehaviour {
 
             if (dogArray[categoryIndex].elements[finalNextElementIndex].bestLookReward && dogArray[categoryIndex].elements[finalNextElementIndex].bought == false) {
                 bestLookRewardNotification.SetActive(true);
-                // The reward amount is cached only when stepping forward; getPreviousElementIndex
-                // shows the notification but does not refresh bestLookRewardCoins.
-                ReturnBestLookRewardCoins(categoryIndex, finalNextElementIndex);
             } else {
                 bestLookRewardNotification.SetActive(false);
             }

@@ -196,9 +196,7 @@ public class DressUpRoom : MonoBehaviour {
 				if(coinsNedstaje<=100)
 					diamondsDoNovca = 1;
 				logicScript.SetOnEnd();
-				// The comparison is strict, so a player holding exactly the diamond price is sent
-				// to the not-enough-diamonds dialog rather than the exchange.
-				if(Constants.brojDijamanata>diamondsDoNovca){
+				if(Constants.brojDijamanata>=diamondsDoNovca){
 					// These two values are read back by BuyItem once the exchange dialog is
 					// confirmed, so they must be set before the dialog opens.
 					Constants.brojKoinaKojiFaleDoCene = coinsNedstaje;

@@ -41,6 +41,7 @@ public class PauseScriptCatch : MonoBehaviour
 								Time.timeScale = 1;
 								HUD.SetActive(true);
 								this.gameObject.SetActive(false);	
+								Constants.aktiviranaPauzaCatchTheCake=false;
 					}
 		 
 			 else

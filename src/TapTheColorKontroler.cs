@@ -617,7 +617,7 @@ public class TapTheColorKontroler : MonoBehaviour
 				else
 				{
 					krajIgreEkran.SetActive(true);
-					brojNovcicaZaPrikaz = brojNovcica;
+					brojNovcicaZaPrikaz = brojKoinaNOVO;
 					ukupnoTXT.text = "+ " + brojNovcicaZaPrikaz.ToString();
 					scoreKrajTXT.text = score.ToString();
 					if (PlayerPrefs.GetInt("scoreTapTheColor", 0) < score)

@@ -59,12 +59,13 @@ public class DressUpTests : GameTest
 	[Fact]
 	public void D2_MissingCoinsAreTradedForDiamonds()
 	{
-		GlassesItem(1, coins: 40, diamonds: 5);
+		// Exactly the one diamond the trade asks for is enough.
+		GlassesItem(1, coins: 40, diamonds: 1);
 		Tap(Main.hudCamera, "btnSelect");
 		Assert.True(Main.dialogs[(int)DialogController.DialogMode.ExchangeD].activeSelf);
 		Tap(Main.hudCamera, "ExchangButton");
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(4, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.True(Bought(3)[1]);
 		NoExceptions();
 	}
@@ -112,7 +113,7 @@ public class DressUpTests : GameTest
 	[Fact]
 	public void D2_TooFewDiamondsForTheTradeOpenTheDiamondsDialog()
 	{
-		GlassesItem(1, coins: 40, diamonds: 1);
+		GlassesItem(1, coins: 40);
 		Tap(Main.hudCamera, "btnSelect");
 		Assert.True(Main.dialogs[(int)DialogController.DialogMode.NotEnoughD].activeSelf);
 		Assert.False(Main.dialogs[(int)DialogController.DialogMode.ExchangeD].activeSelf);
