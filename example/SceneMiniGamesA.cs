@@ -384,9 +384,15 @@ public static partial class Scenes
 		GameObject loader = ALoader();
 		AApps();
 		AudioSource klik = Add<AudioSource>("KlikZvuk");
-		Add<LevelManager>("LevelManager");
+		LevelManager kit = Add<LevelManager>("LevelManager");
 		Add<AudioSource>("SoundBase").gameObject.AddComponent<SoundBase>();
 		Add<EventsListener>("EventsListener");
+
+		// The board, behind the menus (z 10): three strawberries and two kiwis.
+		kit.board = Obj("Tabla").transform;
+		kit.board.position = new Vector3(0f, 0f, 10f);
+		ARed(kit.board.gameObject, -3f, "Jagoda", "Kivi", "Jagoda", "Kivi", "Jagoda");
+		kit.pauseButton = Button("PauseDugme", Obj("Hud"), 2.2f, 4.3f, 0.6f);
 
 		GameObject meniji = Obj("NoviMeniji");
 		Add<Animation>("PreCompleteBanner", meniji, false);
@@ -412,14 +418,26 @@ public static partial class Scenes
 		// The kit opens MenuFailed when a round ends.
 		MenuFailedScript failed = Add<MenuFailedScript>("MenuFailed", meniji, false);
 		failed.krajEkran = k.ekran;
-		failed.doubleCoinsEkran = Obj("DoubleCoinsEkran", meniji, false);
-		failed.doubleCoinsEkran2 = Obj("DoubleCoinsEkran2", meniji, false);
+		kit.endMenu = failed.gameObject;
+
+		// The double-coins offer and its second screen, with Stack Jump's buttons; MenuFailed pays the bonus after the video.
+		DoubleCoinsScriptStackJump dupli = ADaNe("DoubleCoinsEkran", meniji).AddComponent<DoubleCoinsScriptStackJump>();
+		DoubleCoins2Connect dupli2 = ADaNe("DoubleCoinsEkran2", meniji).AddComponent<DoubleCoins2Connect>();
+		failed.doubleCoinsEkran = dupli.gameObject;
+		failed.doubleCoinsEkran2 = dupli2.gameObject;
+		dupli.hudKamera = dupli2.hudCamera = kamera;
+		dupli.KlikZvuk = dupli2.KlikZvuk = klik;
+		dupli.loader = dupli2.loader = loader;
+		dupli.krajEkran = dupli2.krajEkran = k.ekran;
+		dupli.drugiEkranZaVideo = dupli2.gameObject;
+		dupli2.brojKoinaBonus = Label("BrojKoinaBonus", dupli2.gameObject);
 
 		PauseScriptConnect pauza = APauza("MenuPause").AddComponent<PauseScriptConnect>();
 		pauza.transform.SetParent(meniji.transform, false);
 		pauza.KlikZvuk = klik;
 		pauza.loader = loader;
 		pauza.smashCamera = kamera;
+		kit.pauseMenu = pauza.gameObject;
 	}
 
 	// ---- 7. Draw Lines (the level-select kit plays the lines) ----

@@ -211,31 +211,90 @@ public class MiniGamesATests : GameTest
 		NoExceptions();
 	}
 
+	// ---- from the main scene's list into a game, and back ----
+
+	static void IzGlavneScene(string igra, int scena)
+	{
+		MainScene();
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Player.Frames(2);
+		Tap(Main.hudCamera, igra);
+		DoScene(scena);
+	}
+
+	static void DoScene(int scena)
+	{
+		for (int i = 0; i < 600 && SceneManager.GetActiveScene().buildIndex != scena; i++) Player.Frame();
+		Assert.Equal(scena, SceneManager.GetActiveScene().buildIndex);
+		Player.Frames(2);
+	}
+
+	/// <summary>A Button.onClick press, on a button a player can press.</summary>
+	static void Pritisni(string path)
+	{
+		Button dugme = GameObject.Find(path).GetComponent<Button>();
+		Assert.True(dugme.isActiveAndEnabled);
+		dugme.onClick.Invoke();
+		Player.Frame();
+	}
+
 	// ---- 6. Juicy Splash ----
 
-	[Fact]
-	public void G6_JuicySplashEndVideoDoublesCoinsKeepsTheBestAndAWinOpensTheNextLevel()
-	{
-		Komunikacija();
-		Load(6);
-		Player.Frame(); // the phone's answer: a video is available
-		Constants.brojacPartijaMiniGames = 1;
-		LevelManager kit = LevelManager.THIS;
-		LevelManager.GlobalScore = 120;
-		kit.CoinsWon = kit.CoinsWonREAL = 6;
-		kit.gameStatus = GameState.GameOver;
-		GameObject.Find("NoviMeniji").transform.Find("MenuFailed").gameObject.SetActive(true);
-		Object.FindObjectOfType<Komunikacija>().PustiVideoReklame("minigames");
-		Player.Frames(2);
-		Assert.Equal(12, kit.CoinsWonREAL);
-		Assert.Equal(6, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal("+ 12", Tekst("NoviMeniji/KrajEkran/BrojCoina"));
-		Assert.Equal(120, PlayerPrefs.GetInt("ConnectHighScore"));
-		// Every second round ends with an interstitial.
-		Assert.Contains(Device.Calls, c => c.Item2 == "PrikaziInterstitalReklamu" && (string)c.Item3[0] == "juicysplash");
+	/// <summary>A move: a tap on a fruit of the board (three strawberries, two kiwis).</summary>
+	static void Potez(string voce) { Tap(Camera.main, "Tabla/" + voce); }
 
-		kit.gameStatus = GameState.Win;
+	[Fact]
+	public void G6_JuicySplashRoundPausesWinsBanksCoinsAndTheVideoDoublesThem()
+	{
+		IzGlavneScene("JuicySplash", 6);
+		Tap(Camera.main, "Hud/PauseDugme");
+		Assert.True(Upaljen("NoviMeniji/MenuPause"));
+		Potez("Jagoda");
+		Assert.Equal(0, LevelManager.GlobalScore);
+		Tap(Camera.main, "NoviMeniji/MenuPause/ResumeDugme");
+		Assert.False(Upaljen("NoviMeniji/MenuPause"));
+		// 3 x 30 and 2 x 20: 130 of 120 wins, and each match of three a coin.
+		Potez("Jagoda"); Potez("Kivi"); Potez("Jagoda"); Potez("Kivi");
+		Assert.False(Upaljen("NoviMeniji/MenuFailed"));
+		Potez("Jagoda");
+		Assert.Equal(3, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(1, PlayerPrefs.GetInt("OpenLevel"));
+		Assert.True(Upaljen("NoviMeniji/DoubleCoinsEkran") && !Upaljen("NoviMeniji/KrajEkran"));
+		Tap(Camera.main, "NoviMeniji/DoubleCoinsEkran/YesDugme");
+		Assert.True(Called("PustiVideoReklame", "minigames"));
+		Player.Frames(2);
+		Assert.True(Upaljen("NoviMeniji/KrajEkran") && !Upaljen("NoviMeniji/DoubleCoinsEkran"));
+		Assert.Equal(6, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 6", Tekst("NoviMeniji/KrajEkran/BrojCoina"));
+		Assert.Equal(130, PlayerPrefs.GetInt("ConnectHighScore"));
+		Assert.Equal("130", Tekst("NoviMeniji/KrajEkran/HighScore"));
+		Tap(Camera.main, "NoviMeniji/KrajEkran/ReturnToMenuButton");
+		DoScene(3);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G11_JuicySplashLostRoundDeclinesBothOffersAndBackGoesToTheMainScene()
+	{
+		IzGlavneScene("JuicySplash", 6);
+		// 30 and 4 x 20: 110 of 120 loses, with one coin.
+		Potez("Jagoda"); Potez("Kivi"); Potez("Kivi"); Potez("Kivi"); Potez("Kivi");
+		Assert.Equal(1, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(0, PlayerPrefs.GetInt("OpenLevel"));
+		Assert.Equal(GameState.GameOver, LevelManager.THIS.gameStatus);
+		// The first round's count is even: No goes on to the second offer.
+		Tap(Camera.main, "NoviMeniji/DoubleCoinsEkran/NoDugme");
+		Assert.True(Upaljen("NoviMeniji/DoubleCoinsEkran2") && !Upaljen("NoviMeniji/DoubleCoinsEkran"));
+		Player.Frame();
+		Assert.Equal("+ 2", Tekst("NoviMeniji/DoubleCoinsEkran2/BrojKoinaBonus"));
+		Tap(Camera.main, "NoviMeniji/DoubleCoinsEkran2/xDugme");
+		Assert.True(Upaljen("NoviMeniji/KrajEkran") && !Upaljen("NoviMeniji/DoubleCoinsEkran2"));
+		Assert.Equal("+ 1", Tekst("NoviMeniji/KrajEkran/BrojCoina"));
+		Assert.Equal(110, PlayerPrefs.GetInt("ConnectHighScore"));
+		Assert.False(Called("PustiVideoReklame"));
+		Back();
+		DoScene(3);
+		Assert.Equal(1, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();
 	}
 
