@@ -454,6 +454,10 @@ public static partial class Scenes
 		hud.poeni = Label("Poeni", hud.gameObject);
 		GameManager game = Add<GameManager>("GameManager");
 		game.timer = game.gameObject.AddComponent<Timer>();
+		// The level's board, behind the menus (z 10): three dots whose lines complete it.
+		game.board = Obj("Tabla").transform;
+		game.board.position = new Vector3(0f, 0f, 10f);
+		ARed(game.board.gameObject, 3f, "Tacka1", "Tacka2", "Tacka3");
 		UIEvents events = Add<UIEvents>("UIEvents");
 		GameObject topCanvas = Obj("TopCanvas");
 		GameObject ekrani = Obj("Ekrani");
@@ -471,6 +475,7 @@ public static partial class Scenes
 		s.noviCanvas = Obj("NoviCanvas", (Transform)null, false);
 		s.hudHolder = Obj("HudHolder");
 		GameObject pauseDugme = Add<Button>("PauseDugme", s.hudHolder).gameObject;
+		pauseDugme.GetComponent<Button>().onClick.AddListener(events.PauseGameButtonEvent);
 
 		NoviTajmer tajmer = Add<NoviTajmer>("Tajmer");
 		s.tajmer = tajmer.gameObject;
@@ -515,6 +520,7 @@ public static partial class Scenes
 		pauza.HUDCamera = kamera;
 		pauza.loader = loader;
 		pauza.eventsSkripta = events;
+		events.pauseDialog = pauza.gameObject;
 
 		YesButtonReward reward = Add<YesButtonReward>("YesButtonReward", ekrani, false);
 		reward.topCanvas = topCanvas;

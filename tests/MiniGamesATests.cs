@@ -300,35 +300,70 @@ public class MiniGamesATests : GameTest
 
 	// ---- 7. Draw Lines ----
 
+	/// <summary>Draws the level's three lines: it is done, and the next level loads.</summary>
+	static void Nivo()
+	{
+		for (int i = 1; i <= 3; i++) Tap(Camera.main, "Tabla/Tacka" + i);
+		Player.Frames(2);
+	}
+
 	[Fact]
-	public void G7_DrawLinesTimerEndsTheRoundAndTheEndScreenBanksCoinsBestAndMissions()
+	public void G7_DrawLinesLevelsScoreThePauseHoldsTheTimerAndTheVideoDoublesTenCoins()
+	{
+		IzGlavneScene("DrawLines", 7);
+		Player.Run(0.5f);
+		Assert.NotNull(Mission.selectedMission);
+		TapScreen();
+		Assert.True(NoviTajmer.tajmerUpaljen);
+		Pritisni("HudHolder/PauseDugme");
+		Assert.True(Upaljen("Ekrani/PauseEkran") && !NoviTajmer.tajmerUpaljen);
+		float ostalo = NoviTajmer.sekundeDoKraja;
+		Tap(Camera.main, "Tabla/Tacka1");
+		Player.Run(1f);
+		Assert.Equal(ostalo, NoviTajmer.sekundeDoKraja);
+		Assert.True(Upaljen("Tabla/Tacka1"));
+		Tap(Camera.main, "Ekrani/PauseEkran/ResumeDugme");
+		Assert.True(NoviTajmer.tajmerUpaljen && GameManager.isRunning);
+		Nivo();
+		Assert.Equal("5", Tekst("HUD/Novcici"));
+		Nivo();
+		Assert.Equal("60", Tekst("HUD/Poeni"));
+		Player.Run(20f);
+		// Ten coins and a video: the revive offer, whose video doubles them.
+		Assert.True(Upaljen("Ekrani/ReviveEkran") && !Upaljen("Ekrani/KrajEkran"));
+		Tap(Camera.main, "Ekrani/ReviveEkran/YesDugme");
+		Player.Frames(2);
+		Assert.True(Upaljen("Ekrani/KrajEkran") && !Upaljen("Ekrani/ReviveEkran"));
+		Assert.False(GameManager.isRunning);
+		Assert.Equal(20, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(60, PlayerPrefs.GetInt("scoreDrawLines"));
+		Assert.Equal("+ 20", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		Assert.Equal("60", Tekst("Ekrani/KrajEkran/HighScore"));
+		Tap(Camera.main, "Ekrani/KrajEkran/ReturnToMenuButton");
+		DoScene(3);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void G7_UnderTenCoinsTheTimerGoesStraightToTheEndScreenWithTheMissionsAndRestartStartsAnew()
 	{
 		MissionsMainController misije = new GameObject("MissionsMainController").AddComponent<MissionsMainController>();
 		misije.missionList = new MissionsMainController.MissionsFinal();
 		var ids = new[] { MissionsMainController.missionName.Mission20_Play_the_game_Draw_lines_5_times, MissionsMainController.missionName.Mission24_Play_the_game_Draw_lines_10_times, MissionsMainController.missionName.Mission34_Earn_coins_and_get_your_pet_something_nice_Play_the_game_Draw_lines_15_times };
 		foreach (var id in ids)
 			misije.missionList.Add(new MissionsMainController.Missions { mission_name = id.ToString(), missionID = id, multipleSameMissions = true, missionNumberToComplete = 5, activeMission = true });
-		NoviTajmer.sekundeDoKraja = 1f;
+		Komunikacija();
 		Load(7);
 		Player.Run(0.5f);
-		Assert.NotNull(Mission.selectedMission);
-		// The kit counts what the lines earn.
-		SelectLevelManualy.brojOsvojenihNovcica = 4;
-		SelectLevelManualy.brojOsvojenihPoena = 30;
-		TapScreen();
-		Assert.True(NoviTajmer.tajmerUpaljen);
-		Player.Run(3.5f);
-		Assert.True(Upaljen("KrajEkran") && !Upaljen("HUD"));
-		Assert.False(GameManager.isRunning);
-		Assert.Equal(4, PlayerPrefs.GetInt("brojKoina"));
+		Nivo();
+		Player.Run(20f);
+		Assert.True(Upaljen("Ekrani/KrajEkran") && !Upaljen("Ekrani/ReviveEkran"));
+		Assert.Equal(5, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(30, PlayerPrefs.GetInt("scoreDrawLines"));
-		Assert.Equal("+ 4", Tekst("Ekrani/KrajEkran/BrojCoina"));
 		foreach (var id in ids) Assert.Equal(1, PlayerPrefs.GetInt(id.ToString()));
-
-		// Restarting leaves the end screen without a fault.
 		Tap(Camera.main, "Ekrani/KrajEkran/RestartDugme");
 		Player.Frames(2);
-		Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
+		Assert.Equal(0, SelectLevelManualy.brojOsvojenihPoena);
 		NoExceptions();
 	}
 
@@ -342,7 +377,7 @@ public class MiniGamesATests : GameTest
 		new GameObject("AudioSources").AddComponent<AudioSources>();
 		Player.Run(0.5f);
 		// The kit's pause button opens the pause menu; its exit turns the loader on.
-		GameObject.Find("Ekrani").transform.Find("PauseEkran").gameObject.SetActive(true);
+		Pritisni("HudHolder/PauseDugme");
 		Tap(Camera.main, "Ekrani/PauseEkran/ExitDugme");
 		for (int i = 0; i < 10 && SceneManager.GetActiveScene().buildIndex != 1; i++) Player.Frame();
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);

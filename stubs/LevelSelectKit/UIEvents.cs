@@ -4,10 +4,19 @@ using UnityEngine;
 
 public class UIEvents : MonoBehaviour
 {
+	public GameObject pauseDialog;
+
 	// A group's pointer shows that group of levels.
 	public void PointerButtonEvent(Pointer pointer)
 	{
 		pointer.group.gameObject.SetActive(true);
+	}
+
+	// The pause button stops the round and opens the pause menu.
+	public void PauseGameButtonEvent()
+	{
+		GameManager.isRunning = false;
+		pauseDialog.SetActive(true);
 	}
 
 	public void ResumeGameButtonEvent()
