@@ -1,7 +1,7 @@
 // Scenes 4 (Catch the Cake), 5 (The Big Guy Jumps / Clash of Pets), 6 (Juicy Splash, on the match-3 kit) and
 // 7 (Draw Lines, on the level-select kit): each game's controller with its HUD, pause, revive or double-coins
 // and end screens. Buttons are box colliders tapped through the HUD camera; the games' bodies get their
-// trigger messages from the host; the kits' own play (board, lines) is the kits' part.
+// trigger messages from the host; the kits' stand-ins play the boards these builders give them.
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.StandIn;
