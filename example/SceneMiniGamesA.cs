@@ -1,7 +1,7 @@
 // Scenes 4 (Catch the Cake), 5 (The Big Guy Jumps / Clash of Pets), 6 (Juicy Splash, on the match-3 kit) and
 // 7 (Draw Lines, on the level-select kit): each game's controller with its HUD, pause, revive or double-coins
 // and end screens. Buttons are box colliders tapped through the HUD camera; the games' bodies get their
-// trigger messages from the host; the kits' own play (board, lines) is the kits' part.
+// trigger messages from the host; the kits' stand-ins play the boards these builders give them.
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.StandIn;
@@ -384,9 +384,15 @@ public static partial class Scenes
 		GameObject loader = ALoader();
 		AApps();
 		AudioSource klik = Add<AudioSource>("KlikZvuk");
-		Add<LevelManager>("LevelManager");
+		LevelManager kit = Add<LevelManager>("LevelManager");
 		Add<AudioSource>("SoundBase").gameObject.AddComponent<SoundBase>();
 		Add<EventsListener>("EventsListener");
+
+		// The board, behind the menus (z 10): three strawberries and two kiwis.
+		kit.board = Obj("Tabla").transform;
+		kit.board.position = new Vector3(0f, 0f, 10f);
+		ARed(kit.board.gameObject, -3f, "Jagoda", "Kivi", "Jagoda", "Kivi", "Jagoda");
+		kit.pauseButton = Button("PauseDugme", Obj("Hud"), 2.2f, 4.3f, 0.6f);
 
 		GameObject meniji = Obj("NoviMeniji");
 		Add<Animation>("PreCompleteBanner", meniji, false);
@@ -412,14 +418,26 @@ public static partial class Scenes
 		// The kit opens MenuFailed when a round ends.
 		MenuFailedScript failed = Add<MenuFailedScript>("MenuFailed", meniji, false);
 		failed.krajEkran = k.ekran;
-		failed.doubleCoinsEkran = Obj("DoubleCoinsEkran", meniji, false);
-		failed.doubleCoinsEkran2 = Obj("DoubleCoinsEkran2", meniji, false);
+		kit.endMenu = failed.gameObject;
+
+		// The double-coins offer and its second screen, with Stack Jump's buttons; MenuFailed pays the bonus after the video.
+		DoubleCoinsScriptStackJump dupli = ADaNe("DoubleCoinsEkran", meniji).AddComponent<DoubleCoinsScriptStackJump>();
+		DoubleCoins2Connect dupli2 = ADaNe("DoubleCoinsEkran2", meniji).AddComponent<DoubleCoins2Connect>();
+		failed.doubleCoinsEkran = dupli.gameObject;
+		failed.doubleCoinsEkran2 = dupli2.gameObject;
+		dupli.hudKamera = dupli2.hudCamera = kamera;
+		dupli.KlikZvuk = dupli2.KlikZvuk = klik;
+		dupli.loader = dupli2.loader = loader;
+		dupli.krajEkran = dupli2.krajEkran = k.ekran;
+		dupli.drugiEkranZaVideo = dupli2.gameObject;
+		dupli2.brojKoinaBonus = Label("BrojKoinaBonus", dupli2.gameObject);
 
 		PauseScriptConnect pauza = APauza("MenuPause").AddComponent<PauseScriptConnect>();
 		pauza.transform.SetParent(meniji.transform, false);
 		pauza.KlikZvuk = klik;
 		pauza.loader = loader;
 		pauza.smashCamera = kamera;
+		kit.pauseMenu = pauza.gameObject;
 	}
 
 	// ---- 7. Draw Lines (the level-select kit plays the lines) ----
@@ -436,6 +454,10 @@ public static partial class Scenes
 		hud.poeni = Label("Poeni", hud.gameObject);
 		GameManager game = Add<GameManager>("GameManager");
 		game.timer = game.gameObject.AddComponent<Timer>();
+		// The level's board, behind the menus (z 10): three dots whose lines complete it.
+		game.board = Obj("Tabla").transform;
+		game.board.position = new Vector3(0f, 0f, 10f);
+		ARed(game.board.gameObject, 3f, "Tacka1", "Tacka2", "Tacka3");
 		UIEvents events = Add<UIEvents>("UIEvents");
 		GameObject topCanvas = Obj("TopCanvas");
 		GameObject ekrani = Obj("Ekrani");
@@ -453,6 +475,7 @@ public static partial class Scenes
 		s.noviCanvas = Obj("NoviCanvas", (Transform)null, false);
 		s.hudHolder = Obj("HudHolder");
 		GameObject pauseDugme = Add<Button>("PauseDugme", s.hudHolder).gameObject;
+		pauseDugme.GetComponent<Button>().onClick.AddListener(events.PauseGameButtonEvent);
 
 		NoviTajmer tajmer = Add<NoviTajmer>("Tajmer");
 		s.tajmer = tajmer.gameObject;
@@ -497,6 +520,7 @@ public static partial class Scenes
 		pauza.HUDCamera = kamera;
 		pauza.loader = loader;
 		pauza.eventsSkripta = events;
+		events.pauseDialog = pauza.gameObject;
 
 		YesButtonReward reward = Add<YesButtonReward>("YesButtonReward", ekrani, false);
 		reward.topCanvas = topCanvas;
