@@ -46,11 +46,38 @@ public static partial class Scenes
 		SoundController sounds = PetSounds();
 		PetMusic();
 
+		// The 3D world, through the main camera: the pet's body, the toilet and the bedroom's light switch.
+		GameObject world = Obj("All3D");
+		Button("BodyCollider", world, 0f, 0.5f, 0.6f);
+		Button("PeeCollider", world, 0.7f, 3.5f, 0.5f);
+		Button("BedroomLightsCollider", world, -1.4f, 3.5f, 0.5f);
+
+		// The HUD, through the HUD camera: the room buttons in step order (each with its need bar), the food,
+		// the pet's mouth and the skip button; none under another, nor over a 3D collider.
+		GameObject tutorialHud = Obj("TutorialHUD");
+		tutorialHud.transform.position = new Vector3(100f, 0f, 0f);
+		string[] roomNames = { "LivingRoom", "KitchenRoom", "ToiletRoom", "BedRoom" };
+		RoomButton[] rooms = new RoomButton[4];
+		for (int i = 0; i < 4; i++)
+		{
+			rooms[i] = Button(roomNames[i], tutorialHud, -2.2f + 1.1f * i, -4.5f, 0.8f).AddComponent<RoomButton>();
+			rooms[i].progressBar = Add<Image>("ProgressBar", rooms[i].gameObject);
+		}
+		Button("Food", tutorialHud, -1.5f, -1.5f, 0.6f);
+		GameObject mouth = Obj("MouthPosition", tutorialHud);
+		mouth.transform.localPosition = new Vector3(0f, 1f, 0f);
+		Button("SkipTutorialButton", tutorialHud, 2.2f, 4.5f, 0.8f);
+
 		ScreenFlowControllerTutorial flow = Add<ScreenFlowControllerTutorial>("ScreenFlowControllerTutorial");
 		flow.animManager = PetAnimations(true, false);
-		flow.commonForRooms = new[] { Obj("MainRoom"), Obj("KitchenRoom"), Obj("ToiletRoom"), Obj("Bedroom") };
-		GameObject pointers = Obj("HandPointers");
+		flow.commonForRooms = new[] { rooms[0].gameObject, rooms[1].gameObject, rooms[2].gameObject, rooms[3].gameObject };
+		// One hand pointer per step, over what the step asks for: the body, the kitchen, the food, the toilet room,
+		// the toilet, the bedroom, the lights off and on.
+		GameObject pointers = Obj("HandPointers", tutorialHud);
 		flow.allHandPointers = Objs("HandPointer", pointers, 8, false);
+		Vector2[] pointed = { new Vector2(0f, 0.5f), new Vector2(-1.1f, -4.5f), new Vector2(-1.5f, -1.5f), new Vector2(0f, -4.5f),
+			new Vector2(0.7f, 3.5f), new Vector2(1.1f, -4.5f), new Vector2(-1.4f, 3.5f), new Vector2(-1.4f, 3.5f) };
+		for (int i = 0; i < 8; i++) flow.allHandPointers[i].transform.localPosition = pointed[i];
 		flow.speechBubble = Obj("SpeechBubble", (Transform)null, false);
 		flow.speechBubbleTutorial = flow.speechBubble.AddComponent<SpeechBubbleTutorial>();
 		flow.speechBubbleTutorial.bubbleHolder = Obj("BubbleHolder", flow.speechBubble);
@@ -64,12 +91,10 @@ public static partial class Scenes
 		flow.loader = loader.gameObject;
 
 		EnergyControllerTutorial energy = Add<EnergyControllerTutorial>("EnergyControllerTutorial");
-		RoomButton[] rooms = Many<RoomButton>("RoomButton", energy.gameObject, 4);
-		foreach (RoomButton room in rooms) room.progressBar = Add<Image>("ProgressBar", room.gameObject);
 		energy.livingRoomButton = rooms[0];
 		energy.kitchenButton = rooms[1];
-		energy.sleepingRoomButton = rooms[2];
-		energy.toiletRoomButton = rooms[3];
+		energy.toiletRoomButton = rooms[2];
+		energy.sleepingRoomButton = rooms[3];
 
 		GameObject dialog = Obj("SkipSleepDialog", (Transform)null, false);
 		dialog.transform.position = new Vector3(100f, 0f, 0f);
@@ -77,7 +102,11 @@ public static partial class Scenes
 		MainControllerTutorial mainController = Add<MainControllerTutorial>("MainControllerTutorial");
 		mainController.skipSleepDialog = dialog;
 		mainController.screenFlowControllerTutorial = flow;
+		mainController.energyControllerTutorial = energy;
+		mainController.animManager = flow.animManager;
 		mainController.soundControler = sounds;
+		mainController.hudCamera = hud;
+		mainController.mouthPosition = mouth.transform;
 		SkipSleepDialogTutorial skip = dialog.AddComponent<SkipSleepDialogTutorial>();
 		skip.hudCamera = hud;
 		skip.mainCamera = main;
@@ -85,6 +114,7 @@ public static partial class Scenes
 		skip.mainControllerTutorial = mainController;
 		skip.text = Label("TimerText", dialog);
 		skip.handTutorial = Obj("HandTutorial", dialog, false);
+		skip.handTutorial.transform.localPosition = new Vector3(0f, -3f, 0f);
 		Button("SkipSleepButton", dialog, 0f, -3f, 2f);
 	}
 
@@ -100,13 +130,17 @@ public static partial class Scenes
 		return animations;
 	}
 
-	/// <summary>The scene's sound list: one AudioSource child per sound id.</summary>
+	/// <summary>The scene's sound list: one AudioSource child per sound id, with its clip.</summary>
 	static SoundController PetSounds()
 	{
 		SoundController sounds = Add<SoundController>("SoundController");
 		AudioSource[] clips = Many<AudioSource>("Sound", sounds.gameObject, 112);
 		sounds.allSounds = new SoundController.Sounds[clips.Length];
-		for (int i = 0; i < clips.Length; i++) sounds.allSounds[i] = new SoundController.Sounds { animationName = clips[i].name, clip = clips[i] };
+		for (int i = 0; i < clips.Length; i++)
+		{
+			clips[i].clip = Resources.Load<AudioClip>("Zvuci/" + i);
+			sounds.allSounds[i] = new SoundController.Sounds { animationName = clips[i].name, clip = clips[i] };
+		}
 		return sounds;
 	}
 

@@ -72,6 +72,27 @@ public abstract class GameTest
 		Tap(camera, target);
 	}
 
+	/// <summary>Presses on an object, moves the finger to a point and lets go there.</summary>
+	protected static void Drag(Camera camera, GameObject from, Vector3 to)
+	{
+		Input.PressMouse(camera.WorldToScreenPoint(from.transform.position));
+		Player.Frame();
+		Input.mousePosition = camera.WorldToScreenPoint(to);
+		Player.Frame();
+		Input.ReleaseMouse(Input.mousePosition);
+		Player.Frame();
+	}
+
+	/// <summary>Presses on an object and holds the finger there for so many seconds.</summary>
+	protected static void Hold(Camera camera, GameObject target, float seconds)
+	{
+		Vector3 screen = camera.WorldToScreenPoint(target.transform.position);
+		Input.PressMouse(screen);
+		Player.Run(seconds);
+		Input.ReleaseMouse(screen);
+		Player.Frame();
+	}
+
 	/// <summary>The phone's Back key.</summary>
 	protected static void Back()
 	{

@@ -8,17 +8,6 @@ using Xunit;
 public class PetCareTests : GameTest
 {
 	/// <summary>The main scene after its first second, with the after-tutorial level-up already had.</summary>
-	/// <summary>Presses on an object, moves the finger to a point and lets go there.</summary>
-	static void Drag(Camera camera, GameObject from, Vector3 to)
-	{
-		Input.PressMouse(camera.WorldToScreenPoint(from.transform.position));
-		Player.Frame();
-		Input.mousePosition = camera.WorldToScreenPoint(to);
-		Player.Frame();
-		Input.ReleaseMouse(Input.mousePosition);
-		Player.Frame();
-	}
-
 	static void FeedFirstDrink()
 	{
 		Drag(Main.hudCamera, GameObject.Find("FoodDrinks0"), Main.manager.mouthPosition.position);

@@ -66,47 +66,71 @@ public class TutorialTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void A3_TutorialStepsSetTheMoodAndEndInTheMainScene()
+	// The hand pointer the tutorial shows now; the player taps where it points (the HUD camera sees the screen as the
+	// scene camera does, so a 3D object under a pointer is hit through the scene camera).
+	static GameObject Pointer(ScreenFlowControllerTutorial flow)
 	{
-		ScreenFlowControllerTutorial flow = LoadTutorial();
-		EnergyControllerTutorial energy = Object.FindObjectOfType<EnergyControllerTutorial>();
-		Assert.True(Constants.srecanJe);
+		return System.Array.Find(flow.allHandPointers, p => p.activeSelf);
+	}
+
+	// Plays the tutorial as its hand pointers ask, up to the lights going off: each step's mood flags and bar.
+	static MainControllerTutorial PlayToSleep(ScreenFlowControllerTutorial flow)
+	{
+		MainControllerTutorial tutorial = Object.FindObjectOfType<MainControllerTutorial>();
+		EnergyControllerTutorial energy = tutorial.energyControllerTutorial;
+		Camera hud = tutorial.hudCamera;
+		Assert.True(Constants.srecanJe && Constants.tutorial);
 		Assert.True(flow.speechBubble.activeSelf);
-		Assert.True(flow.allHandPointers[0].activeSelf);
 
-		flow.EndedPettingShowNext();
-		energy.AddEnergyLivingRoom(19);
-		Player.Run(0.6f);
+		Hold(hud, Pointer(flow), 1f);
+		Player.Run(2f);
 		Assert.True(Constants.gladanJe);
-		Assert.Equal(0.2f, energy.livingRoomButton.progressBar.fillAmount, 3);
+		Assert.Equal(1f, energy.livingRoomButton.progressBar.fillAmount, 3);
 
-		flow.TurnOnKitchen();
+		Tap(hud, Pointer(flow));
 		Player.Run(0.6f);
 		Assert.True(Constants.poceoIdleZaJedenje);
-		flow.EndedEatingShowNext();
-		energy.AddKitchenEnergy(29);
-		Player.Run(0.6f);
+		Drag(hud, Pointer(flow), tutorial.mouthPosition.position);
+		Player.Run(2f);
 		Assert.False(Constants.gladanJe);
 		Assert.True(Constants.piskiMuSe);
-		Assert.Equal(0.3f, energy.kitchenButton.progressBar.fillAmount, 3);
+		Assert.Equal(1f, energy.kitchenButton.progressBar.fillAmount, 3);
 
-		flow.TurnOnToiletRoom();
+		Tap(hud, Pointer(flow));
 		Player.Run(0.6f);
 		Assert.False(Constants.poceoIdleZaJedenje);
-		flow.EndedToiletShowNext();
-		Player.Run(0.6f);
+		Tap(hud, Pointer(flow));
+		Player.Run(8f);
 		Assert.False(Constants.piskiMuSe);
 		Assert.True(Constants.umoranJe);
+		Assert.Equal(1f, energy.toiletRoomButton.progressBar.fillAmount, 3);
 
-		flow.TurnOnBedroom();
+		Tap(hud, Pointer(flow));
 		Player.Run(0.6f);
 		Assert.True(Constants.uKuciciJe);
-		flow.TurnOnLights();
-		Assert.False(Constants.tutorial);
-		Assert.True(flow.allHandPointers[7].activeSelf);
+		Tap(hud, Pointer(flow));
+		Assert.True(Constants.spavaAvatar);
+		Assert.Null(Pointer(flow));
+		Player.Run(4.2f);
+		Assert.True(tutorial.skipSleepDialog.activeSelf);
+		return tutorial;
+	}
 
-		flow.EndTutorialOnLightsOn();
+	[Fact]
+	public void A3_TheHandPointersTapsLeadThroughEveryStepAndTheSkipSleepButtonToTheMainScene()
+	{
+		ScreenFlowControllerTutorial flow = LoadTutorial();
+		MainControllerTutorial tutorial = PlayToSleep(flow);
+		SkipSleepDialogTutorial dialog = tutorial.skipSleepDialog.GetComponent<SkipSleepDialogTutorial>();
+		Player.Run(2f);
+		Tap(tutorial.hudCamera, dialog.handTutorial);
+		Assert.False(Constants.tutorial);
+		Player.Run(2.5f);
+		Assert.False(dialog.gameObject.activeSelf);
+		Assert.Equal(1f, tutorial.energyControllerTutorial.sleepingRoomButton.progressBar.fillAmount, 3);
+
+		Tap(tutorial.hudCamera, Pointer(flow));
+		Assert.False(Constants.spavaAvatar);
 		Player.Run(4.1f);
 		Assert.True(flow.loader.activeSelf);
 		Assert.False(Constants.uKuciciJe || Constants.umoranJe || Constants.gladanJe || Constants.piskiMuSe);
@@ -115,10 +139,10 @@ public class TutorialTests : GameTest
 	}
 
 	[Fact]
-	public void A4_SkipTheTutorialShowsTheLoader()
+	public void A4_TheSkipButtonEndsTheTutorial()
 	{
 		ScreenFlowControllerTutorial flow = LoadTutorial();
-		flow.SkipTutorial();
+		Tap(Object.FindObjectOfType<MainControllerTutorial>().hudCamera, "SkipTutorialButton");
 		Assert.True(flow.transitionObject.activeSelf);
 		Assert.False(flow.commonForRooms[0].activeSelf);
 		Player.Run(1.1f);
@@ -128,32 +152,17 @@ public class TutorialTests : GameTest
 	}
 
 	[Fact]
-	public void A4_SkipSleepButtonClosesTheDialogAndEndsTheTutorial()
+	public void A4_SkipSleepDialogEndsTheSleepWhenItsTimeRunsOut()
 	{
 		ScreenFlowControllerTutorial flow = LoadTutorial();
-		SkipSleepDialogTutorial dialog = Object.FindObjectOfType<MainControllerTutorial>().skipSleepDialog.GetComponent<SkipSleepDialogTutorial>();
-		dialog.gameObject.SetActive(true);
-		Player.Run(1f);
-		Tap(dialog.hudCamera, "SkipSleepButton");
-		Assert.False(Constants.tutorial);
-		Player.Run(0.6f);
-		Assert.False(dialog.gameObject.activeSelf);
-		Assert.True(flow.allHandPointers[7].activeSelf);
-		NoExceptions();
-	}
-
-	[Fact]
-	public void A4_SkipSleepDialogClosesItselfWhenTheTimeRunsOut()
-	{
-		LoadTutorial();
-		SkipSleepDialogTutorial dialog = Object.FindObjectOfType<MainControllerTutorial>().skipSleepDialog.GetComponent<SkipSleepDialogTutorial>();
-		dialog.gameObject.SetActive(true);
-		Player.Run(299f);
-		Assert.True(dialog.gameObject.activeSelf);
+		MainControllerTutorial tutorial = PlayToSleep(flow);
+		Player.Run(295f);
+		Assert.True(tutorial.skipSleepDialog.activeSelf);
 		Assert.True(Constants.tutorial);
-		Player.Run(2f);
-		Assert.False(dialog.gameObject.activeSelf);
+		Player.Run(6f);
+		Assert.False(tutorial.skipSleepDialog.activeSelf);
 		Assert.False(Constants.tutorial);
+		Assert.True(flow.allHandPointers[7].activeSelf);
 		NoExceptions();
 	}
 }
