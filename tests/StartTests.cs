@@ -10,10 +10,10 @@ public class StartTests : GameTest
 	public void A1_FirstLaunchGoesToTheIntroAndLaterOnesToTheMainScene()
 	{
 		Load(0);
-		Player.Frames(5);
+		for (int i = 0; i < 5 && Object.FindObjectOfType<MedjuScenaLoader>() == null; i++) Player.Frame();
 		Assert.Equal("sss", PlayerPrefs.GetString("introScena"));
 		Assert.Equal(2, MedjuScenaLoader.sceneForLoadMedjuscena);
-		Assert.Equal("Engleski", Object.FindObjectOfType<MedjuScenaLoader>() == null ? "Engleski" : Object.FindObjectOfType<MedjuScenaLoader>().logo.sprite.name);
+		Assert.Equal("Engleski", Object.FindObjectOfType<MedjuScenaLoader>().logo.sprite.name);
 
 		Player.Reset();
 		PlayerPrefs.SetString("introScena", "sss");
