@@ -118,6 +118,19 @@ public static partial class Scenes
 		Button("SkipSleepButton", dialog, 0f, -3f, 2f);
 	}
 
+	/// <summary>What a player sees of the tutorial: the pet's mood, the four bars and the skip-sleep dialog.</summary>
+	public static string DescribeTutorial()
+	{
+		MainControllerTutorial tutorial = Object.FindObjectOfType<MainControllerTutorial>();
+		if (tutorial == null) return "";
+		EnergyControllerTutorial energy = tutorial.energyControllerTutorial;
+		string mood = Constants.spavaAvatar ? "asleep" : Constants.umoranJe ? "tired" : Constants.piskiMuSe ? "needs the toilet" : Constants.gladanJe ? "hungry" : "happy";
+		return string.Format("tutorial: pet {0}, bars: play {1:F0}, food {2:F0}, toilet {3:F0}, sleep {4:F0}, dialog {5}", mood,
+			energy.livingRoomButton.progressBar.fillAmount * 100f, energy.kitchenButton.progressBar.fillAmount * 100f,
+			energy.toiletRoomButton.progressBar.fillAmount * 100f, energy.sleepingRoomButton.progressBar.fillAmount * 100f,
+			tutorial.skipSleepDialog.activeSelf ? "skipSleep" : "none");
+	}
+
 	/// <summary>The pet's animation list (every id the game plays) on an Animator.</summary>
 	static AnimationsController PetAnimations(bool tutorial, bool intro)
 	{
