@@ -121,9 +121,8 @@ public class MainControllerTutorial : MonoBehaviour
 
     void ClickOn3DObject(string objectName)
     {
-        if (objectName == "PeeCollider" && Constants.poceoIdleZaWC && Constants.piskiMuSe && !Constants.uToaleteJe)
+        if (objectName == "PeeCollider" && Constants.poceoIdleZaWC && Constants.piskiMuSe && !IsInvoking("EndedToilet"))
         {
-            Constants.uToaleteJe = true;
             screenFlowControllerTutorial.TurnOffHandPointers();
             animManager.GoingToPee();
             // The tutorial's peeing animation ends after 5.395 s.
@@ -176,7 +175,6 @@ public class MainControllerTutorial : MonoBehaviour
 
     void EndedToilet()
     {
-        Constants.uToaleteJe = false;
         energyControllerTutorial.FinishedPeeing(99);
         screenFlowControllerTutorial.EndedToiletShowNext();
     }
