@@ -448,6 +448,7 @@ public static partial class Scenes
 		GameObject loader = ALoader();
 		AApps();
 		AudioSource klik = Add<AudioSource>("KlikZvuk");
+		Add<AudioSources>("AudioSources");
 
 		HudKontrola hud = Add<HudKontrola>("HUD");
 		hud.novcici = Label("Novcici", hud.gameObject);

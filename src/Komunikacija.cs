@@ -40,6 +40,7 @@ public class Komunikacija : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			PozoviActivity("ProveriCene");
+			PozoviActivity("ProveriJacinuZvuka");
 		}
 		else if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
@@ -326,6 +327,14 @@ public class Komunikacija : MonoBehaviour {
 	void StanjeInterneta(string ima)
 	{
 		Constants.ImaNet = ima == "true";
+	}
+
+	/// <summary>
+	/// "true" when the phone's media volume is low: the main scene then offers the volume dialog.
+	/// </summary>
+	void StanjeJacineZvuka(string tiho)
+	{
+		Constants.upaliVolumeEkran = tiho == "true";
 	}
 
 	void StanjeVideoReklama(string ima)

@@ -73,6 +73,12 @@ public class LevelController : MonoBehaviour
         coinsController.IncreaseNumberOfCoins(itemsController.ReturnCoinsForLevel());
         coinsController.IncreaseNumberOfDiamonds(itemsController.ReturnDiamondsForLevel());
 
+        if (MissionsMainController.missionControl != null)
+        {
+            MissionsMainController.missionControl.MissionCompleted(MissionsMainController.missionName.Mission1_Level_up_3_times, 1);
+            MissionsMainController.missionControl.MissionCompleted(MissionsMainController.missionName.Mission8_Level_up_5_times, 1);
+        }
+
         mainSceneManager.StopPettingForLevelUp();
         TurnOnLevelUpDialog();
     }

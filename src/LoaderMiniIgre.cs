@@ -29,6 +29,11 @@ public class LoaderMiniIgre : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("HUD").gameObject);
 		}
+		// Draw Lines hides its kept HUD at a round's end, where Find no longer sees it.
+		if (HudKontrola.hudKontrola != null)
+		{
+			UnityEngine.Object.Destroy(HudKontrola.hudKontrola.gameObject);
+		}
 		if (GameObject.Find("DataManager") != null)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("DataManager").gameObject);

@@ -222,6 +222,10 @@ public class MainSceneManager : MonoBehaviour
         InvokeRepeating("AnimateCar2", 3.0f, UnityEngine.Random.Range(20.0f, 50.0f));
         FoodBowlsController("3D");
 
+        // The saved sound and reminder settings, read as the settings screen reads them.
+        Constants.muzika = PlayerPrefs.GetInt("MuzikaOn", 1) == 1;
+        AudioListener.volume = Constants.muzika ? 1 : 0;
+        Constants.notifDozvojene = PlayerPrefs.GetInt("NotificationOn", 1) == 1;
 
         // Music starts 0.9 s after Start. Stopping the coroutine first prevents two copies from
         // running.

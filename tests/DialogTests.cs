@@ -51,8 +51,7 @@ public class DialogTests : GameTest
 	public void F1_SettingsToggleSoundAndNotificationsAndRenameThePet()
 	{
 		MainScene();
-		Main.flow.TurnOnSettings();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "SettingsButton");
 		Tap(Main.hudCamera, "SoundButton");
 		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
 		Assert.Equal(0f, AudioListener.volume);
@@ -62,6 +61,9 @@ public class DialogTests : GameTest
 		Tap(Main.hudCamera, "xButton");
 		Assert.Equal("Rex", PlayerPrefs.GetString("imeAvatara"));
 		Assert.False(Active(DialogController.DialogMode.settingsQuit));
+		// The next launch keeps the sound off before the settings are opened.
+		Relaunch();
+		Assert.Equal(0f, AudioListener.volume);
 		NoExceptions();
 	}
 
@@ -160,9 +162,10 @@ public class DialogTests : GameTest
 	[Fact]
 	public void F7_InfoDialogsCloseOnOk()
 	{
+		// The phone says its media volume is low: the launch offers the volume dialog.
+		Phone.PhoneStandIn.TihZvuk = true;
 		MainScene();
-		Main.flow.TurnOnVolumeDialog();
-		Player.Frames(2);
+		Assert.True(Active(DialogController.DialogMode.Volume));
 		Tap(Main.hudCamera, "OkButtonVolume");
 		Assert.False(Active(DialogController.DialogMode.Volume));
 		Main.flow.NoInternetConnectionDialog();

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -102,14 +103,29 @@ public abstract class GameTest
 		Player.Frame();
 	}
 
-	/// <summary>The main scene for a player past the tutorial (its level-up already given), one second in.</summary>
+	/// <summary>A launch of a player past the tutorial (its level-up already given): the main scene, one second in.</summary>
 	protected static void MainScene(int coins = 0, int diamonds = 0)
 	{
 		if (coins != 0) PlayerPrefs.SetInt("brojKoina", coins);
 		if (diamonds != 0) PlayerPrefs.SetInt("brojDijamanata", diamonds);
+		PlayerPrefs.SetString("introScena", "sss");
 		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
-		Load(3);
+		Load(0);
+		for (int i = 0; i < 100 && SceneManager.GetActiveScene().buildIndex != 3; i++) Player.Frame();
+		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
 		Player.Run(1f);
+	}
+
+	/// <summary>Quits the game and launches it again: what it saved stays, all else starts anew.</summary>
+	protected static void Relaunch()
+	{
+		Player.Quit();
+		Player.Reset();
+		PlayerPrefs.Reload();
+		ResetStatics();
+		Phone.PhoneStandIn.Install();
+		Scenes.RegisterAll();
+		MainScene();
 	}
 
 	/// <summary>Whether the game asked the phone for a method (with this first argument, when one is given).</summary>

@@ -372,9 +372,7 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void A5_LeavingAMiniGameDestroysItsKeptObjectsAndLoadsTheInBetweenScene()
 	{
-		Load(7);
-		Object.DontDestroyOnLoad(new GameObject("DataManager"));
-		new GameObject("AudioSources").AddComponent<AudioSources>();
+		IzGlavneScene("DrawLines", 7);
 		Player.Run(0.5f);
 		// The kit's pause button opens the pause menu; its exit turns the loader on.
 		Pritisni("HudHolder/PauseDugme");
@@ -383,7 +381,16 @@ public class MiniGamesATests : GameTest
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(3, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.True(HudKontrola.hudKontrola == null && AudioSources.audioSourcesInstance == null);
-		Assert.Null(GameObject.Find("DataManager"));
+		DoScene(3);
+
+		// Back in the mini-games list. A round that ended hid the kept HUD; leaving from its end
+		// screen still takes it away.
+		Tap(Main.hudCamera, "DrawLines");
+		DoScene(7);
+		Player.Run(20f);
+		Tap(Camera.main, "Ekrani/KrajEkran/ReturnToMenuButton");
+		DoScene(3);
+		Assert.True(HudKontrola.hudKontrola == null && AudioSources.audioSourcesInstance == null);
 		NoExceptions();
 	}
 }

@@ -66,6 +66,7 @@ public class PetCareTests : GameTest
 		Assert.True(Main.dialogs[(int)DialogController.DialogMode.levelUp].activeSelf);
 		int coins = Main.items.ReturnCoinsForLevel(), diamonds = Main.items.ReturnDiamondsForLevel();
 		Assert.Equal(coins, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(1, PlayerPrefs.GetInt(MissionsMainController.missionName.Mission1_Level_up_3_times.ToString()));
 
 		Tap(Main.hudCamera, "DoubleCoinsVideoBtn");
 		Assert.Equal(coins, PlayerPrefs.GetInt("brojKoina"));   // clicks blocked for 5 s
@@ -428,10 +429,10 @@ public class PetCareTests : GameTest
 		var xml = new XmlDocument();
 		xml.LoadXml(((TextAsset)Resources.Load("Lokalizacija/Notifikacije/Engleski")).text);
 
+		// Reminders are on by default: sessions that never open the settings schedule them.
 		for (int session = 0; session < 3; session++)
 		{
-			MainScene();
-			Constants.notifDozvojene = true;   // as the settings screen leaves it
+			if (session == 0) MainScene(); else Relaunch();
 			for (int pause = 0; pause < 4; pause++)
 			{
 				Device.Calls.Clear();
@@ -451,8 +452,8 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void F8_NotificationsOffOnlyCancel()
 	{
+		PlayerPrefs.SetInt("NotificationOn", 2);
 		MainScene();
-		Constants.notifDozvojene = false;
 		Device.Calls.Clear();
 		Player.Pause(true);
 		Assert.Single(PhoneCalls("OtkaziNotifikacije"));

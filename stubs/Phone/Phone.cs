@@ -12,12 +12,16 @@ namespace Phone
 	/// Video ads are available and play to their end; interstitials and native ads show nothing;
 	/// billing answers unpaid unless a test paid the next purchase; leaderboards are not signed in
 	/// (nothing shown, no score kept); no other app is installed; the network answer follows
-	/// Application.internetReachability. No outside address is called.
+	/// Application.internetReachability; the media volume is low only when the host says so
+	/// (TihZvuk). No outside address is called.
 	/// </summary>
 	public static class PhoneStandIn
 	{
 		static readonly List<string[]> odgovori = new List<string[]>();
 		static bool platiSledecu;
+
+		/// <summary>Host setting: the phone's media volume is low.</summary>
+		public static bool TihZvuk;
 		static GameObject nosac;
 
 		/// <summary>Makes this the device's answerer, with no answer waiting and nothing paid.</summary>
@@ -25,6 +29,7 @@ namespace Phone
 		{
 			odgovori.Clear();
 			platiSledecu = false;
+			TihZvuk = false;
 			nosac = null;
 			Device.Answer = Odgovori;
 		}
@@ -47,6 +52,9 @@ namespace Phone
 			{
 				case "ProveriNet":
 					Posalji("StanjeInterneta", Application.internetReachability != NetworkReachability.NotReachable ? "true" : "false");
+					return true;
+				case "ProveriJacinuZvuka":
+					Posalji("StanjeJacineZvuka", TihZvuk ? "true" : "false");
 					return true;
 				case "ProveriVideoReklame":
 					Posalji("StanjeVideoReklama", "true");
