@@ -114,7 +114,7 @@ public class MiniGamesATests : GameTest
 	}
 
 	[Fact]
-	public void G12_SoundToggleFromThePauseMenu()
+	public void G12_SoundToggleFromThePauseMenuAndBackResumes()
 	{
 		Load(4);
 		Tap(Camera.main, "xDugmeTutEkran");
@@ -126,6 +126,11 @@ public class MiniGamesATests : GameTest
 		Tap(Camera.main, "PauzaEkran/SoundOnOffDugme");
 		Assert.Equal(1, PlayerPrefs.GetInt("MuzikaOn"));
 		Assert.Equal(1f, AudioListener.volume);
+		// Back closes the pause, and the pet shoots again.
+		Back();
+		Assert.False(Upaljen("PauzaEkran"));
+		Pucaj("MajmunGore");
+		Assert.True(kontrolaMajmuni.coinsBroj > 0 || kontrolaMajmuni.scoreBroj > 0);
 		NoExceptions();
 	}
 

@@ -258,6 +258,7 @@ public class MiniGamesBTests : GameTest
 		Assert.Equal(score, PlayerPrefs.GetInt("scoreTapTheColor"));
 		Assert.Equal(score.ToString(), k.highScoreKrajTXT.text);
 		Assert.Equal(3, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 3", k.ukupnoTXT.text);
 		NoExceptions();
 	}
 
