@@ -67,11 +67,45 @@ public class DialogTests : GameTest
 		NoExceptions();
 	}
 
-	static string FirstText(string folder, string language)
+	static string FirstText(string folder, string language, int entry = 0)
 	{
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml(Resources.Load<TextAsset>("Lokalizacija/" + folder + "/" + language).text);
-		return xml.FirstChild.ChildNodes[0].InnerText;
+		return xml.FirstChild.ChildNodes[entry].InnerText;
+	}
+
+	[Theory]
+	[InlineData(6, "Arapski", false)]
+	[InlineData(14, "Tajlandski", true)]
+	public void F2_AChosenLanguageIsKeptAfterARelaunchAndReachesTheRemindersAndAMiniGame(int button, string language, bool thai)
+	{
+		MainScene();
+		Tap(Main.hudCamera, "SettingsButton");
+		Tap(Main.hudCamera, "LanguageButton");
+		Tap(Main.hudCamera, "LanguageButton" + button.ToString("00"));
+		Assert.Equal(language, PlayerPrefs.GetString("jezik"));
+
+		Relaunch();
+		System.Func<string, string> shown = t => language == "Arapski" ? ArabicSupport.ArabicFixer.Fix(t) : t;
+		Assert.Equal(FirstText("Interfejs", language), Main.language.allUITexts[0].textData);
+		Assert.Same(thai ? Main.language.thaiFont : Main.language.specialFont, Main.language.GetActiveFont());
+		Device.Calls.Clear();
+		Player.Pause(true);
+		Assert.Contains(Device.Calls, c => c.Item2 == "NotifikacijaStandardna" && ((string)c.Item3[0]).Contains(shown(FirstText("Notifikacije", language, 1))));
+		Player.Pause(false);
+
+		// The second session's daily reward comes first.
+		Tap(Main.hudCamera, Enumerable.Range(0, 7).Select(d => GameObject.Find("AktivnoStanje" + d)).First(d => d != null));
+		Player.Run(3f);
+		Tap(Main.hudCamera, "OkButtonAfterDailyReward");
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Player.Frames(2);
+		Tap(Main.hudCamera, "TapTheColor");
+		for (int i = 0; i < 300 && SceneManager.GetActiveScene().buildIndex != 8; i++) Player.Frame();
+		Assert.Equal(8, SceneManager.GetActiveScene().buildIndex);
+		Player.Frames(2);
+		Assert.Equal(shown(FirstText("MiniIgrice", language)), GameObject.Find("Lokalizacija/Tekst0").GetComponent<TextMesh>().text);
+		NoExceptions();
 	}
 
 	[Fact]
