@@ -352,14 +352,12 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G7_UnderTenCoinsTheTimerGoesStraightToTheEndScreenWithTheMissionsAndRestartStartsAnew()
 	{
-		MissionsMainController misije = new GameObject("MissionsMainController").AddComponent<MissionsMainController>();
-		misije.missionList = new MissionsMainController.MissionsFinal();
-		var ids = new[] { MissionsMainController.missionName.Mission20_Play_the_game_Draw_lines_5_times, MissionsMainController.missionName.Mission24_Play_the_game_Draw_lines_10_times, MissionsMainController.missionName.Mission34_Earn_coins_and_get_your_pet_something_nice_Play_the_game_Draw_lines_15_times };
-		foreach (var id in ids)
-			misije.missionList.Add(new MissionsMainController.Missions { mission_name = id.ToString(), missionID = id, multipleSameMissions = true, missionNumberToComplete = 5, activeMission = true });
-		Komunikacija();
-		Load(7);
+		// A player who collected the first twenty missions: 20 to 24 are active, two of them Draw Lines'.
+		for (int i = 0; i < 20; i++) PlayerPrefs.SetString("pokupioNagradu" + i, "da");
+		var ids = new[] { MissionsMainController.missionName.Mission20_Play_the_game_Draw_lines_5_times, MissionsMainController.missionName.Mission24_Play_the_game_Draw_lines_10_times };
+		IzGlavneScene("DrawLines", 7);
 		Player.Run(0.5f);
+		TapScreen();
 		Nivo();
 		Player.Run(20f);
 		Assert.True(Upaljen("Ekrani/KrajEkran") && !Upaljen("Ekrani/ReviveEkran"));
