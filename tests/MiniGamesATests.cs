@@ -258,6 +258,9 @@ public class MiniGamesATests : GameTest
 		Assert.Equal(0, LevelManager.GlobalScore);
 		Tap(Camera.main, "NoviMeniji/MenuPause/ResumeDugme");
 		Assert.False(Upaljen("NoviMeniji/MenuPause"));
+		// Back closes the pause too, and the board plays on.
+		Tap(Camera.main, "Hud/PauseDugme");
+		Back();
 		// 3 x 30 and 2 x 20: 130 of 120 wins, and each match of three a coin.
 		Potez("Jagoda"); Potez("Kivi"); Potez("Jagoda"); Potez("Kivi");
 		Assert.False(Upaljen("NoviMeniji/MenuFailed"));
