@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// The mini-games list. Each entry's MiniGameField is filled on enable; a tap on an entry loads its
 /// scene through the in-between scene, unless the pet is too tired, which opens the too-tired dialog
-/// and keeps the game waiting for the video.
+/// and keeps the game waiting for the video. The list hides the HUD; closing it brings the main HUD
+/// back.
 /// </summary>
 public class MiniGamesScreenController : MonoBehaviour
 {
@@ -52,6 +53,7 @@ public class MiniGamesScreenController : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Escape) && !Constants.dialogActive)
         {
             screenFlowController.TurnOnPreviousRoom();
+            screenFlowController.hudControll.ChangeRoom(0);
         }
 
         if (Input.GetMouseButtonDown(0))
@@ -76,6 +78,7 @@ public class MiniGamesScreenController : MonoBehaviour
         {
             SoundController.soundController.PlayInterfaceSound(0);
             screenFlowController.TurnOnPreviousRoom();
+            screenFlowController.hudControll.ChangeRoom(0);
         }
         for (int i = 0; i < miniGames.Length; i++)
         {

@@ -177,8 +177,7 @@ public class DialogTests : GameTest
 	public void G1_AMiniGameLoadsThroughTheInBetweenScene()
 	{
 		MainScene();
-		Main.flow.TurnOnMiniGames();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "MiniGamesButton");
 		Tap(Main.hudCamera, "TicTacToe");
 		Assert.Equal(11, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
@@ -187,13 +186,35 @@ public class DialogTests : GameTest
 	[Fact]
 	public void G1_TooTiredOpensTheDialogInstead()
 	{
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 5f);
 		MainScene();
-		Constants.umoranJe = true;
-		Main.flow.TurnOnMiniGames();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "MiniGamesButton");
 		Tap(Main.hudCamera, "TicTacToe");
 		Assert.True(Active(DialogController.DialogMode.tooTired));
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+		NoExceptions();
+	}
+
+	static void AssertMainHud()
+	{
+		Assert.False(Main.miniGames.activeSelf);
+		foreach (string button in new[] { "MiniGamesButton", "SettingsButton", "ShopButton", "Coins", "LivingRoom" })
+			Assert.True(GameObject.Find(button) != null, button + " is not back");
+	}
+
+	[Fact]
+	public void G1_ClosingTheListOrBackBringsTheHudBack()
+	{
+		MainScene();
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Assert.True(Main.miniGames.activeSelf);
+		Assert.Null(GameObject.Find("SettingsButton"));
+		Tap(Main.hudCamera, "CloseMiniGames");
+		AssertMainHud();
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Back();
+		AssertMainHud();
+		Assert.False(Active(DialogController.DialogMode.quit));
 		NoExceptions();
 	}
 
