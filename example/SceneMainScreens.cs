@@ -474,11 +474,11 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>The list of mini-games: one field per game scene (4 to 11), each with its play button.</summary>
+	/// <summary>The list of mini-games: one field per game scene (4 to 11), each with its play button; its coins open the shop.</summary>
 	static GameObject MiniGamesList()
 	{
 		GameObject g = Main.miniGames = Obj("MiniGamesScreen", screensRoot, false);
-		Grid(g, "CloseMiniGames");
+		Grid(g, "CloseMiniGames", "CoinsBalanceShop");
 		MiniGamesScreenFixer fixer = g.AddComponent<MiniGamesScreenFixer>();
 		fixer.scroll = Add<ScrollRect>("Scroll", g);
 		fixer.transformElement = new[] { (RectTransform)Obj("Row", g).transform, (RectTransform)Obj("WideRow", g).transform };

@@ -34,9 +34,6 @@ public class FullScreenController : MonoBehaviour
 
         }
 
-        // The target is activated before the others are turned off. fullScreens[screen] is not
-        // null-checked, unlike the other entries.
-        fullScreens[screen].SetActive(true);
         mainManager.TurnOffMainBubbles();
 
         for (int i = 0; i < fullScreens.Length; i++)
@@ -47,6 +44,10 @@ public class FullScreenController : MonoBehaviour
             }
 
         }
+        // The others are turned off before the target is activated, so the screen being left
+        // clears Constants.fullScreenActive before the new one sets it. fullScreens[screen] is not
+        // null-checked, unlike the other entries.
+        fullScreens[screen].SetActive(true);
     }
 
     public void TurnOffScreens()

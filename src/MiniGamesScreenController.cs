@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// The mini-games list. Each entry's MiniGameField is filled on enable; a tap on an entry loads its
 /// scene through the in-between scene, unless the pet is too tired, which opens the too-tired dialog
-/// and keeps the game waiting for the video. The list hides the HUD; closing it brings the main HUD
-/// back.
+/// and keeps the game waiting for the video. The list hides the HUD, so its coins open the coin shop
+/// (whose Back returns here), and closing it brings the main HUD back.
 /// </summary>
 public class MiniGamesScreenController : MonoBehaviour
 {
@@ -79,6 +79,12 @@ public class MiniGamesScreenController : MonoBehaviour
             SoundController.soundController.PlayInterfaceSound(0);
             screenFlowController.TurnOnPreviousRoom();
             screenFlowController.hudControll.ChangeRoom(0);
+        }
+        else if (objName == "CoinsBalanceShop")
+        {
+            SoundController.soundController.PlayInterfaceSound(8);
+            Constants.upaliShopIzListeMiniIgrica = true;
+            screenFlowController.TurnOnCoinsShop();
         }
         for (int i = 0; i < miniGames.Length; i++)
         {

@@ -152,6 +152,28 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void C10_TheMiniGamesListsCoinsOpenTheShopWhoseBackReturnsToTheList()
+	{
+		MainScene();
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Tap(Main.hudCamera, "CoinsBalanceShop");
+		Assert.True(Main.shop.gameObject.activeSelf);
+		Assert.True(Constants.coinsShop);
+		Tap(Main.hudCamera, "BackButton");
+		Assert.True(Main.miniGames.activeSelf);
+		Assert.False(Main.shop.gameObject.activeSelf);
+		Tap(Main.hudCamera, "CoinsBalanceShop");
+		Back();
+		Assert.True(Main.miniGames.activeSelf);
+		Assert.False(Active(DialogController.DialogMode.quit));
+		Back();
+		Assert.False(Main.miniGames.activeSelf);
+		Assert.True(GameObject.Find("ShopButton") != null);
+		Assert.False(Active(DialogController.DialogMode.quit));
+		NoExceptions();
+	}
+
+	[Fact]
 	public void C11_WheelStopsAndCollectsItsField()
 	{
 		MainScene();
