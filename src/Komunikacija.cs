@@ -455,6 +455,8 @@ public class Komunikacija : MonoBehaviour {
 		}
 		else if (ceka == "shop")
 		{
+			// The reward dialog hands the player back to the shop, which the video closed.
+			Constants.dialogIzShopa = true;
 			if (Constants.coinsShop)
 				NagradaKoini(Constants.dobitakCoinShop[(int)ShopCoinsEkran.ItemType.video]);
 			else

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reward dialog: closing it can also return to the previous room when it was opened from a room
-/// screenshot share.
+/// screenshot share, or to the shop when it pays the shop's video (Constants.dialogIzShopa).
 /// </summary>
 public class RewardDialogController : MonoBehaviour
 {
@@ -53,6 +53,11 @@ public class RewardDialogController : MonoBehaviour
                     Constants.shareSlikeEkranIzSoba = false;
                     Constants.fullScreenActive = false;
                 }
+                else if (Constants.dialogIzShopa)
+                {
+                    Constants.dialogIzShopa = false;
+                    fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
+                }
             }
         }
 
@@ -85,6 +90,11 @@ public class RewardDialogController : MonoBehaviour
                 Constants.shareSlikeEkranIzSoba = false;
                 Constants.fullScreenActive = false;
             }
+            else if (Constants.dialogIzShopa)
+            {
+                Constants.dialogIzShopa = false;
+                fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
+            }
         }
         else if (objectName == "ContinueRewardDialogBtn")
         {
@@ -95,6 +105,11 @@ public class RewardDialogController : MonoBehaviour
                 screenFlowController.TurnOnPreviousRoom();
                 Constants.shareSlikeEkranIzSoba = false;
                 Constants.fullScreenActive = false;
+            }
+            else if (Constants.dialogIzShopa)
+            {
+                Constants.dialogIzShopa = false;
+                fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
             }
         }
 

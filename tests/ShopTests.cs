@@ -97,8 +97,7 @@ public class ShopTests : GameTest
 	public void C6_DiamondPackAnsweredUnpaidGrantsNothing()
 	{
 		MainScene();
-		Main.flow.TurnOnDiamondsShop();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "Diamonds");
 		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
 		Player.Frames(3);
 		Assert.True(Called("InAppKupovina", "PaketDijamanti1"));
@@ -140,8 +139,7 @@ public class ShopTests : GameTest
 	public void C10_ShopTabsAndBackToTheMainRoom()
 	{
 		MainScene();
-		Main.flow.TurnOnCoinsShop();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "ShopButton");
 		Tap(Main.hudCamera, "DiamondsTabButton");
 		Assert.True(Constants.diamondsShop);
 		Assert.True(Main.shop.diamondsActiveTab.activeSelf);
@@ -200,16 +198,28 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void C15_ContinueClosesTheRewardDialog()
+	public void C15_ClosingTheShopVideosRewardReturnsToTheShopAndItsBackToTheRoom()
 	{
 		MainScene();
-		Main.flow.SetRewardDialog(50, true);
-		Main.flow.RewardDialog();
-		Player.Frames(2);
-		Assert.Equal("+ 50", Main.flow.rewardTextCoins.text);
+		Tap(Main.hudCamera, "ShopButton");
+		Player.Run(1.1f);
+		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
+		Player.Frames(3);
+		Assert.Equal("+ " + Constants.dobitakCoinShop[(int)ShopCoinsEkran.ItemType.video], Main.flow.rewardTextCoins.text);
 		Tap(Main.hudCamera, "ContinueRewardDialogBtn");
 		Assert.False(Dialog(DialogController.DialogMode.reward).activeSelf);
 		Assert.False(Constants.dialogActive);
+		Assert.True(Main.shop.gameObject.activeSelf);
+		Player.Run(1.1f);
+		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
+		Player.Frames(3);
+		Back();
+		Assert.False(Dialog(DialogController.DialogMode.reward).activeSelf);
+		Assert.True(Main.shop.gameObject.activeSelf);
+		Tap(Main.hudCamera, "BackButton");
+		Assert.False(Main.shop.gameObject.activeSelf);
+		Assert.True(Main.commonForRooms.activeSelf);
+		Assert.False(Active(DialogController.DialogMode.quit));
 		NoExceptions();
 	}
 
@@ -229,8 +239,7 @@ public class ShopTests : GameTest
 	{
 		Player.internetReachability = NetworkReachability.NotReachable;
 		MainScene();
-		Main.flow.TurnOnDiamondsShop();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "Diamonds");
 		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
 		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
 		Assert.False(Called("InAppKupovina", "PaketDijamanti1"));
