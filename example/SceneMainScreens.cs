@@ -304,8 +304,7 @@ public static partial class Scenes
 
 	static GameObject SpecialOfferDialog()
 	{
-		// No script of the game drives this dialog: it is the offer's picture with its countdown.
-		GameObject g = Screen("SpecialOfferDialog");
+		GameObject g = Simple<SpecialOfferDialog>("SpecialOfferDialog", "xButtonSpecialOffer", "BuySpecialOfferButton");
 		Label("Timer", g);
 		return g;
 	}

@@ -78,6 +78,53 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
+	// The game reads the phone's clock: the offer and its dialog are there Friday to Sunday only.
+	static bool Weekend()
+	{
+		DayOfWeek day = DateTime.Now.DayOfWeek;
+		return day == DayOfWeek.Friday || day == DayOfWeek.Saturday || day == DayOfWeek.Sunday;
+	}
+
+	[Fact]
+	public void C9_C6_TheOfferDialogOpensAtStartAndFromItsButtonBuysUnpaidAndClosesToTheRoom()
+	{
+		PlayerPrefs.SetInt("Sesija", 2);
+		MainScene();
+		if (!Weekend())
+		{
+			Assert.False(Active(DialogController.DialogMode.SpecialOffer));
+			Assert.Null(GameObject.Find("SpecialOfferButton"));
+			return;
+		}
+		Assert.True(Active(DialogController.DialogMode.SpecialOffer), "the session start opens the offer");
+		Back();
+		Assert.False(Active(DialogController.DialogMode.SpecialOffer));
+		Assert.False(Active(DialogController.DialogMode.quit));
+		Assert.False(Constants.dialogActive);
+
+		Tap(Main.hudCamera, "SpecialOfferButton");
+		Assert.True(Active(DialogController.DialogMode.SpecialOffer));
+		Tap(Main.hudCamera, "BuySpecialOfferButton");
+		Player.Frames(3);
+		Assert.True(Called("InAppKupovina", "SpecialOfferDijamanti"));
+		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.False(PlayerPrefs.HasKey("KupioSpecialOfferDijamanti"));
+		Tap(Main.hudCamera, "xButtonSpecialOffer");
+		Assert.False(Active(DialogController.DialogMode.SpecialOffer));
+		Assert.False(Constants.dialogActive);
+		Assert.True(Main.commonForRooms.activeSelf);
+
+		Phone.PhoneStandIn.PlatiSledecuKupovinu();
+		Tap(Main.hudCamera, "SpecialOfferButton");
+		Tap(Main.hudCamera, "BuySpecialOfferButton");
+		Player.Frames(3);
+		Assert.Equal(int.Parse(Constants.dobitakDiamondsShopFormated[(int)ShopCoinsEkran.ItemType.special]), PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(PlayerPrefs.HasKey("KupioSpecialOfferDijamanti"));
+		Assert.False(Main.specialOffer.buttonSpecialOffer.activeSelf);
+		Assert.True(Active(DialogController.DialogMode.reward));
+		NoExceptions();
+	}
+
 	[Fact]
 	public void C9_BoughtOfferStaysHiddenForSixDays()
 	{
