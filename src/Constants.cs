@@ -146,6 +146,8 @@ public class Constants
     public static int cenaNivoaUDijamantima = 5;
     // Coins per diamond, the rate DressUpRoom uses for a shortfall (100 coins per diamond).
     public static int cenaDijamantaUKoinima = 100;
+    // Diamonds the skip-sleep dialog's diamond button costs.
+    public static int cenaPreskakanjaSpavanja = 5;
     public static int mogucManikirNivo = 1;
     public static int moguceSminkanjeNivo = 1;
     // Indexed by ShopCoinsEkran.ItemType: special, video, handfull, pile, bag, chest, safe.

@@ -1627,10 +1627,18 @@ public class MainSceneManager : MonoBehaviour
         }
         else if (objectName == "SkipSleepVideoButton")
         {
+            SoundController.soundController.PlayInterfaceSound(0);
+            Constants.gledajVideoZaSpavanje = true;
+            screenFlowController.WatchVideoDialog();
         }
         else if (objectName == "SkipSleepDiamondsButton")
         {
-            
+            SoundController.soundController.PlayInterfaceSound(0);
+            // The rest of the night's sleep: the energy reaches full, which wakes the pet.
+            if (coinsController.CheckIfThereIsEnoughDiamondsAndBuy(Constants.cenaPreskakanjaSpavanja))
+                SkippedSleepOnButton(100 - (int)energyController.ReturnSleepingRoomEnergy());
+            else
+                screenFlowController.TurnOnNotEnoughDiamondsDialog();
         }
         else if (objectName == "VideoButton")
         {

@@ -62,7 +62,7 @@ public class WatchVideoDialog : MonoBehaviour {
 
 		private void WatchVideoForWhat(){
 				if (Constants.gledajVideoNaDugme == true || Constants.gledajVideoNaPoklon == true 
-					|| Constants.gledajVideoUProdavnici == true) {			
+					|| Constants.gledajVideoUProdavnici == true || Constants.gledajVideoZaSpavanje == true) {			
 					dressUpObj.gameObject.SetActive (false);
 					shortText.gameObject.SetActive (true);
 				} else {
@@ -211,6 +211,10 @@ public class WatchVideoDialog : MonoBehaviour {
 
 				} else if (Constants.gledajVideoZaSpavanje == true) {						//ukoliko je reklama za spavanje
 						Constants.gledajVideoZaSpavanje = false;
+						if (GameObject.Find ("Komunikacija") != null) {
+							GameObject.Find ("Komunikacija").GetComponent<Komunikacija> ().PustiVideoReklame ("spavanje");
+							GameObject.Find ("Komunikacija").GetComponent<Komunikacija> ().LogujFlurryDogadjaj ("rw_spavanje_start");
+						}
 
 				}
 

@@ -320,10 +320,53 @@ public class PetCareTests : GameTest
 		Assert.Equal("da", PlayerPrefs.GetString("OstavljenDaSpava"));
 		Player.Run(5.5f);
 		Assert.True(Main.dialogs[(int)DialogController.DialogMode.Rate1].activeSelf, "the first sleep asks for a rating");
+		Tap(Main.hudCamera, "xButton");
 
-		Main.manager.SkippedSleepOnButton(50);   // the skip-sleep video's reward
+		// The skip-sleep dialog's video: explained, played, and its 50 fill the sleep.
+		Tap(Main.hudCamera, "SkipSleepVideoButton");
+		Assert.True(Main.dialogs[(int)DialogController.DialogMode.WatchVideo].activeSelf);
+		Tap(Main.hudCamera, "WatchVideoButton");
+		Player.Frames(2);
+		Assert.True(Called("PustiVideoReklame", "spavanje"));
 		Assert.False(Constants.spavaAvatar);
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Player.Run(1f);
+		Assert.False(Main.manager.skipSleepDialog.activeSelf);
+		NoExceptions();
+	}
+
+	/// <summary>Lights off for a returning player who has rated the game, until the skip-sleep dialog shows.</summary>
+	static void SleepUntilTheSkipDialog(int diamonds)
+	{
+		PlayerPrefs.SetString("GameRated", "rated");
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 20f);
+		MainScene(diamonds: diamonds);
+		GoTo("BedRoom");
+		Tap(Main.camera, "BedroomLightsCollider");
+		Player.Run(4.5f);
+		Assert.True(Main.manager.skipSleepDialog.activeSelf);
+	}
+
+	[Fact]
+	public void B9_SkipSleepForDiamondsWakesThePet()
+	{
+		SleepUntilTheSkipDialog(Constants.cenaPreskakanjaSpavanja + 1);
+		Tap(Main.hudCamera, "SkipSleepDiamondsButton");
+		Assert.Equal(1, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.False(Constants.spavaAvatar);
+		Assert.Equal(100f, Main.energy.ReturnSleepingRoomEnergy());
+		NoExceptions();
+	}
+
+	[Fact]
+	public void B9_TooFewDiamondsToSkipSleepOpenTheDiamondsDialog()
+	{
+		SleepUntilTheSkipDialog(Constants.cenaPreskakanjaSpavanja - 1);
+		Tap(Main.hudCamera, "SkipSleepDiamondsButton");
+		Assert.Equal(Constants.cenaPreskakanjaSpavanja - 1, PlayerPrefs.GetInt("brojDijamanata"));
+		Assert.True(Main.dialogs[(int)DialogController.DialogMode.NotEnoughD].activeSelf);
+		Assert.True(Constants.spavaAvatar);
+		NoExceptions();
 	}
 
 	[Fact]
