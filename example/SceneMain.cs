@@ -308,10 +308,11 @@ public static partial class Scenes
 		GameObject skipVideo = Button("SkipSleepVideoButton", skipSleep, -1f, -3f, 0.6f, false);
 		GameObject skipDiamonds = Button("SkipSleepDiamondsButton", skipSleep, 1f, -3f, 0.6f, false);
 
-		// Bubbles over the pet: the mood bubble, and the bedroom ones for other apps (4 is the native ad).
+		// Bubbles over the pet: the mood bubble with an icon per need, and the bedroom ones for other apps (4 is the native ad).
 		GameObject mainBubble = Obj("MainBubble", hud, false);
 		mainBubble.transform.localPosition = new Vector3(1.5f, 2.5f, 0f);
 		BubblesMainController mainBubbleController = mainBubble.AddComponent<BubblesMainController>();
+		mainBubbleController.needIcons = new[] { Obj("Toilet", mainBubble), Obj("Hungry", mainBubble), Obj("Tired", mainBubble), Obj("Bored", mainBubble), Obj("Dirty", mainBubble) };
 		BubblesController bubbles = Main.bubbles = Add<BubblesController>("Bubbles", hud);
 		bubbles.bubbles = Objs("Bubble", bubbles.gameObject, 5, false);
 		string[] bubbleButtons = { "emmaDugme", "oscarDugme", "mashaDugme", "ladyDogDugme", "nativeAdDugme" };

@@ -102,6 +102,7 @@ public class PhotoAndVideoTests : GameTest
 		MainScene();
 		Player.Run(2f);
 		Assert.True(Main.manager.mainBubble.activeSelf, "a hungry pet shows its mood bubble");
+		Assert.Equal(new[] { "Hungry" }, Main.manager.mainBubbleController.needIcons.Where(i => i.activeSelf).Select(i => i.name));
 
 		Sleep();
 		Object.FindObjectOfType<Komunikacija>().SendMessage("NativeAdUcitan", "nativeAd|Ad title|About|Install|https://ads.example/|none.png");
@@ -118,9 +119,26 @@ public class PhotoAndVideoTests : GameTest
 	[Fact]
 	public void B16_NoBedroomBubbleWhileTheDailyBonusShows()
 	{
-		Sleep();
-		Main.flow.TurnOnDailyRewardDialog();
+		// A returning player with a welcome-back gift and the second day's reward due: the gift
+		// shows at the start, the reward when the app comes back while the pet falls asleep.
+		PlayerPrefs.SetInt("Sesija", 4);
+		PlayerPrefs.SetString("SetTimeFirstTime", "time");
+		PlayerPrefs.SetString("SetTimeFirstTime2", "set");
+		PlayerPrefs.SetString("ShowedDailyRewardForFirstSession", "session");
+		PlayerPrefs.SetString("OldTimeDailyMission", System.DateTime.Now.AddHours(-25).ToBinary().ToString());
+		PlayerPrefs.SetInt("dayEntered", 1);
+		PlayerPrefs.SetString("CollectedDailyReward0", "day");
+		PlayerPrefs.SetString("PredictionDialogNo1", "gift");
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 50f);
+		MainScene();
+		Tap(Main.hudCamera, "CollectGiftButton");
+		Tap(Main.hudCamera, "BedRoom");
+		Player.Run(0.5f);
+		Tap(Main.camera, "BedroomLightsCollider");
+		Player.Pause(true);
+		Player.Pause(false);
 		Player.Run(5.5f);
+		Assert.True(Main.flow.IsDailyBonusActive());
 		Assert.DoesNotContain(Main.bubbles.bubblesForBedroom, b => b.activeSelf);
 		NoExceptions();
 	}
