@@ -66,7 +66,8 @@ public class SpecialOfferDialog : MonoBehaviour
     }
 
     /// <summary>
-    /// A purchase after this is no longer one started from SpecialOfferButton.
+    /// Back to the room under the dialog. The mark SpecialOfferButton set for a purchase started
+    /// from it ends with the dialog, as Komunikacija ends it on a paid one.
     /// </summary>
     void Close()
     {
