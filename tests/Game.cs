@@ -139,10 +139,22 @@ public abstract class GameTest
 		return Main.dialogs[(int)mode].activeSelf;
 	}
 
-	/// <summary>The bridge to the phone, for a mini-game loaded on its own.</summary>
-	protected static void Komunikacija()
+	/// <summary>From a launch, the main scene's mini-games list into a game (scene 0 leaves the phone bridge).</summary>
+	protected static void IzGlavneScene(string igra, int scena)
 	{
-		new GameObject("Komunikacija").AddComponent<Komunikacija>();
+		MainScene();
+		Tap(Main.hudCamera, "MiniGamesButton");
+		Player.Frames(2);
+		Tap(Main.hudCamera, igra);
+		DoScene(scena);
+	}
+
+	/// <summary>Runs until a scene has loaded.</summary>
+	protected static void DoScene(int scena)
+	{
+		for (int i = 0; i < 600 && SceneManager.GetActiveScene().buildIndex != scena; i++) Player.Frame();
+		Assert.Equal(scena, SceneManager.GetActiveScene().buildIndex);
+		Player.Frames(2);
 	}
 
 	protected static void NoExceptions()

@@ -8,8 +8,6 @@ using Xunit;
 
 public class MiniGamesATests : GameTest
 {
-	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
-
 	static void TapScreen() { Tap(Camera.main, Camera.main.gameObject); }
 
 	static string Tekst(string path) { return GameObject.Find(path).GetComponent<Text>().text; }
@@ -68,8 +66,7 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G4_WithNineCoinsTheReviveYesPlaysTheVideoAndTheEndScreenPaysDouble()
 	{
-		Komunikacija();
-		Load(4);
+		IzGlavneScene("CatchTheCake", 4);
 		Tap(Camera.main, "xDugmeTutEkran");
 		while (kontrolaMajmuni.coinsBroj < 9) Pucaj("MajmunGore");
 		int koini = kontrolaMajmuni.coinsBroj;
@@ -84,32 +81,25 @@ public class MiniGamesATests : GameTest
 		NoExceptions();
 	}
 
+	// Nothing in the game opens Catch the Cake's DoubleCoinsEkran(2); its double-coins offer is the revive's second stage.
 	[Fact]
-	public void G11_CatchDoubleCoinsPaysOnlyAfterTheVideoAndNoGoesToTheEndScreen()
+	public void G11_CatchFiftyCoinsReviveNoOffersDoubleCoinsWhoseVideoPaysTwice()
 	{
-		Load(4);
-		PlayerPrefs.SetInt("CurrentCoinsCatchCandy", 5);
-		GameObject ekran = Object.FindObjectOfType<kontrolaEkrana>().transform.Find("DoubleCoinsEkran2").gameObject;
-		// Without the phone bridge no video plays, and no bonus is paid.
-		ekran.SetActive(true);
-		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran2/YesDugme");
+		IzGlavneScene("CatchTheCake", 4);
+		Tap(Camera.main, "xDugmeTutEkran");
+		while (kontrolaMajmuni.coinsBroj < 50) Pucaj("MajmunGore");
+		int koini = kontrolaMajmuni.coinsBroj;
+		Promasaj();
+		Player.Run(0.5f);
+		Tap(Camera.main, "EkraniMajmuni/ReviveEkran/NoDugme");
+		Assert.True(Upaljen("ReviveEkran2") && !Upaljen("KrajEkran"));
+		Assert.Equal("+" + 2 * koini, GameObject.Find("EkraniMajmuni/ReviveEkran2/BrojKoinaBonus").GetComponent<TextMesh>().text);
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
-		Assert.False(Upaljen("KrajEkran"));
-
-		Komunikacija();
-		ekran.SetActive(true);
-		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran2/YesDugme");
+		Tap(Camera.main, "EkraniMajmuni/ReviveEkran2/YesDugme");
 		Player.Frame();
-		Assert.True(Upaljen("KrajEkran"));
-		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal("+ 10", Tekst("EkraniMajmuni/KrajEkran/BrojCoina"));
-
-		GameObject.Find("KrajEkran").SetActive(false);
-		Constants.brojacPartijaMiniGames = 1;
-		ekran.transform.parent.Find("DoubleCoinsEkran").gameObject.SetActive(true);
-		Tap(Camera.main, "EkraniMajmuni/DoubleCoinsEkran/NoDugme");
-		Assert.True(Upaljen("KrajEkran") && !Upaljen("DoubleCoinsEkran"));
-		Assert.Equal(15, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran2"));
+		Assert.Equal(2 * koini, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ " + 2 * koini, Tekst("EkraniMajmuni/KrajEkran/BrojCoina"));
 		NoExceptions();
 	}
 
@@ -139,7 +129,7 @@ public class MiniGamesATests : GameTest
 	static void StartClash()
 	{
 		PlayerPrefs.SetString("tutWatch", "aa");
-		Load(5);
+		IzGlavneScene("TheBigGuyJumps", 5);
 		TapScreen();
 		Assert.True(Upaljen("Kontrola"));
 	}
@@ -167,7 +157,6 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G5_APassScoresThreeAndACoinAndTheEndScreenKeepsTheBest()
 	{
-		Komunikacija();
 		StartClash();
 		Prolaz();
 		Assert.Equal("3", Tekst("HUD/Score"));
@@ -184,7 +173,6 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G5_NineCoinsOfferTheReviveWhoseVideoDoublesThemOnce()
 	{
-		Komunikacija();
 		StartClash();
 		for (int i = 0; i < 9; i++) Prolaz();
 		Pogini();
@@ -198,41 +186,26 @@ public class MiniGamesATests : GameTest
 		NoExceptions();
 	}
 
+	// Nothing in the game opens Clash's DoubleCoinsEkran(2); its double-coins offer is the revive's second stage.
 	[Fact]
-	public void G11_ClashDoubleCoinsYesPaysTheBonusOnceAfterTheVideo()
+	public void G11_ClashFiftyCoinsReviveNoOffersDoubleCoinsWhoseVideoPaysOnce()
 	{
-		Komunikacija();
 		StartClash();
-		Prolaz();
+		for (int i = 0; i < 50; i++) Prolaz();
 		Pogini();
-		GameObject.Find("KrajEkran").SetActive(false);
-		GameObject.Find("Ekrani").transform.Find("DoubleCoinsEkran2").gameObject.SetActive(true);
-		Tap(Camera.main, "Ekrani/DoubleCoinsEkran2/YesDugme");
+		Tap(Camera.main, "Ekrani/ReviveEkran/NoDugme");
+		Assert.True(Upaljen("ReviveEkran2") && !Upaljen("KrajEkran"));
+		Assert.Equal("100", GameObject.Find("Ekrani/ReviveEkran2/BrojKoinaBonus").GetComponent<TextMesh>().text);
+		Tap(Camera.main, "Ekrani/ReviveEkran2/YesDugme");
 		Player.Frame();
-		Assert.True(Upaljen("KrajEkran"));
-		Assert.Equal(2, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal("+ 2", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran2"));
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("+ 100", Tekst("Ekrani/KrajEkran/BrojCoina"));
 		Assert.False(Constants.odgledaoVideoClash);
 		NoExceptions();
 	}
 
 	// ---- from the main scene's list into a game, and back ----
-
-	static void IzGlavneScene(string igra, int scena)
-	{
-		MainScene();
-		Tap(Main.hudCamera, "MiniGamesButton");
-		Player.Frames(2);
-		Tap(Main.hudCamera, igra);
-		DoScene(scena);
-	}
-
-	static void DoScene(int scena)
-	{
-		for (int i = 0; i < 600 && SceneManager.GetActiveScene().buildIndex != scena; i++) Player.Frame();
-		Assert.Equal(scena, SceneManager.GetActiveScene().buildIndex);
-		Player.Frames(2);
-	}
 
 	/// <summary>A Button.onClick press, on a button a player can press.</summary>
 	static void Pritisni(string path)

@@ -11,8 +11,6 @@ public class MiniGamesBTests : GameTest
 	/// <summary>A tap on the middle of the screen, where no button is.</summary>
 	static void TapScreen(Camera camera) { Tap(camera, camera.gameObject); }
 
-	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
-
 	[Theory]
 	[InlineData(8)]
 	[InlineData(9)]
@@ -147,8 +145,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G11_StarJumpBackOnAnOddRoundEndsAndTheVideoDoublesTheCoins()
 	{
-		Komunikacija();
-		Load(9);
+		IzGlavneScene("StarJump", 9);
 		Camera hud = Kamera("HudCamera");
 		KontrolaBlokova k = Object.FindObjectOfType<KontrolaBlokova>();
 		Pocni(hud);
@@ -213,8 +210,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G11_TowerSecondOfferYesPlaysTheVideoThatDoublesTheCoins()
 	{
-		Komunikacija();
-		Load(10);
+		IzGlavneScene("Tower", 10);
 		Player.Frames(3);
 		Camera hud = Kamera("HudCamera");
 		TowerHolder t = Object.FindObjectOfType<TowerHolder>();
@@ -283,8 +279,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G11_TapTheColorReviveVideoDoublesTheTappedCoinsAndBackEndsWithout()
 	{
-		Komunikacija();
-		Load(8);
+		IzGlavneScene("TapTheColor", 8);
 		Camera hud = Kamera("HudCamera");
 		TapScreen(hud);
 		TapTheColorKontroler k = Object.FindObjectOfType<TapTheColorKontroler>();
