@@ -142,33 +142,34 @@ public class MiniGamesBTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void G11_StarJumpBackOnAnOddRoundEndsAndTheVideoDoublesTheCoins()
+	/// <summary>A Star Jump round of three jumps (7 coins) that ends on a side hit.</summary>
+	static KontrolaBlokova Runda(Camera hud)
 	{
-		IzGlavneScene("StarJump", 9);
-		Camera hud = Kamera("HudCamera");
-		KontrolaBlokova k = Object.FindObjectOfType<KontrolaBlokova>();
 		Pocni(hud);
 		for (int i = 0; i < 3; i++) Skoci(hud);
 		UdariSaStrane();
+		return Object.FindObjectOfType<KontrolaBlokova>();
+	}
+
+	[Fact]
+	public void G11_StarJumpTheVideoDoublesTheCoinsAndBackOnTheNextOddRoundEnds()
+	{
+		IzGlavneScene("StarJump", 9);
+		KontrolaBlokova k = Runda(Kamera("HudCamera"));
 		Assert.True(k.doubleCoinsObjekat.activeSelf);
-		// No and Back share one rule: odd rounds go straight to the end screen.
-		Constants.brojacPartijaMiniGames = 1;
+		Tap(Kamera("HudCamera"), "YesDugme");
+		Player.Frames(3);
+		Assert.True(k.krajIgreObjekat.activeSelf);
+		Assert.Equal(14, PlayerPrefs.GetInt("brojKoina"));
+
+		// That round was counted: the next is odd, and Back (as No) goes straight to the end screen.
+		Tap(Kamera("HudCamera"), "RestartDugme");
+		k = Runda(Kamera("HudCamera"));
+		Assert.True(k.doubleCoinsObjekat.activeSelf);
 		Back();
 		Assert.True(k.krajIgreObjekat.activeSelf);
 		Assert.True(GameObject.Find("HUD/DoubleCoins2") == null);
-		Assert.Equal(7, PlayerPrefs.GetInt("brojKoina"));
-
-		Tap(hud, "RestartDugme");
-		hud = Kamera("HudCamera");
-		k = Object.FindObjectOfType<KontrolaBlokova>();
-		Pocni(hud);
-		for (int i = 0; i < 3; i++) Skoci(hud);
-		UdariSaStrane();
-		Tap(hud, "YesDugme");
-		Player.Frames(3);
-		Assert.True(k.krajIgreObjekat.activeSelf);
-		Assert.Equal(7 + 14, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(14 + 7, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();
 	}
 
@@ -211,7 +212,6 @@ public class MiniGamesBTests : GameTest
 	public void G11_TowerSecondOfferYesPlaysTheVideoThatDoublesTheCoins()
 	{
 		IzGlavneScene("Tower", 10);
-		Player.Frames(3);
 		Camera hud = Kamera("HudCamera");
 		TowerHolder t = Object.FindObjectOfType<TowerHolder>();
 		GameObject pod = GameObject.Find("pod");
@@ -222,7 +222,7 @@ public class MiniGamesBTests : GameTest
 		pod.SendMessage("OnCollisionEnter2D", new Collision2D(b2));
 		Assert.True(t.doubleCoinsObjekat.activeSelf);
 
-		Constants.brojacPartijaMiniGames = 0;
+		// The first round of a launch is even: No opens the second offer.
 		Tap(hud, "NoDugme");
 		Assert.True(GameObject.Find("HUD/DoubleCoins2") != null);
 		Tap(hud, "YesDugme");
