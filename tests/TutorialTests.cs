@@ -8,11 +8,25 @@ public class TutorialTests : GameTest
 {
 	static IntroAnimationController Intro() { return Object.FindObjectOfType<IntroAnimationController>(); }
 
-	// The tutorial as the game reaches it: after the intro (whose sound list the pet's calls use).
+	// A first launch: the entrance sends a new player through the in-between scene to the intro.
+	static void FirstLaunch()
+	{
+		Load(0);
+		for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex != 2; i++) Player.Frame();
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+		Player.Run(1f);
+	}
+
+	// The tutorial as the game reaches it: the intro's bag tapped, the pet awake, a tap to continue.
 	static ScreenFlowControllerTutorial LoadTutorial()
 	{
-		Load(2);
-		SceneManager.LoadScene(12);
+		FirstLaunch();
+		Tap(Camera.main, "IntroCollider");
+		Player.Run(4.5f);
+		Assert.True(Intro().tapToContinue.activeSelf);
+		Tap(Camera.main, "IntroCollider");
+		for (int i = 0; i < 300 && SceneManager.GetActiveScene().buildIndex != 12; i++) Player.Frame();
+		Assert.Equal("12.Tutorial", SceneManager.GetActiveScene().name);
 		Player.Run(1f);
 		return Object.FindObjectOfType<ScreenFlowControllerTutorial>();
 	}
@@ -27,34 +41,21 @@ public class TutorialTests : GameTest
 	[Fact]
 	public void A2_TapTheBagThePetWakesAndTheTapToContinueGoesToTheTutorialOnce()
 	{
-		Load(2);
-		Player.Run(1f);
-		Tap(Camera.main, "IntroCollider");
-		Player.Run(4.5f);
-		Assert.True(Intro().tapToContinue.activeSelf);
-
-		Tap(Camera.main, "IntroCollider");
-		Player.Run(1.2f);
+		LoadTutorial();
 		Assert.Equal("sss", PlayerPrefs.GetString("tutorialScena"));
 		Assert.Equal(12, MedjuScenaLoader.sceneForLoadMedjuscena);
-		for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex != 12; i++) Player.Frame();
-		Assert.Equal("12.Tutorial", SceneManager.GetActiveScene().name);
-		Player.Run(1f);
 		NoExceptions();
 
-		// A later intro leaves the target as it is.
-		MedjuScenaLoader.sceneForLoadMedjuscena = 3;
-		Load(2);
-		Intro().loaderIntro.SetActive(true);
-		Player.Frame();
+		// Once: the entrance marked the intro seen, and a later launch goes to the main scene.
+		Assert.Equal("sss", PlayerPrefs.GetString("introScena"));
+		Relaunch();
 		Assert.Equal(3, MedjuScenaLoader.sceneForLoadMedjuscena);
 	}
 
 	[Fact]
 	public void A2_SecondTapBeforeThePetWakesDoesNothing()
 	{
-		Load(2);
-		Player.Run(1f);
+		FirstLaunch();
 		Tap(Camera.main, "IntroCollider");
 		Tap(Camera.main, "IntroCollider");
 		Player.Run(2f);
