@@ -47,7 +47,7 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G4_CatchTheCakeHitsScoreAndTheEndScreenBanksCoinsAndBest()
 	{
-		Load(4);
+		IzGlavneScene("CatchTheCake", 4);
 		Tap(Camera.main, "xDugmeTutEkran");
 		Pucaj("MajmunGore");
 		Pucaj("MajmunDole");
@@ -106,7 +106,7 @@ public class MiniGamesATests : GameTest
 	[Fact]
 	public void G12_SoundToggleFromThePauseMenuAndBackResumes()
 	{
-		Load(4);
+		IzGlavneScene("CatchTheCake", 4);
 		Tap(Camera.main, "xDugmeTutEkran");
 		Tap(Camera.main, "PauzaDugme");
 		Assert.True(Upaljen("PauzaEkran"));

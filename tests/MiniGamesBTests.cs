@@ -27,7 +27,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G2_TicTacToeBotAnswersAndAWinPaysByDifficulty()
 	{
-		Load(11);
+		IzGlavneScene("TicTacToe", 11);
 		Camera cam = Camera.main;
 		Manager m = Object.FindObjectOfType<Manager>();
 		Tap(cam, "Medium");
@@ -60,7 +60,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G3_TwoPlayersWinsAreCountedPerSide()
 	{
-		Load(11);
+		IzGlavneScene("TicTacToe", 11);
 		Camera cam = Camera.main;
 		Tap(cam, "2PL");
 		Manager2P m = Object.FindObjectOfType<Manager2P>();
@@ -118,7 +118,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G8_StarJumpScoresJumpsPaysLandingsAndKeepsTheBest()
 	{
-		Load(9);
+		IzGlavneScene("StarJump", 9);
 		Camera hud = Kamera("HudCamera");
 		KontrolaBlokova k = Object.FindObjectOfType<KontrolaBlokova>();
 		Pocni(hud);
@@ -187,7 +187,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G9_TowerLandingsScoreACollapseEndsTheGameAndKeepsTheBest()
 	{
-		Load(10);
+		IzGlavneScene("Tower", 10);
 		Camera hud = Kamera("HudCamera");
 		TowerHolder t = Object.FindObjectOfType<TowerHolder>();
 		GameObject pod = GameObject.Find("pod");
@@ -202,6 +202,9 @@ public class MiniGamesBTests : GameTest
 
 		pod.SendMessage("OnCollisionEnter2D", new Collision2D(b2));
 		Assert.True(TowerHolder.gameOver);
+		// Both double-coins offers declined: the end screen.
+		Tap(hud, "NoDugme");
+		Tap(hud, "NoDugme");
 		Assert.True(t.krajIgreObjekat.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt("TowerHighScore"));
 		Assert.Equal(koini, PlayerPrefs.GetInt("brojKoina"));
@@ -235,7 +238,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G10_TapTheColorTapsScoreAndPayAndTheEndKeepsTheBest()
 	{
-		Load(8);
+		IzGlavneScene("TapTheColor", 8);
 		Camera hud = Kamera("HudCamera");
 		TapScreen(hud);
 		TapTheColorKontroler k = Object.FindObjectOfType<TapTheColorKontroler>();
