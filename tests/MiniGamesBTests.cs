@@ -24,6 +24,30 @@ public class MiniGamesBTests : GameTest
 		NoExceptions();
 	}
 
+	static readonly int[][] Linije = { new[] { 0, 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 8 }, new[] { 0, 3, 6 }, new[] { 1, 4, 7 }, new[] { 2, 5, 8 }, new[] { 0, 4, 8 }, new[] { 2, 4, 6 } };
+
+	/// <summary>The empty cell that completes a line of two of a side's marks, or -1.</summary>
+	static int Treci(int[] s, int znak)
+	{
+		foreach (int[] l in Linije)
+			if (l.Count(i => s[i] == znak) == 2 && l.Count(i => s[i] == -1) == 1) return l.First(i => s[i] == -1);
+		return -1;
+	}
+
+	/// <summary>Plays X until a game is won (a winning cell, else a block, else the centre or the first free); a lost or drawn game goes on with OK.</summary>
+	static void Pobedi(Camera cam, Manager m)
+	{
+		for (int i = 0; i < 60 && PlayerPrefs.GetInt("brojPobedaX") == 0; i++)
+		{
+			if (GameObject.Find("OkDugme") != null) { Tap(cam, "OkDugme"); Player.Run(1f); continue; }
+			int polje = Treci(m.Stanje, 0);
+			if (polje < 0) polje = Treci(m.Stanje, 1);
+			if (polje < 0) polje = m.Stanje[4] == -1 ? 4 : System.Array.IndexOf(m.Stanje, -1);
+			Tap(cam, "Polje" + polje);
+			Player.Run(2.5f);
+		}
+	}
+
 	[Fact]
 	public void G2_TicTacToeBotAnswersAndAWinPaysByDifficulty()
 	{
@@ -46,9 +70,7 @@ public class MiniGamesBTests : GameTest
 		Player.Run(1f);
 		Assert.Equal(pre, m.Stanje);
 
-		// X X _ / O O _ / _ _ _ : the player completes the top row.
-		m.Stanje = new[] { 0, 0, -1, 1, 1, -1, -1, -1, -1 };
-		Tap(cam, "Polje2");
+		Pobedi(cam, m);
 		Assert.Equal(15, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaX"));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaXMedium"));
