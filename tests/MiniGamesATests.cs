@@ -15,13 +15,13 @@ public class MiniGamesATests : GameTest
 	static bool Upaljen(string name) { return GameObject.Find(name) != null; }
 
 	[Theory]
-	[InlineData(4)]
-	[InlineData(5)]
-	[InlineData(6)]
-	[InlineData(7)]
-	public void G_SceneRunsOneSecond(int scene)
+	[InlineData("CatchTheCake", 4)]
+	[InlineData("TheBigGuyJumps", 5)]
+	[InlineData("JuicySplash", 6)]
+	[InlineData("DrawLines", 7)]
+	public void G_SceneRunsOneSecond(string game, int scene)
 	{
-		Load(scene);
+		IzGlavneScene(game, scene);
 		Player.Run(1f);
 		NoExceptions();
 	}
@@ -143,7 +143,8 @@ public class MiniGamesATests : GameTest
 		Player.Frame();
 		Input.ReleaseMouse(levo);
 		Player.Run(0.7f);
-		Object.FindObjectOfType<ZavrshioSkok>().Hop();
+		// The jump animation's end event.
+		Object.FindObjectOfType<ZavrshioSkok>().SendMessage("Hop");
 		Player.Run(0.6f);
 	}
 

@@ -12,13 +12,13 @@ public class MiniGamesBTests : GameTest
 	static void TapScreen(Camera camera) { Tap(camera, camera.gameObject); }
 
 	[Theory]
-	[InlineData(8)]
-	[InlineData(9)]
-	[InlineData(10)]
-	[InlineData(11)]
-	public void G_SceneStartsAndRunsOneSecond(int scene)
+	[InlineData("TapTheColor", 8)]
+	[InlineData("StarJump", 9)]
+	[InlineData("Tower", 10)]
+	[InlineData("TicTacToe", 11)]
+	public void G_SceneStartsAndRunsOneSecond(string game, int scene)
 	{
-		Load(scene);
+		IzGlavneScene(game, scene);
 		TapScreen(Kamera(scene == 11 ? "Main Camera" : "HudCamera"));
 		Player.Run(1f);
 		NoExceptions();
