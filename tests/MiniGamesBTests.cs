@@ -11,25 +11,47 @@ public class MiniGamesBTests : GameTest
 	/// <summary>A tap on the middle of the screen, where no button is.</summary>
 	static void TapScreen(Camera camera) { Tap(camera, camera.gameObject); }
 
-	/// <summary>The phone bridge the entrance scene leaves behind; it learns that videos are available.</summary>
-
 	[Theory]
-	[InlineData(8)]
-	[InlineData(9)]
-	[InlineData(10)]
-	[InlineData(11)]
-	public void G_SceneStartsAndRunsOneSecond(int scene)
+	[InlineData("TapTheColor", 8)]
+	[InlineData("StarJump", 9)]
+	[InlineData("Tower", 10)]
+	[InlineData("TicTacToe", 11)]
+	public void G_SceneStartsAndRunsOneSecond(string game, int scene)
 	{
-		Load(scene);
+		IzGlavneScene(game, scene);
 		TapScreen(Kamera(scene == 11 ? "Main Camera" : "HudCamera"));
 		Player.Run(1f);
 		NoExceptions();
 	}
 
+	static readonly int[][] Linije = { new[] { 0, 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 8 }, new[] { 0, 3, 6 }, new[] { 1, 4, 7 }, new[] { 2, 5, 8 }, new[] { 0, 4, 8 }, new[] { 2, 4, 6 } };
+
+	/// <summary>The empty cell that completes a line of two of a side's marks, or -1.</summary>
+	static int Treci(int[] s, int znak)
+	{
+		foreach (int[] l in Linije)
+			if (l.Count(i => s[i] == znak) == 2 && l.Count(i => s[i] == -1) == 1) return l.First(i => s[i] == -1);
+		return -1;
+	}
+
+	/// <summary>Plays X until a game is won (a winning cell, else a block, else the centre or the first free); a lost or drawn game goes on with OK.</summary>
+	static void Pobedi(Camera cam, Manager m)
+	{
+		for (int i = 0; i < 60 && PlayerPrefs.GetInt("brojPobedaX") == 0; i++)
+		{
+			if (GameObject.Find("OkDugme") != null) { Tap(cam, "OkDugme"); Player.Run(1f); continue; }
+			int polje = Treci(m.Stanje, 0);
+			if (polje < 0) polje = Treci(m.Stanje, 1);
+			if (polje < 0) polje = m.Stanje[4] == -1 ? 4 : System.Array.IndexOf(m.Stanje, -1);
+			Tap(cam, "Polje" + polje);
+			Player.Run(2.5f);
+		}
+	}
+
 	[Fact]
 	public void G2_TicTacToeBotAnswersAndAWinPaysByDifficulty()
 	{
-		Load(11);
+		IzGlavneScene("TicTacToe", 11);
 		Camera cam = Camera.main;
 		Manager m = Object.FindObjectOfType<Manager>();
 		Tap(cam, "Medium");
@@ -48,9 +70,7 @@ public class MiniGamesBTests : GameTest
 		Player.Run(1f);
 		Assert.Equal(pre, m.Stanje);
 
-		// X X _ / O O _ / _ _ _ : the player completes the top row.
-		m.Stanje = new[] { 0, 0, -1, 1, 1, -1, -1, -1, -1 };
-		Tap(cam, "Polje2");
+		Pobedi(cam, m);
 		Assert.Equal(15, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaX"));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaXMedium"));
@@ -62,7 +82,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G3_TwoPlayersWinsAreCountedPerSide()
 	{
-		Load(11);
+		IzGlavneScene("TicTacToe", 11);
 		Camera cam = Camera.main;
 		Tap(cam, "2PL");
 		Manager2P m = Object.FindObjectOfType<Manager2P>();
@@ -120,7 +140,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G8_StarJumpScoresJumpsPaysLandingsAndKeepsTheBest()
 	{
-		Load(9);
+		IzGlavneScene("StarJump", 9);
 		Camera hud = Kamera("HudCamera");
 		KontrolaBlokova k = Object.FindObjectOfType<KontrolaBlokova>();
 		Pocni(hud);
@@ -144,34 +164,34 @@ public class MiniGamesBTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void G11_StarJumpBackOnAnOddRoundEndsAndTheVideoDoublesTheCoins()
+	/// <summary>A Star Jump round of three jumps (7 coins) that ends on a side hit.</summary>
+	static KontrolaBlokova Runda(Camera hud)
 	{
-		Komunikacija();
-		Load(9);
-		Camera hud = Kamera("HudCamera");
-		KontrolaBlokova k = Object.FindObjectOfType<KontrolaBlokova>();
 		Pocni(hud);
 		for (int i = 0; i < 3; i++) Skoci(hud);
 		UdariSaStrane();
+		return Object.FindObjectOfType<KontrolaBlokova>();
+	}
+
+	[Fact]
+	public void G11_StarJumpTheVideoDoublesTheCoinsAndBackOnTheNextOddRoundEnds()
+	{
+		IzGlavneScene("StarJump", 9);
+		KontrolaBlokova k = Runda(Kamera("HudCamera"));
 		Assert.True(k.doubleCoinsObjekat.activeSelf);
-		// No and Back share one rule: odd rounds go straight to the end screen.
-		Constants.brojacPartijaMiniGames = 1;
+		Tap(Kamera("HudCamera"), "YesDugme");
+		Player.Frames(3);
+		Assert.True(k.krajIgreObjekat.activeSelf);
+		Assert.Equal(14, PlayerPrefs.GetInt("brojKoina"));
+
+		// That round was counted: the next is odd, and Back (as No) goes straight to the end screen.
+		Tap(Kamera("HudCamera"), "RestartDugme");
+		k = Runda(Kamera("HudCamera"));
+		Assert.True(k.doubleCoinsObjekat.activeSelf);
 		Back();
 		Assert.True(k.krajIgreObjekat.activeSelf);
 		Assert.True(GameObject.Find("HUD/DoubleCoins2") == null);
-		Assert.Equal(7, PlayerPrefs.GetInt("brojKoina"));
-
-		Tap(hud, "RestartDugme");
-		hud = Kamera("HudCamera");
-		k = Object.FindObjectOfType<KontrolaBlokova>();
-		Pocni(hud);
-		for (int i = 0; i < 3; i++) Skoci(hud);
-		UdariSaStrane();
-		Tap(hud, "YesDugme");
-		Player.Frames(3);
-		Assert.True(k.krajIgreObjekat.activeSelf);
-		Assert.Equal(7 + 14, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(14 + 7, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();
 	}
 
@@ -189,7 +209,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G9_TowerLandingsScoreACollapseEndsTheGameAndKeepsTheBest()
 	{
-		Load(10);
+		IzGlavneScene("Tower", 10);
 		Camera hud = Kamera("HudCamera");
 		TowerHolder t = Object.FindObjectOfType<TowerHolder>();
 		GameObject pod = GameObject.Find("pod");
@@ -204,6 +224,9 @@ public class MiniGamesBTests : GameTest
 
 		pod.SendMessage("OnCollisionEnter2D", new Collision2D(b2));
 		Assert.True(TowerHolder.gameOver);
+		// Both double-coins offers declined: the end screen.
+		Tap(hud, "NoDugme");
+		Tap(hud, "NoDugme");
 		Assert.True(t.krajIgreObjekat.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt("TowerHighScore"));
 		Assert.Equal(koini, PlayerPrefs.GetInt("brojKoina"));
@@ -213,9 +236,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G11_TowerSecondOfferYesPlaysTheVideoThatDoublesTheCoins()
 	{
-		Komunikacija();
-		Load(10);
-		Player.Frames(3);
+		IzGlavneScene("Tower", 10);
 		Camera hud = Kamera("HudCamera");
 		TowerHolder t = Object.FindObjectOfType<TowerHolder>();
 		GameObject pod = GameObject.Find("pod");
@@ -226,7 +247,7 @@ public class MiniGamesBTests : GameTest
 		pod.SendMessage("OnCollisionEnter2D", new Collision2D(b2));
 		Assert.True(t.doubleCoinsObjekat.activeSelf);
 
-		Constants.brojacPartijaMiniGames = 0;
+		// The first round of a launch is even: No opens the second offer.
 		Tap(hud, "NoDugme");
 		Assert.True(GameObject.Find("HUD/DoubleCoins2") != null);
 		Tap(hud, "YesDugme");
@@ -239,7 +260,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G10_TapTheColorTapsScoreAndPayAndTheEndKeepsTheBest()
 	{
-		Load(8);
+		IzGlavneScene("TapTheColor", 8);
 		Camera hud = Kamera("HudCamera");
 		TapScreen(hud);
 		TapTheColorKontroler k = Object.FindObjectOfType<TapTheColorKontroler>();
@@ -283,8 +304,7 @@ public class MiniGamesBTests : GameTest
 	[Fact]
 	public void G11_TapTheColorReviveVideoDoublesTheTappedCoinsAndBackEndsWithout()
 	{
-		Komunikacija();
-		Load(8);
+		IzGlavneScene("TapTheColor", 8);
 		Camera hud = Kamera("HudCamera");
 		TapScreen(hud);
 		TapTheColorKontroler k = Object.FindObjectOfType<TapTheColorKontroler>();
