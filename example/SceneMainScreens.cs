@@ -374,8 +374,11 @@ public static partial class Scenes
 
 	static GameObject WatchVideoDialog()
 	{
-		GameObject g = Simple<WatchVideoDialog>("WatchVideoDialog", "xWatchVideoButton", "WatchVideoButton");
+		GameObject g = Simple<WatchVideoDialog>("WatchVideoDialog");
 		WatchVideoDialog d = g.GetComponent<WatchVideoDialog>();
+		// Low on the screen, clear of the HUD's buttons, the fridge's shelves and the pet.
+		Button("WatchVideoButton", g, 1.1f, -1.5f);
+		Button("xWatchVideoButton", g, 2.2f, -1.5f);
 		d.dressUpObj = Obj("DressUpItem", g);
 		d.dressUpText = Label("DressUpText", d.dressUpObj);
 		d.shortText = Obj("ShortText", g);
@@ -448,13 +451,18 @@ public static partial class Scenes
 		string[] types = { "Drinks", "Fruits", "Veggies", "Healthy", "FastFood", "Sweets" };
 		string[] headers = { "DrinksButton", "FruitsButton", "VeggiesButton", "HealthyButton", "FastFB", "SweetsButton" };
 		int[] names = { 46, 43, 44, 47, 67, 45 }; // the category names' entries in Lokalizacija/Interfejs
+		// The category headers stay in front of the fridge camera, under the HUD's arrows.
+		GameObject headerRow = Obj("Headers", g);
+		headerRow.transform.position = shelves.transform.position;
 		shop.foodType = new FoodShop.FoodType[6];
 		for (int t = 0; t < 6; t++)
 		{
+			// A slide moves the shelves by the gap between the cubes, so each shelf sits that far from the last.
 			GameObject screen = Obj(types[t], shelves, false);
+			screen.transform.localPosition = new Vector3(5f * t, 0f, 0f);
 			FoodShop.FoodType type = shop.foodType[t] = new FoodShop.FoodType { foodType = types[t], foodScreens = screen, lockedFoodTillLevel = t < 4 ? 1 : t == 4 ? 3 : 5,
 				xmlCategoryNameIndex = names[t], notifLockedFood = Obj("Locked", screen, false), setFood = new FoodShop.FoodSettings[6] };
-			GameObject header = Button(headers[t], shelves, -2.2f + t * 0.9f, 4f, 0.8f);
+			GameObject header = Button(headers[t], headerRow, -2.2f + t * 0.9f, 3f, 0.8f);
 			type.holderButtons = header.transform;
 			header.AddComponent<SetUpHeaderButton>().active = Obj("Active", header, false);
 			for (int f = 0; f < 6; f++)

@@ -14,8 +14,18 @@ public class ShopTests : GameTest
 
 	static void OpenFridge()
 	{
-		Main.flow.TurnOnRefrigerator();
+		Tap(Main.hudCamera, "KitchenRoom");
+		Player.Run(2f);
+		Tap(Main.hudCamera, "FridgeButton");
 		Player.Run(1.6f);
+	}
+
+	static void TapAt(Vector3 screen)
+	{
+		Input.PressMouse(screen);
+		Player.Frame();
+		Input.ReleaseMouse(screen);
+		Player.Frame();
 	}
 
 	[Fact]
@@ -60,20 +70,46 @@ public class ShopTests : GameTest
 	[Fact]
 	public void C4_VideoFoodGivesOneItemAfterTheVideoAndNeedsTheNetwork()
 	{
-		PlayerPrefs.SetString("WatchVideoDialogFoodShop", "foodshop");
 		MainScene();
 		OpenFridge();
 		Tap(Main.foodShop.mainCamera, "Hrana5");
+		Assert.True(Dialog(DialogController.DialogMode.WatchVideo).activeSelf);
+		Tap(Main.hudCamera, "WatchVideoButton");
 		Player.Frames(3);
-		Main.foodShop.gameObject.SetActive(false);
+		Assert.Equal("DrinksButton", PlayerPrefs.GetString("CurrentFood", "DrinksButton"));
+		Tap(Main.hudCamera, "QuitFoodShop");
+		Player.Run(1.5f);
 		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[5]);
+		Assert.Equal(0, PlayerPrefsX.GetIntArray("foodAmountFruits", 0, 6)[5]);
 
+		// The phone loses its network while the game is in the background.
 		Player.internetReachability = NetworkReachability.NotReachable;
-		Constants.ImaNet = false;
-		Main.flow.TurnOnRefrigerator();
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Frames(2);
+		Tap(Main.hudCamera, "FridgeButton");
 		Player.Run(1.6f);
 		Tap(Main.foodShop.mainCamera, "Hrana5");
 		Assert.True(Dialog(DialogController.DialogMode.NoInternetConnection).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C2_OneTapOnAnArrowOrAHeaderMovesOneShelfAndItsFoodIsInFront()
+	{
+		MainScene(coins: 100);
+		OpenFridge();
+		Vector3 firstFood = Main.foodShop.mainCamera.WorldToScreenPoint(GameObject.Find("Hrana0").transform.position);
+		Tap(Main.hudCamera, "RightArrowButtonF");
+		Player.Run(1f);
+		Assert.Equal("FruitsButton", PlayerPrefs.GetString("CurrentFood"));
+		TapAt(firstFood);
+		Assert.Equal(90, PlayerPrefs.GetInt("brojKoina"));
+		Tap(Main.foodShop.mainCamera, "VeggiesButton");
+		Assert.True(GameObject.Find("Veggies") != null && GameObject.Find("Fruits") == null);
+		Tap(Main.hudCamera, "QuitFoodShop");
+		Player.Run(1.5f);
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountFruits", 0, 6)[0]);
 		NoExceptions();
 	}
 
