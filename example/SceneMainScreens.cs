@@ -63,7 +63,7 @@ public static partial class Scenes
 		Main.missionController.sliderHolder = Main.dialogs[(int)DialogController.DialogMode.Missions].transform.Find("Slider");
 		Main.missionController.missionHolderAnim = Main.missionController.sliderHolder;
 		foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) Link(b, false);
-		foreach (GameObject g in new[] { screensRoot, Main.hudRooms[1], Main.hudRooms[2] })
+		foreach (GameObject g in new[] { screensRoot, Main.hudRooms[1], Main.hudRooms[2], Main.wheelOfFortune })
 			foreach (Component c in g.GetComponentsInChildren<MonoBehaviour>(true)) Link(c, true);
 	}
 
@@ -634,7 +634,8 @@ public static partial class Scenes
 		GameObject g = Obj("WheelUI", hudRoom);
 		g.transform.position = screensRoot.transform.position;
 		Grid(g, "StopTheWheelButton", "CollectPrizeButton", "WatchDugmeSpin", "CloseWheelOfFortune");
-		SpinTheWheelController spin = Main.wheel = Mine(g.AddComponent<SpinTheWheelController>());
+		// The controller is on the 3D wheel, which its close turns off after leaving the HUD room.
+		SpinTheWheelController spin = Main.wheel = Mine(Main.wheelOfFortune.AddComponent<SpinTheWheelController>());
 		WheelOfFortune wheel = Mine(Add<WheelOfFortune>("Wheel", g));
 		wheel.wheelAnim = wheel.gameObject.AddComponent<Animator>();
 		wheel.bulbs = Add<Animator>("Bulbs", g);

@@ -139,8 +139,12 @@ public class PhotoAndVideoTests : GameTest
 		Assert.True(Constants.pustenVideoNaKutiju);
 
 		// Back from the wheel to the yard: the present gives no second video on this visit.
-		Main.manager.WheelOfFortuneCamera();
+		Tap(Main.hudCamera, "StopTheWheelButton");
+		Player.Run(3f);
+		Tap(Main.hudCamera, "CollectPrizeButton");
+		Tap(Main.hudCamera, "CloseWheelOfFortune");
 		Player.Run(1f);
+		Assert.False(Main.wheelOfFortune.activeSelf);
 		Tap(Main.camera, "Present");
 		Assert.False(Active(DialogController.DialogMode.WatchVideo));
 		NoExceptions();

@@ -187,17 +187,32 @@ public class ShopTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void C11_WheelStopsAndCollectsItsField()
+	// The present's video opens the wheel of fortune.
+	static void OpenWheel()
 	{
 		MainScene();
-		Main.manager.WheelOfFortuneCamera();
+		Tap(Main.camera, "Present");
+		Tap(Main.hudCamera, "WatchVideoButton");
 		Player.Run(0.5f);
+		Assert.True(Constants.wheelOfFortuneActive);
+	}
+
+	[Fact]
+	public void C11_WheelStopsCollectsItsFieldAndCloses()
+	{
+		OpenWheel();
 		Tap(Main.hudCamera, "StopTheWheelButton");
 		Player.Run(3f);
 		Tap(Main.hudCamera, "CollectPrizeButton");
 		int coins = PlayerPrefs.GetInt("brojKoina"), diamonds = PlayerPrefs.GetInt("brojDijamanata");
 		Assert.True((coins >= 100 && coins < 300) || (diamonds >= 2 && diamonds < 12), Scenes.Describe());
+
+		Tap(Main.hudCamera, "CloseWheelOfFortune");
+		Player.Run(1f);
+		Assert.False(Constants.wheelOfFortuneActive);
+		Assert.False(Main.wheelOfFortune.activeSelf);
+		Assert.True(Main.camera.gameObject.activeSelf);
+		Assert.True(Main.hudRooms[0].activeSelf);
 		NoExceptions();
 	}
 
@@ -254,9 +269,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void C11_NothingIsCollectedWhileTheWheelSpins()
 	{
-		MainScene();
-		Main.manager.WheelOfFortuneCamera();
-		Player.Run(0.5f);
+		OpenWheel();
 		Tap(Main.hudCamera, "CollectPrizeButton");
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));
