@@ -547,7 +547,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The outfit data: nine categories (eyes, fur, costumes, glasses, hats, face paint, shoes, upper and lower outfit),
-	/// each with a free default (worn at first), a coin item, a diamond item, a video item and one locked until level 10.
+	/// each with a free default (worn at first), a coin item, a diamond item, a video item (with a best-look reward)
+	/// and one locked until level 10. Costumes have nine more: the seven-day reward's item (5), the code's item (6),
+	/// coin items (7-12) and a diamond item (13) that the welcome-back gift gives.
 	/// </summary>
 	static DressUpCharacter DressUpLogic()
 	{
@@ -567,14 +569,17 @@ public static partial class Scenes
 		for (int c = 0; c < types.Length; c++)
 		{
 			var category = d.dogArray[c] = new DressUpCharacter.Category { categoryName = types[c].ToString(), categoryType = types[c], elements = new DressUpCharacter.ElementList() };
-			Constants.DayType[] kinds = { Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds, Constants.DayType.Video, Constants.DayType.Lvl };
-			int[] prices = { 0, 100, 20, 0, 300 };
-			for (int e = 0; e < kinds.Length; e++)
+			Constants.DayType[] kinds = { Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds, Constants.DayType.Video, Constants.DayType.Lvl,
+				Constants.DayType.PremiumChes7Days, Constants.DayType.PremiumChestCode, Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Lvl,
+				Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds };
+			int[] prices = { 0, 100, 20, 0, 300, 0, 0, 100, 100, 100, 100, 100, 100, 30 };
+			for (int e = 0; e < (c == 2 ? kinds.Length : 5); e++)
 			{
 				// Costumes, glasses, hats, shoes and outfits are parts on the model; element 0 of these is "none".
 				bool parts = c >= 2 && c != 5 && e > 0;
 				category.elements.Add(new DressUpCharacter.Element { elementName = category.categoryName + e, sortEl = e, tipOtklj = kinds[e], tipOtkljTestB = kinds[e],
-					unlockAtLvl = e == 4 ? 10 : 1, price = prices[e], priceTestB = prices[e], active = e == 0, localizationIndex = c * 5 + e,
+					unlockAtLvl = e == 4 ? 10 : e == 5 || e == 6 ? 0 : 1, price = prices[e], priceTestB = prices[e], active = e == 0, localizationIndex = e < 5 ? c * 5 + e : 40 + e,
+					bestLookReward = e == 3, coinsReward = e == 3 ? 100 : 0,
 					materialID = "M" + e, materialID2 = "M" + e, materialID3 = "M" + e, materialID4 = "M" + e, materialID5 = "M" + e,
 					partsOfCostumes = parts ? new[] { Obj(category.categoryName + "Part" + e, d.gameObject, false) } : new GameObject[0] });
 			}

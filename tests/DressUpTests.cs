@@ -103,7 +103,7 @@ public class DressUpTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("characterActive3"));
 		Assert.Equal(0, PlayerPrefs.GetInt("characterActive2"));
 		Tap(Main.hudCamera, "btn3_Kostimi");
-		for (int i = 0; i < 5 && Main.dress.getCurrentElementIndex(2) != 1; i++) Tap(Main.hudCamera, "btnRight");
+		for (int i = 0; i < 14 && Main.dress.getCurrentElementIndex(2) != 1; i++) Tap(Main.hudCamera, "btnRight");
 		Tap(Main.hudCamera, "btnSelect");
 		Assert.Equal(1, PlayerPrefs.GetInt("characterActive2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("characterActive3"));

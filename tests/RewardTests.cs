@@ -140,6 +140,12 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
+	static void DressUpRoom()
+	{
+		Tap(Main.hudCamera, "DressUp Button");
+		Player.Run(1f);
+	}
+
 	[Fact]
 	public void C14_OfflineTheSevenDayAndCodeButtonsAreHiddenAndNothingUnlocks()
 	{
@@ -156,8 +162,7 @@ public class RewardTests : GameTest
 	// The dress-up room on glasses item 1..4 (2 is a diamond item, 4 opens at level 10).
 	static void Glasses(int element)
 	{
-		Main.flow.TurnOnDressUp();
-		Player.Frames(2);
+		DressUpRoom();
 		Tap(Main.hudCamera, "btn_Naocare");
 		for (int i = 1; i < element; i++) Tap(Main.hudCamera, "btnRight");
 	}
@@ -191,23 +196,27 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
-	// A best-look reward of 150 coins, claimed with 10 coins in hand.
-	static void ClaimBestLookReward()
+	// The glasses' video item carries a best-look reward of 100 coins: got by a video, with 10 coins in hand.
+	static void BestLookReward()
 	{
 		MainScene(coins: 10);
-		Constants.nagradaZaNajboljiIzgled = 150;
-		Main.flow.TurnOnBestLookRewardDialog();
-		Player.Frames(2);
-		Tap(Main.hudCamera, "ClaimRewardButton");
-		Player.Frames(3);
+		Glasses(3);
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.True(Active(DialogController.DialogMode.WatchVideo));
+		Tap(Main.hudCamera, "WatchVideoButton");
+		Player.Run(2f);
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter3", false, 5)[3]);
+		Assert.True(Active(DialogController.DialogMode.BestLookReward));
 	}
 
 	[Fact]
 	public void D6_BestLookRewardIsPaidAfterTheVideo()
 	{
-		ClaimBestLookReward();
+		BestLookReward();
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
 		Assert.True(Called("PustiVideoReklame", "dressupbestlook"));
-		Assert.Equal(160, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(110, PlayerPrefs.GetInt("brojKoina"));
 		Assert.False(Active(DialogController.DialogMode.BestLookReward));
 		NoExceptions();
 	}
@@ -215,8 +224,14 @@ public class RewardTests : GameTest
 	[Fact]
 	public void D6_WithoutNetworkTheToastShowsAndNothingIsPaid()
 	{
+		BestLookReward();
+		// The network is lost while the player is away from the game.
 		Player.internetReachability = NetworkReachability.NotReachable;
-		ClaimBestLookReward();
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
 		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();

@@ -216,15 +216,35 @@ public class ShopTests : GameTest
 		NoExceptions();
 	}
 
+	// A player back after so many hours, for whom the game left a welcome-back gift.
+	static void BackAfter(int hours, string gift)
+	{
+		PlayerPrefs.SetString(gift, "da");
+		PlayerPrefs.SetString("SetTimeFirstTime2", "set");
+		PlayerPrefs.SetString("StaroVremeIzlaz", System.DateTime.Now.AddHours(-hours).ToBinary().ToString());
+		MainScene(coins: 10);
+	}
+
 	[Fact]
 	public void C13_WelcomeBackGiftAddsTheReward()
 	{
-		MainScene(coins: 10);
-		Main.flow.PredictionDialogNo1();
-		Player.Frames(2);
+		BackAfter(2, "PredictionDialogNo1");
+		Assert.True(Dialog(DialogController.DialogMode.PredictionDialogNo1).activeSelf);
 		Tap(Main.hudCamera, "CollectGiftButton");
 		Assert.Equal(110, PlayerPrefs.GetInt("brojKoina"));
 		Assert.False(Dialog(DialogController.DialogMode.PredictionDialogNo1).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C13_TheSecondGiftAddsTheRewardAndACostume()
+	{
+		BackAfter(30, "PredictionDialogNo2");
+		Assert.True(Dialog(DialogController.DialogMode.PredictionDialogNo2).activeSelf);
+		Tap(Main.hudCamera, "CollectGiftButton");
+		Assert.Equal(210, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[13]);
+		Assert.False(Dialog(DialogController.DialogMode.PredictionDialogNo2).activeSelf);
 		NoExceptions();
 	}
 
