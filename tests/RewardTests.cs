@@ -149,13 +149,53 @@ public class RewardTests : GameTest
 	[Fact]
 	public void C14_OfflineTheSevenDayAndCodeButtonsAreHiddenAndNothingUnlocks()
 	{
+		Player.internetReachability = NetworkReachability.NotReachable;
 		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddDays(-1).ToBinary().ToString());
 		MainScene();
-		Main.flow.TurnOnDressUp();
+		DressUpRoom();
 		Player.Run(3f);
 		Assert.Null(GameObject.Find("SevenDaysButton"));
 		Assert.Null(GameObject.Find("CodeSystemButton"));
 		Assert.False(PlayerPrefs.HasKey("PokupioNagradaZa7danaTemp"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C14_AfterSevenDaysThePremiumItemUnlocks()
+	{
+		MainScene();
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.NotNull(GameObject.Find("WithTimer"));
+		Assert.False(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
+
+		// Seven days later the costume of the seven-day reward is the player's.
+		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddMinutes(-1).ToBinary().ToString());
+		Load(3);
+		Player.Run(1f);
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
+		Assert.True(PlayerPrefs.HasKey("PokupioNagradaZa7danaTemp"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C14_TheSessionAfterTheSevenDayRewardShowsTheCodeButtonAndTheCodesItem()
+	{
+		// A player who collected the seven-day reward in the last session.
+		PlayerPrefs.SetString("PokupioNagradaZa7danaTemp", "temp");
+		PlayerPrefs.SetInt("Sesija", 1);
+		PlayerPrefs.SetInt("TrenutnaSesija", 1);
+		MainScene();
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.Null(GameObject.Find("SevenDaysButton"));
+		Assert.NotNull(GameObject.Find("CodeSystemButton"));
+		Tap(Main.hudCamera, "btn3_Kostimi");
+		for (int i = 0; i < 30 && Main.dress.getCurrentElementIndex(2) != 6; i++) Tap(Main.hudCamera, "btnRight");
+		Assert.Equal(6, Main.dress.getCurrentElementIndex(2));
+		Assert.True(Main.dress.maskaZaItem.activeSelf);
 		NoExceptions();
 	}
 

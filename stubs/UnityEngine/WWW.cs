@@ -1,28 +1,25 @@
-// Stands in for Unity's WWW: real HTTP through HttpClient for addresses on this machine; any other
-// address (there is no internet here, and no run calls one) ends with an error, as offline.
+// Stands in for Unity's WWW. No address is called (no run calls one): the request is finished at once
+// and answers by the host's network, Application.internetReachability: reachable, no error and an
+// empty body; not reachable, an error, as offline. A malformed address is an error either way.
 using System;
-using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		readonly Task<string> request;
-		string failure;
+		readonly string failure;
 
 		public WWW(string url)
 		{
 			Uri uri;
-			if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) { failure = "Malformed URL"; return; }
-			if (!uri.IsLoopback) { failure = "Cannot resolve destination host"; return; }
-			request = new HttpClient().GetStringAsync(uri);
+			if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) failure = "Malformed URL";
+			else if (Application.internetReachability == NetworkReachability.NotReachable) failure = "Cannot resolve destination host";
 		}
 
-		public bool isDone { get { return request == null || request.IsCompleted; } }
-		public override bool keepWaiting { get { return !isDone; } }
-		public string error { get { return failure ?? (isDone && request.IsFaulted ? request.Exception.InnerException.Message : null); } }
-		public string text { get { return isDone && error == null ? request.Result : ""; } }
+		public bool isDone { get { return true; } }
+		public override bool keepWaiting { get { return false; } }
+		public string error { get { return failure; } }
+		public string text { get { return ""; } }
 		public void Dispose() { }
 	}
 }
