@@ -64,7 +64,7 @@ public static partial class Scenes
 			apps.extApps = new CheckExternalApps.ExternalAppsFinal();
 			foreach (CheckExternalApps.appList app in Enum.GetValues(typeof(CheckExternalApps.appList)))
 			{
-				var e = new CheckExternalApps.ExternalApps { appName = app, appBundle = "", appBundleIOS = "", defaultHas = app == CheckExternalApps.appList.DefaultShare };
+				var e = new CheckExternalApps.ExternalApps { appName = app, appBundle = "app." + app, appBundleIOS = "", defaultHas = app == CheckExternalApps.appList.DefaultShare };
 				if (app == CheckExternalApps.appList.Emma) e.appBundle = "com.example.petgameone";
 				if (app == CheckExternalApps.appList.Oscar) e.appBundle = "com.example.petgametwo";
 				if (app == CheckExternalApps.appList.Masha) e.appBundle = "com.example.petgamethree";

@@ -24,7 +24,7 @@ public class RewardTests : GameTest
 	public void C8_ShareOfferPaysOnReturnAndItsRowIsHiddenAfter()
 	{
 		MainScene(coins: 10);
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
 		Assert.True(Row("Offer7"));
 		Tap(Main.hudCamera, "ButtonBuyShareOffer");
@@ -37,8 +37,10 @@ public class RewardTests : GameTest
 		Assert.Equal(510, PlayerPrefs.GetInt("brojKoina"));
 		Assert.True(PlayerPrefs.HasKey("ponudaShare0"));
 		Assert.True(Active(DialogController.DialogMode.reward));
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ContinueRewardDialogBtn");
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
+		Assert.True(Main.shop.gameObject.activeInHierarchy);
 		Assert.False(Row("Offer7"));
 		NoExceptions();
 	}
@@ -47,13 +49,35 @@ public class RewardTests : GameTest
 	public void C8_OffersOfAppsNotInstalledAreHidden()
 	{
 		MainScene();
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
 		Assert.False(Row("Offer8"));
 		Tap(Main.hudCamera, "ButtonBuyShareOffer");
 		Assert.True(GameObject.Find("Field1") != null);
 		Assert.Null(GameObject.Find("Field2"));
 		Assert.Null(GameObject.Find("Field3"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C8_FollowOfferOfAnInstalledAppPaysOnReturn()
+	{
+		Phone.PhoneStandIn.instaliraneAplikacije.Add("app.Facebook");
+		MainScene(coins: 10);
+		Tap(Main.hudCamera, "ShopButton");
+		Player.Frames(2);
+		Assert.True(Row("Offer8"));
+		Tap(Main.hudCamera, "ButtonBuyFollowOffer");
+		Assert.True(Active(DialogController.DialogMode.Follow));
+		Assert.Null(GameObject.Find("Field3"));
+		Tap(Main.hudCamera, "Field1");
+		Assert.True(Called("RazneFunkcije", "CallFBLikeCompany"));
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Run(2.5f);
+		Assert.Equal(510, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefs.HasKey("ponudaFollow0"));
+		Assert.True(Active(DialogController.DialogMode.reward));
 		NoExceptions();
 	}
 

@@ -11,7 +11,8 @@ namespace Phone
 	/// <summary>
 	/// Video ads are available and play to their end; interstitials and native ads show nothing;
 	/// billing answers unpaid unless a test paid the next purchase; leaderboards are not signed in
-	/// (nothing shown, no score kept); no other app is installed; the network answer follows
+	/// (nothing shown, no score kept); the other apps installed are the host's setting
+	/// instaliraneAplikacije (by package, none by default); the network answer follows
 	/// Application.internetReachability. No outside address is called.
 	/// </summary>
 	public static class PhoneStandIn
@@ -20,12 +21,16 @@ namespace Phone
 		static bool platiSledecu;
 		static GameObject nosac;
 
-		/// <summary>Makes this the device's answerer, with no answer waiting and nothing paid.</summary>
+		/// <summary>The packages of the other apps installed on the phone (a host setting; none by default).</summary>
+		public static readonly HashSet<string> instaliraneAplikacije = new HashSet<string>();
+
+		/// <summary>Makes this the device's answerer, with no answer waiting, nothing paid and no other app installed.</summary>
 		public static void Install()
 		{
 			odgovori.Clear();
 			platiSledecu = false;
 			nosac = null;
+			instaliraneAplikacije.Clear();
 			Device.Answer = Odgovori;
 		}
 
@@ -39,7 +44,11 @@ namespace Phone
 		{
 			answer = null;
 			if (method == "getLaunchIntentForPackage")
+			{
+				if (instaliraneAplikacije.Contains((string)args[0]))
+					answer = new AndroidJavaObject("android.content.Intent");
 				return true;
+			}
 			if (target != "currentActivity")
 				return false;
 
