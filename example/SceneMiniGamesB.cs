@@ -103,6 +103,7 @@ public static partial class Scenes
 		Button("ResumeDugme", pauza, 0f, -3f, 0.8f);
 		Button("RestartDugme", pauza, -1.2f, -3f, 0.8f);
 		Button("ExitDugme", pauza, 1.2f, -3f, 0.8f);
+		AZvukDugme(pauza);
 		k.pauzaObjekat = pauza;
 
 		GameObject kraj = Obj("KrajIgre", (Transform)null, false);
@@ -225,6 +226,7 @@ public static partial class Scenes
 		Button("ResumeDugme", pauza, 0f, -3f, 0.8f);
 		Button("RestartDugme", pauza, -1.2f, -3f, 0.8f);
 		Button("ExitDugme", pauza, 1.2f, -3f, 0.8f);
+		AZvukDugme(pauza);
 		k.pausaObjekat = pauza;
 
 		GameObject kraj = Obj("KrajIgre", hudUI, false);
@@ -333,6 +335,7 @@ public static partial class Scenes
 		Button("ResumeDugme", pauza, 0f, -3f, 0.8f);
 		Button("RestartDugme", pauza, -1.2f, -3f, 0.8f);
 		Button("ExitDugme", pauza, 1.2f, -3f, 0.8f);
+		AZvukDugme(pauza);
 		t.pausaObjekat = pauza;
 
 		GameObject kraj = Obj("KrajIgre", hudUI, false);

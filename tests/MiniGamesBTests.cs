@@ -26,6 +26,26 @@ public class MiniGamesBTests : GameTest
 		NoExceptions();
 	}
 
+	[Theory]
+	[InlineData(8)]
+	[InlineData(9)]
+	[InlineData(10)]
+	public void G12_SoundToggleFromThePauseMenu(int scene)
+	{
+		Load(scene);
+		Camera hud = Kamera("HudCamera");
+		TapScreen(hud);
+		Tap(hud, "PauseDugme");
+		Assert.True(GameObject.Find("PauseEkran") != null);
+		Tap(hud, "SoundOnOffDugme");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Tap(hud, "SoundOnOffDugme");
+		Assert.Equal(1, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(1f, AudioListener.volume);
+		NoExceptions();
+	}
+
 	[Fact]
 	public void G2_TicTacToeBotAnswersAndAWinPaysByDifficulty()
 	{
