@@ -63,7 +63,7 @@ public static partial class Scenes
 		Main.missionController.sliderHolder = Main.dialogs[(int)DialogController.DialogMode.Missions].transform.Find("Slider");
 		Main.missionController.missionHolderAnim = Main.missionController.sliderHolder;
 		foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) Link(b, false);
-		foreach (GameObject g in new[] { screensRoot, Main.hudRooms[1], Main.hudRooms[2] })
+		foreach (GameObject g in new[] { screensRoot, Main.hudRooms[1], Main.hudRooms[2], Main.wheelOfFortune })
 			foreach (Component c in g.GetComponentsInChildren<MonoBehaviour>(true)) Link(c, true);
 	}
 
@@ -373,8 +373,11 @@ public static partial class Scenes
 
 	static GameObject WatchVideoDialog()
 	{
-		GameObject g = Simple<WatchVideoDialog>("WatchVideoDialog", "xWatchVideoButton", "WatchVideoButton");
+		GameObject g = Simple<WatchVideoDialog>("WatchVideoDialog");
 		WatchVideoDialog d = g.GetComponent<WatchVideoDialog>();
+		// Low on the screen, clear of the HUD's buttons, the fridge's shelves and the pet.
+		Button("WatchVideoButton", g, 1.1f, -1.5f);
+		Button("xWatchVideoButton", g, 2.2f, -1.5f);
 		d.dressUpObj = Obj("DressUpItem", g);
 		d.dressUpText = Label("DressUpText", d.dressUpObj);
 		d.shortText = Obj("ShortText", g);
@@ -447,13 +450,18 @@ public static partial class Scenes
 		string[] types = { "Drinks", "Fruits", "Veggies", "Healthy", "FastFood", "Sweets" };
 		string[] headers = { "DrinksButton", "FruitsButton", "VeggiesButton", "HealthyButton", "FastFB", "SweetsButton" };
 		int[] names = { 46, 43, 44, 47, 67, 45 }; // the category names' entries in Lokalizacija/Interfejs
+		// The category headers stay in front of the fridge camera, under the HUD's arrows.
+		GameObject headerRow = Obj("Headers", g);
+		headerRow.transform.position = shelves.transform.position;
 		shop.foodType = new FoodShop.FoodType[6];
 		for (int t = 0; t < 6; t++)
 		{
+			// A slide moves the shelves by the gap between the cubes, so each shelf sits that far from the last.
 			GameObject screen = Obj(types[t], shelves, false);
+			screen.transform.localPosition = new Vector3(5f * t, 0f, 0f);
 			FoodShop.FoodType type = shop.foodType[t] = new FoodShop.FoodType { foodType = types[t], foodScreens = screen, lockedFoodTillLevel = t < 4 ? 1 : t == 4 ? 3 : 5,
 				xmlCategoryNameIndex = names[t], notifLockedFood = Obj("Locked", screen, false), setFood = new FoodShop.FoodSettings[6] };
-			GameObject header = Button(headers[t], shelves, -2.2f + t * 0.9f, 4f, 0.8f);
+			GameObject header = Button(headers[t], headerRow, -2.2f + t * 0.9f, 3f, 0.8f);
 			type.holderButtons = header.transform;
 			header.AddComponent<SetUpHeaderButton>().active = Obj("Active", header, false);
 			for (int f = 0; f < 6; f++)
@@ -538,7 +546,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The outfit data: nine categories (eyes, fur, costumes, glasses, hats, face paint, shoes, upper and lower outfit),
-	/// each with a free default (worn at first), a coin item, a diamond item, a video item and one locked until level 10.
+	/// each with a free default (worn at first), a coin item, a diamond item, a video item (with a best-look reward)
+	/// and one locked until level 10. Costumes have nine more: the seven-day reward's item (5), the code's item (6),
+	/// coin items (7-12) and a diamond item (13) that the welcome-back gift gives.
 	/// </summary>
 	static DressUpCharacter DressUpLogic()
 	{
@@ -558,14 +568,17 @@ public static partial class Scenes
 		for (int c = 0; c < types.Length; c++)
 		{
 			var category = d.dogArray[c] = new DressUpCharacter.Category { categoryName = types[c].ToString(), categoryType = types[c], elements = new DressUpCharacter.ElementList() };
-			Constants.DayType[] kinds = { Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds, Constants.DayType.Video, Constants.DayType.Lvl };
-			int[] prices = { 0, 100, 20, 0, 300 };
-			for (int e = 0; e < kinds.Length; e++)
+			Constants.DayType[] kinds = { Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds, Constants.DayType.Video, Constants.DayType.Lvl,
+				Constants.DayType.PremiumChes7Days, Constants.DayType.PremiumChestCode, Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Lvl,
+				Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Lvl, Constants.DayType.Diamonds };
+			int[] prices = { 0, 100, 20, 0, 300, 0, 0, 100, 100, 100, 100, 100, 100, 30 };
+			for (int e = 0; e < (c == 2 ? kinds.Length : 5); e++)
 			{
 				// Costumes, glasses, hats, shoes and outfits are parts on the model; element 0 of these is "none".
 				bool parts = c >= 2 && c != 5 && e > 0;
 				category.elements.Add(new DressUpCharacter.Element { elementName = category.categoryName + e, sortEl = e, tipOtklj = kinds[e], tipOtkljTestB = kinds[e],
-					unlockAtLvl = e == 4 ? 10 : 1, price = prices[e], priceTestB = prices[e], active = e == 0, localizationIndex = c * 5 + e,
+					unlockAtLvl = e == 4 ? 10 : e == 5 || e == 6 ? 0 : 1, price = prices[e], priceTestB = prices[e], active = e == 0, localizationIndex = e < 5 ? c * 5 + e : 40 + e,
+					bestLookReward = e == 3, coinsReward = e == 3 ? 100 : 0,
 					materialID = "M" + e, materialID2 = "M" + e, materialID3 = "M" + e, materialID4 = "M" + e, materialID5 = "M" + e,
 					partsOfCostumes = parts ? new[] { Obj(category.categoryName + "Part" + e, d.gameObject, false) } : new GameObject[0] });
 			}
@@ -625,7 +638,8 @@ public static partial class Scenes
 		GameObject g = Obj("WheelUI", hudRoom);
 		g.transform.position = screensRoot.transform.position;
 		Grid(g, "StopTheWheelButton", "CollectPrizeButton", "WatchDugmeSpin", "CloseWheelOfFortune");
-		SpinTheWheelController spin = Main.wheel = Mine(g.AddComponent<SpinTheWheelController>());
+		// The controller is on the 3D wheel, which its close turns off after leaving the HUD room.
+		SpinTheWheelController spin = Main.wheel = Mine(Main.wheelOfFortune.AddComponent<SpinTheWheelController>());
 		WheelOfFortune wheel = Mine(Add<WheelOfFortune>("Wheel", g));
 		wheel.wheelAnim = wheel.gameObject.AddComponent<Animator>();
 		wheel.bulbs = Add<Animator>("Bulbs", g);

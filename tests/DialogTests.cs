@@ -197,7 +197,7 @@ public class DialogTests : GameTest
 	public void F7_InfoDialogsCloseOnOk()
 	{
 		// The phone says its media volume is low: the launch offers the volume dialog.
-		Phone.PhoneStandIn.TihZvuk = true;
+		Phone.PhoneStandIn.tihZvuk = true;
 		MainScene();
 		Assert.True(Active(DialogController.DialogMode.Volume));
 		Tap(Main.hudCamera, "OkButtonVolume");

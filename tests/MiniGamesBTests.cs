@@ -48,6 +48,26 @@ public class MiniGamesBTests : GameTest
 		}
 	}
 
+	[Theory]
+	[InlineData("TapTheColor", 8)]
+	[InlineData("StarJump", 9)]
+	[InlineData("Tower", 10)]
+	public void G12_SoundToggleFromThePauseMenu(string game, int scene)
+	{
+		IzGlavneScene(game, scene);
+		Camera hud = Kamera("HudCamera");
+		TapScreen(hud);
+		Tap(hud, "PauseDugme");
+		Assert.True(GameObject.Find("PauseEkran") != null);
+		Tap(hud, "SoundOnOffDugme");
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Tap(hud, "SoundOnOffDugme");
+		Assert.Equal(1, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(1f, AudioListener.volume);
+		NoExceptions();
+	}
+
 	[Fact]
 	public void G2_TicTacToeBotAnswersAndAWinPaysByDifficulty()
 	{

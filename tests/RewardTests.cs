@@ -24,7 +24,7 @@ public class RewardTests : GameTest
 	public void C8_ShareOfferPaysOnReturnAndItsRowIsHiddenAfter()
 	{
 		MainScene(coins: 10);
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
 		Assert.True(Row("Offer7"));
 		Tap(Main.hudCamera, "ButtonBuyShareOffer");
@@ -37,8 +37,10 @@ public class RewardTests : GameTest
 		Assert.Equal(510, PlayerPrefs.GetInt("brojKoina"));
 		Assert.True(PlayerPrefs.HasKey("ponudaShare0"));
 		Assert.True(Active(DialogController.DialogMode.reward));
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ContinueRewardDialogBtn");
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
+		Assert.True(Main.shop.gameObject.activeInHierarchy);
 		Assert.False(Row("Offer7"));
 		NoExceptions();
 	}
@@ -47,13 +49,35 @@ public class RewardTests : GameTest
 	public void C8_OffersOfAppsNotInstalledAreHidden()
 	{
 		MainScene();
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Frames(2);
 		Assert.False(Row("Offer8"));
 		Tap(Main.hudCamera, "ButtonBuyShareOffer");
 		Assert.True(GameObject.Find("Field1") != null);
 		Assert.Null(GameObject.Find("Field2"));
 		Assert.Null(GameObject.Find("Field3"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C8_FollowOfferOfAnInstalledAppPaysOnReturn()
+	{
+		Phone.PhoneStandIn.instaliraneAplikacije.Add("app.Facebook");
+		MainScene(coins: 10);
+		Tap(Main.hudCamera, "ShopButton");
+		Player.Frames(2);
+		Assert.True(Row("Offer8"));
+		Tap(Main.hudCamera, "ButtonBuyFollowOffer");
+		Assert.True(Active(DialogController.DialogMode.Follow));
+		Assert.Null(GameObject.Find("Field3"));
+		Tap(Main.hudCamera, "Field1");
+		Assert.True(Called("RazneFunkcije", "CallFBLikeCompany"));
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Run(2.5f);
+		Assert.Equal(510, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefs.HasKey("ponudaFollow0"));
+		Assert.True(Active(DialogController.DialogMode.reward));
 		NoExceptions();
 	}
 
@@ -187,12 +211,19 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
+	static void DressUpRoom()
+	{
+		Tap(Main.hudCamera, "DressUp Button");
+		Player.Run(1f);
+	}
+
 	[Fact]
 	public void C14_OfflineTheSevenDayAndCodeButtonsAreHiddenAndNothingUnlocks()
 	{
+		Player.internetReachability = NetworkReachability.NotReachable;
 		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddDays(-1).ToBinary().ToString());
 		MainScene();
-		Main.flow.TurnOnDressUp();
+		DressUpRoom();
 		Player.Run(3f);
 		Assert.Null(GameObject.Find("SevenDaysButton"));
 		Assert.Null(GameObject.Find("CodeSystemButton"));
@@ -200,11 +231,49 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
+	[Fact]
+	public void C14_AfterSevenDaysThePremiumItemUnlocks()
+	{
+		MainScene();
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.NotNull(GameObject.Find("WithTimer"));
+		Assert.False(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
+
+		// Seven days later the costume of the seven-day reward is the player's.
+		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddMinutes(-1).ToBinary().ToString());
+		Load(3);
+		Player.Run(1f);
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
+		Assert.True(PlayerPrefs.HasKey("PokupioNagradaZa7danaTemp"));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C14_TheSessionAfterTheSevenDayRewardShowsTheCodeButtonAndTheCodesItem()
+	{
+		// A player who collected the seven-day reward in the last session.
+		PlayerPrefs.SetString("PokupioNagradaZa7danaTemp", "temp");
+		PlayerPrefs.SetInt("Sesija", 1);
+		PlayerPrefs.SetInt("TrenutnaSesija", 1);
+		MainScene();
+		DressUpRoom();
+		Player.Run(3f);
+		Assert.Null(GameObject.Find("SevenDaysButton"));
+		Assert.NotNull(GameObject.Find("CodeSystemButton"));
+		Tap(Main.hudCamera, "btn3_Kostimi");
+		for (int i = 0; i < 30 && Main.dress.getCurrentElementIndex(2) != 6; i++) Tap(Main.hudCamera, "btnRight");
+		Assert.Equal(6, Main.dress.getCurrentElementIndex(2));
+		Assert.True(Main.dress.maskaZaItem.activeSelf);
+		NoExceptions();
+	}
+
 	// The dress-up room on glasses item 1..4 (2 is a diamond item, 4 opens at level 10).
 	static void Glasses(int element)
 	{
-		Main.flow.TurnOnDressUp();
-		Player.Frames(2);
+		DressUpRoom();
 		Tap(Main.hudCamera, "btn_Naocare");
 		for (int i = 1; i < element; i++) Tap(Main.hudCamera, "btnRight");
 	}
@@ -238,23 +307,27 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
-	// A best-look reward of 150 coins, claimed with 10 coins in hand.
-	static void ClaimBestLookReward()
+	// The glasses' video item carries a best-look reward of 100 coins: got by a video, with 10 coins in hand.
+	static void BestLookReward()
 	{
 		MainScene(coins: 10);
-		Constants.nagradaZaNajboljiIzgled = 150;
-		Main.flow.TurnOnBestLookRewardDialog();
-		Player.Frames(2);
-		Tap(Main.hudCamera, "ClaimRewardButton");
-		Player.Frames(3);
+		Glasses(3);
+		Tap(Main.hudCamera, "btnSelect");
+		Assert.True(Active(DialogController.DialogMode.WatchVideo));
+		Tap(Main.hudCamera, "WatchVideoButton");
+		Player.Run(2f);
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter3", false, 5)[3]);
+		Assert.True(Active(DialogController.DialogMode.BestLookReward));
 	}
 
 	[Fact]
 	public void D6_BestLookRewardIsPaidAfterTheVideo()
 	{
-		ClaimBestLookReward();
+		BestLookReward();
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
 		Assert.True(Called("PustiVideoReklame", "dressupbestlook"));
-		Assert.Equal(160, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(110, PlayerPrefs.GetInt("brojKoina"));
 		Assert.False(Active(DialogController.DialogMode.BestLookReward));
 		NoExceptions();
 	}
@@ -262,8 +335,14 @@ public class RewardTests : GameTest
 	[Fact]
 	public void D6_WithoutNetworkTheToastShowsAndNothingIsPaid()
 	{
+		BestLookReward();
+		// The network is lost while the player is away from the game.
 		Player.internetReachability = NetworkReachability.NotReachable;
-		ClaimBestLookReward();
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Frames(2);
+		Tap(Main.hudCamera, "ClaimRewardButton");
+		Player.Frames(3);
 		Assert.True(Called("RazneFunkcije", "NemaNetToast"));
 		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
 		NoExceptions();

@@ -14,8 +14,18 @@ public class ShopTests : GameTest
 
 	static void OpenFridge()
 	{
-		Main.flow.TurnOnRefrigerator();
+		Tap(Main.hudCamera, "KitchenRoom");
+		Player.Run(2f);
+		Tap(Main.hudCamera, "FridgeButton");
 		Player.Run(1.6f);
+	}
+
+	static void TapAt(Vector3 screen)
+	{
+		Input.PressMouse(screen);
+		Player.Frame();
+		Input.ReleaseMouse(screen);
+		Player.Frame();
 	}
 
 	[Fact]
@@ -60,20 +70,46 @@ public class ShopTests : GameTest
 	[Fact]
 	public void C4_VideoFoodGivesOneItemAfterTheVideoAndNeedsTheNetwork()
 	{
-		PlayerPrefs.SetString("WatchVideoDialogFoodShop", "foodshop");
 		MainScene();
 		OpenFridge();
 		Tap(Main.foodShop.mainCamera, "Hrana5");
+		Assert.True(Dialog(DialogController.DialogMode.WatchVideo).activeSelf);
+		Tap(Main.hudCamera, "WatchVideoButton");
 		Player.Frames(3);
-		Main.foodShop.gameObject.SetActive(false);
+		Assert.Equal("DrinksButton", PlayerPrefs.GetString("CurrentFood", "DrinksButton"));
+		Tap(Main.hudCamera, "QuitFoodShop");
+		Player.Run(1.5f);
 		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountDrinks", 0, 6)[5]);
+		Assert.Equal(0, PlayerPrefsX.GetIntArray("foodAmountFruits", 0, 6)[5]);
 
+		// The phone loses its network while the game is in the background.
 		Player.internetReachability = NetworkReachability.NotReachable;
-		Constants.ImaNet = false;
-		Main.flow.TurnOnRefrigerator();
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Frames(2);
+		Tap(Main.hudCamera, "FridgeButton");
 		Player.Run(1.6f);
 		Tap(Main.foodShop.mainCamera, "Hrana5");
 		Assert.True(Dialog(DialogController.DialogMode.NoInternetConnection).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C2_OneTapOnAnArrowOrAHeaderMovesOneShelfAndItsFoodIsInFront()
+	{
+		MainScene(coins: 100);
+		OpenFridge();
+		Vector3 firstFood = Main.foodShop.mainCamera.WorldToScreenPoint(GameObject.Find("Hrana0").transform.position);
+		Tap(Main.hudCamera, "RightArrowButtonF");
+		Player.Run(1f);
+		Assert.Equal("FruitsButton", PlayerPrefs.GetString("CurrentFood"));
+		TapAt(firstFood);
+		Assert.Equal(90, PlayerPrefs.GetInt("brojKoina"));
+		Tap(Main.foodShop.mainCamera, "VeggiesButton");
+		Assert.True(GameObject.Find("Veggies") != null && GameObject.Find("Fruits") == null);
+		Tap(Main.hudCamera, "QuitFoodShop");
+		Player.Run(1.5f);
+		Assert.Equal(1, PlayerPrefsX.GetIntArray("foodAmountFruits", 0, 6)[0]);
 		NoExceptions();
 	}
 
@@ -171,29 +207,64 @@ public class ShopTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void C11_WheelStopsAndCollectsItsField()
+	// The present's video opens the wheel of fortune.
+	static void OpenWheel()
 	{
 		MainScene();
-		Main.manager.WheelOfFortuneCamera();
+		Tap(Main.camera, "Present");
+		Tap(Main.hudCamera, "WatchVideoButton");
 		Player.Run(0.5f);
+		Assert.True(Constants.wheelOfFortuneActive);
+	}
+
+	[Fact]
+	public void C11_WheelStopsCollectsItsFieldAndCloses()
+	{
+		OpenWheel();
 		Tap(Main.hudCamera, "StopTheWheelButton");
 		Player.Run(3f);
 		Tap(Main.hudCamera, "CollectPrizeButton");
 		int coins = PlayerPrefs.GetInt("brojKoina"), diamonds = PlayerPrefs.GetInt("brojDijamanata");
 		Assert.True((coins >= 100 && coins < 300) || (diamonds >= 2 && diamonds < 12), Scenes.Describe());
+
+		Tap(Main.hudCamera, "CloseWheelOfFortune");
+		Player.Run(1f);
+		Assert.False(Constants.wheelOfFortuneActive);
+		Assert.False(Main.wheelOfFortune.activeSelf);
+		Assert.True(Main.camera.gameObject.activeSelf);
+		Assert.True(Main.hudRooms[0].activeSelf);
 		NoExceptions();
+	}
+
+	// A player back after so many hours, for whom the game left a welcome-back gift.
+	static void BackAfter(int hours, string gift)
+	{
+		PlayerPrefs.SetString(gift, "da");
+		PlayerPrefs.SetString("SetTimeFirstTime2", "set");
+		PlayerPrefs.SetString("StaroVremeIzlaz", System.DateTime.Now.AddHours(-hours).ToBinary().ToString());
+		MainScene(coins: 10);
 	}
 
 	[Fact]
 	public void C13_WelcomeBackGiftAddsTheReward()
 	{
-		MainScene(coins: 10);
-		Main.flow.PredictionDialogNo1();
-		Player.Frames(2);
+		BackAfter(2, "PredictionDialogNo1");
+		Assert.True(Dialog(DialogController.DialogMode.PredictionDialogNo1).activeSelf);
 		Tap(Main.hudCamera, "CollectGiftButton");
 		Assert.Equal(110, PlayerPrefs.GetInt("brojKoina"));
 		Assert.False(Dialog(DialogController.DialogMode.PredictionDialogNo1).activeSelf);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void C13_TheSecondGiftAddsTheRewardAndACostume()
+	{
+		BackAfter(30, "PredictionDialogNo2");
+		Assert.True(Dialog(DialogController.DialogMode.PredictionDialogNo2).activeSelf);
+		Tap(Main.hudCamera, "CollectGiftButton");
+		Assert.Equal(210, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[13]);
+		Assert.False(Dialog(DialogController.DialogMode.PredictionDialogNo2).activeSelf);
 		NoExceptions();
 	}
 
@@ -249,9 +320,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void C11_NothingIsCollectedWhileTheWheelSpins()
 	{
-		MainScene();
-		Main.manager.WheelOfFortuneCamera();
-		Player.Run(0.5f);
+		OpenWheel();
 		Tap(Main.hudCamera, "CollectPrizeButton");
 		Assert.Equal(0, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal(0, PlayerPrefs.GetInt("brojDijamanata"));

@@ -11,9 +11,10 @@ namespace Phone
 	/// <summary>
 	/// Video ads are available and play to their end; interstitials and native ads show nothing;
 	/// billing answers unpaid unless a test paid the next purchase; leaderboards are not signed in
-	/// (nothing shown, no score kept); no other app is installed; the network answer follows
+	/// (nothing shown, no score kept); the other apps installed are the host's setting
+	/// instaliraneAplikacije (by package, none by default); the network answer follows
 	/// Application.internetReachability; the media volume is low only when the host says so
-	/// (TihZvuk). No outside address is called.
+	/// (tihZvuk). No outside address is called.
 	/// </summary>
 	public static class PhoneStandIn
 	{
@@ -21,16 +22,20 @@ namespace Phone
 		static bool platiSledecu;
 
 		/// <summary>Host setting: the phone's media volume is low.</summary>
-		public static bool TihZvuk;
+		public static bool tihZvuk;
 		static GameObject nosac;
 
-		/// <summary>Makes this the device's answerer, with no answer waiting and nothing paid.</summary>
+		/// <summary>The packages of the other apps installed on the phone (a host setting; none by default).</summary>
+		public static readonly HashSet<string> instaliraneAplikacije = new HashSet<string>();
+
+		/// <summary>Makes this the device's answerer, with no answer waiting, nothing paid and no other app installed.</summary>
 		public static void Install()
 		{
 			odgovori.Clear();
 			platiSledecu = false;
-			TihZvuk = false;
+			tihZvuk = false;
 			nosac = null;
+			instaliraneAplikacije.Clear();
 			Device.Answer = Odgovori;
 		}
 
@@ -44,7 +49,11 @@ namespace Phone
 		{
 			answer = null;
 			if (method == "getLaunchIntentForPackage")
+			{
+				if (instaliraneAplikacije.Contains((string)args[0]))
+					answer = new AndroidJavaObject("android.content.Intent");
 				return true;
+			}
 			if (target != "currentActivity")
 				return false;
 
@@ -54,7 +63,7 @@ namespace Phone
 					Posalji("StanjeInterneta", Application.internetReachability != NetworkReachability.NotReachable ? "true" : "false");
 					return true;
 				case "ProveriJacinuZvuka":
-					Posalji("StanjeJacineZvuka", TihZvuk ? "true" : "false");
+					Posalji("StanjeJacineZvuka", tihZvuk ? "true" : "false");
 					return true;
 				case "ProveriVideoReklame":
 					Posalji("StanjeVideoReklama", "true");
