@@ -13,12 +13,10 @@ public class DialogTests : GameTest
 	public void B13_QuitDialogNoClosesAndYesQuits()
 	{
 		MainScene();
-		Main.flow.QuitDialog();
-		Player.Frames(2);
+		Back();
 		Tap(Main.hudCamera, "NoButton");
 		Assert.False(Active(DialogController.DialogMode.quit));
-		Main.flow.QuitDialog();
-		Player.Frames(2);
+		Back();
 		Tap(Main.hudCamera, "YesButton");
 		Assert.True(PlayerPrefs.HasKey("StaroVremeIzlaz"));
 		NoExceptions();
@@ -29,8 +27,7 @@ public class DialogTests : GameTest
 	{
 		// Mission 0 (the tutorial) is done when the main scene starts.
 		MainScene();
-		Main.flow.TurnOnMissionsDialog();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "MissionButton");
 		Transform slider = Main.missionController.sliderHolder;
 		Assert.Equal(5, slider.childCount);
 		Assert.Equal("MisijaDugme0", slider.GetChild(0).name);
@@ -112,8 +109,8 @@ public class DialogTests : GameTest
 	public void F2_ChoosingSerbianReloadsEveryTextAndTheSameLanguageDoesNothing()
 	{
 		MainScene();
-		Main.flow.ChangeLanguageDialog();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "SettingsButton");
+		Tap(Main.hudCamera, "LanguageButton");
 		Tap(Main.hudCamera, "LanguageButton00");
 		Assert.True(Active(DialogController.DialogMode.languages));
 		Tap(Main.hudCamera, "LanguageButton16");
@@ -129,8 +126,9 @@ public class DialogTests : GameTest
 	public void F2_ArabicTextsGoThroughTheFixer()
 	{
 		MainScene();
-		Main.flow.ChangeLanguageDialog();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "SettingsButton");
+		Tap(Main.hudCamera, "LanguageButton");
+		Player.Frame();
 		Assert.Equal(ArabicSupport.ArabicFixer.Fix("العربية"), Main.dialogs[0].GetComponent<LanguageDialog>().arabicText.text);
 		NoExceptions();
 	}
@@ -140,8 +138,8 @@ public class DialogTests : GameTest
 	{
 		PlayerPrefs.SetInt("rejtovao", 1);
 		MainScene();
-		Main.flow.LegalSuportDialog();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "SettingsButton");
+		Tap(Main.hudCamera, "LegalAndSupportButton");
 		Tap(Main.hudCamera, "PrivacyPolicyButton");
 		Assert.True(Called("RazneFunkcije", "PrivacyPolicy"));
 		Tap(Main.hudCamera, "AboutDeveloper");
@@ -155,18 +153,31 @@ public class DialogTests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void F4_RateDialogsRateAndSendFeedbackToTheDatabase()
+	/// <summary>The first sleep asks for a rating 5 s after the lights go off; the player likes the game or not.</summary>
+	static void Rate1Dialog(string answer)
 	{
+		PlayerPrefs.SetFloat("EnergijaSpavacaSoba", 50f);
 		MainScene();
-		Main.flow.TurnOnRate2Dialog();
-		Player.Frames(2);
-		Tap(Main.hudCamera, "5starsButton");
-		Assert.Equal("rate", PlayerPrefs.GetString("GameRated"));
-		Assert.True(Called("RazneFunkcije", "RateUS"));
+		Tap(Main.hudCamera, "BedRoom");
+		Player.Run(0.5f);
+		Tap(Main.camera, "BedroomLightsCollider");
+		Player.Run(5.5f);
+		Tap(Main.hudCamera, answer);
+	}
 
-		Main.flow.TurnOnRate3Dialog();
-		Player.Frames(2);
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void F4_RateDialogsRateOrSendFeedbackToTheDatabase(bool likes)
+	{
+		Rate1Dialog(likes ? "YesButton" : "NoButton");
+		if (likes)
+		{
+			Tap(Main.hudCamera, "5starsButton");
+			Assert.Equal("rate", PlayerPrefs.GetString("GameRated"));
+			Assert.True(Called("RazneFunkcije", "RateUS"));
+			return;
+		}
 		Main.dialogs[(int)DialogController.DialogMode.Rate3].GetComponent<Rate3Dialog>().input.text = "Nice pet";
 		Tap(Main.hudCamera, "SendButton");
 		var sent = (System.Collections.Generic.Dictionary<string, object>)Firebase.Database.FirebaseDatabase.DefaultInstance.RootReference.Child("rate_feedback").Value;
@@ -181,8 +192,7 @@ public class DialogTests : GameTest
 		PlayerPrefs.SetInt("brojKoina", 321);
 		PlayerPrefs.SetString("imeAvatara", "Rex");
 		MainScene();
-		Main.flow.TurnOnSettings();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "SettingsButton");
 		Assert.False(Constants.prijavljenNaGoogle);
 		byte[] payload = SaveLoadControll.control.GetPlayerData();
 		PlayerPrefs.SetInt("brojKoina", 5);
@@ -196,14 +206,20 @@ public class DialogTests : GameTest
 	[Fact]
 	public void F7_InfoDialogsCloseOnOk()
 	{
-		// The phone says its media volume is low: the launch offers the volume dialog.
+		// The phone's media volume is low and it is offline: the launch offers the volume dialog.
 		Phone.PhoneStandIn.tihZvuk = true;
+		Player.internetReachability = NetworkReachability.NotReachable;
 		MainScene();
 		Assert.True(Active(DialogController.DialogMode.Volume));
 		Tap(Main.hudCamera, "OkButtonVolume");
 		Assert.False(Active(DialogController.DialogMode.Volume));
-		Main.flow.NoInternetConnectionDialog();
-		Player.Frames(2);
+		// A fridge item paid by a video needs the network.
+		Tap(Main.hudCamera, "KitchenRoom");
+		Player.Run(2f);
+		Tap(Main.hudCamera, "FridgeButton");
+		Player.Run(1.6f);
+		Tap(Main.foodShop.mainCamera, "Hrana5");
+		Assert.True(Active(DialogController.DialogMode.NoInternetConnection));
 		Tap(Main.hudCamera, "OkButton");
 		Assert.False(Active(DialogController.DialogMode.NoInternetConnection));
 		Assert.False(Constants.dialogActive);
@@ -281,8 +297,7 @@ public class DialogTests : GameTest
 	public void E3_ASecondTapOnCollectPaysOnce()
 	{
 		MainScene();
-		Main.flow.TurnOnMissionsDialog();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "MissionButton");
 		int coins = PlayerPrefs.GetInt("brojKoina");
 		Tap(Main.hudCamera, "CollectDugme0");
 		Tap(Main.hudCamera, "CollectDugme0");
@@ -297,9 +312,7 @@ public class DialogTests : GameTest
 		var feedback = Firebase.Database.FirebaseDatabase.DefaultInstance.RootReference.Child("rate_feedback");
 		System.Func<int> sent = () => feedback.Value == null ? 0 : ((System.Collections.Generic.Dictionary<string, object>)feedback.Value).Count;
 		int before = sent();
-		MainScene();
-		Main.flow.TurnOnRate3Dialog();
-		Player.Frames(2);
+		Rate1Dialog("NoButton");
 		Main.dialogs[(int)DialogController.DialogMode.Rate3].GetComponent<Rate3Dialog>().input.text = "";
 		Tap(Main.hudCamera, "SendButton");
 		Assert.Equal(before, sent());
