@@ -8,14 +8,10 @@ public class DressUpTests : GameTest
 	// The room on the glasses (category 3): element 1 costs 100 coins, 2 costs 20 diamonds, 3 is a video item.
 	static void GlassesItem(int element, int coins = 0, int diamonds = 0)
 	{
-		PlayerPrefs.SetInt("brojKoina", coins);
-		PlayerPrefs.SetInt("brojDijamanata", diamonds);
-		PlayerPrefs.SetString("LevelUpAfeterTutorial", "tut");
 		PlayerPrefs.SetString("strelicaDressUpPrviPut", "sss");
-		Load(3);
-		Player.Run(1f);
-		Main.flow.TurnOnDressUp();
-		Player.Frames(2);
+		MainScene(coins, diamonds);
+		Tap(Main.hudCamera, "DressUp Button");
+		Player.Run(0.5f);
 		Tap(Main.hudCamera, "btn_Naocare");
 		for (int i = 1; i < element; i++) Tap(Main.hudCamera, "btnRight");
 	}
