@@ -36,8 +36,9 @@ public class PhotoAndVideoTests : GameTest
 		// Missions 29 and 35 among the five active ones: every earlier reward collected.
 		for (int i = 0; i < 35; i++) if (i != 29) PlayerPrefs.SetInt("pokupioNagradu" + i, 1);
 		MainScene();
-		Tap(Main.hudCamera, "CameraBtn");
-		Main.screenShot.TakeScreenShot();   // a second tap while the first photo is taken
+		GameObject camera = GameObject.Find("CameraBtn");
+		Tap(Main.hudCamera, camera);
+		Tap(Main.hudCamera, camera);   // a second tap there while the first photo is taken
 		Player.Run(1f);
 
 		Assert.True(File.Exists(Photos + "/Photo01.png"));
