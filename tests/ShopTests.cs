@@ -117,8 +117,7 @@ public class ShopTests : GameTest
 	public void C5_CoinPackCostsDiamondsAndGivesItsCoins()
 	{
 		MainScene(diamonds: 60);
-		Main.flow.TurnOnCoinsShop();
-		Player.Frames(2);
+		Tap(Main.hudCamera, "Coins");
 		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
 		Assert.Equal(10, PlayerPrefs.GetInt("brojDijamanata"));
 		Assert.Equal(Constants.dobitakCoinShop[2], PlayerPrefs.GetInt("brojKoina"));
@@ -146,7 +145,7 @@ public class ShopTests : GameTest
 	public void C7_ShopVideoGivesCoinsAfterTheVideo()
 	{
 		MainScene();
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Run(1.1f);
 		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
 		Player.Frames(3);
@@ -160,8 +159,7 @@ public class ShopTests : GameTest
 	{
 		Player.internetReachability = NetworkReachability.NotReachable;
 		MainScene();
-		Constants.imaVideoReklame = true;
-		Main.flow.TurnOnCoinsShop();
+		Tap(Main.hudCamera, "ShopButton");
 		Player.Run(1.1f);
 		Tap(Main.hudCamera, "ButtonBuyWatchOffer");
 		Player.Frames(3);
