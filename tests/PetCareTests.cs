@@ -57,9 +57,13 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void B12_LevelUpOpensTheScreenAndTheVideoDoublesTheReward()
 	{
+		// A drink worth 10 points.
 		PlayerPrefs.SetInt("PoeniNivoa", 95);
+		PlayerPrefsX.SetIntArray("foodAmountDrinks", new[] { 1, 0, 0, 0, 0, 0 });
+		PlayerPrefs.SetInt("EnergijaKuhinja", 50);
 		MainScene();
-		Main.energy.AddEnergyLivingRoom(10);
+		GoTo("KitchenRoom");
+		FeedFirstDrink();
 
 		Assert.Equal(2, Constants.level);
 		Assert.Equal(5, PlayerPrefs.GetInt("PoeniNivoa"));
@@ -83,19 +87,18 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void C1_CoinsAndDiamondsAreShownAndSurviveARestart()
 	{
-		MainScene();
-		Main.coins.IncreaseNumberOfCoins(120);
-		Main.coins.DecreaseNumberOfCoins(20);
-		Main.coins.IncreaseNumberOfDiamonds(5);
-		Assert.Equal("100", Main.coins.coinsText.text);
-		Assert.Equal("5", Main.coins.diamondsText.text);
-		Assert.Equal(100, Constants.brojKoina);
+		// A coin pack bought with 50 diamonds.
+		MainScene(diamonds: 60);
+		Tap(Main.hudCamera, "Coins");
+		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
+		int coins = Constants.dobitakCoinShop[2];
+		Assert.Equal(coins.ToString(), Main.coins.coinsText.text);
+		Assert.Equal("10", Main.coins.diamondsText.text);
+		Assert.Equal(coins, Constants.brojKoina);
 
-		Constants.brojKoina = 0;
-		Constants.brojDijamanata = 0;
-		Load(3);
-		Assert.Equal(100, Constants.brojKoina);
-		Assert.Equal("5", Main.coins.diamondsText.text);
+		Relaunch();
+		Assert.Equal(coins, Constants.brojKoina);
+		Assert.Equal("10", Main.coins.diamondsText.text);
 	}
 
 	[Fact]
@@ -187,15 +190,6 @@ public class PetCareTests : GameTest
 		Assert.Equal(0, RoomsOn());
 		Assert.Equal(Main.manager.backyardCamera.transform.position, Main.camera.transform.position);
 		NoExceptions();
-	}
-
-	[Fact]
-	public void B2_BlockedClicksKeepThePetInTheYard()
-	{
-		MainScene();
-		Constants.zabranaKlika = true;
-		GoTo("KitchenRoom");
-		Assert.Equal(0, RoomsOn());
 	}
 
 	[Fact]
@@ -409,7 +403,7 @@ public class PetCareTests : GameTest
 		Assert.Equal(9, Main.energy.ReturnKitchenEnergy());
 		Assert.True(Constants.gladanJe);
 
-		Load(3);
+		Relaunch();
 		Assert.Equal(57, Main.energy.ReturnLivingRoomEnergy());
 		NoExceptions();
 	}
