@@ -285,12 +285,11 @@ public class DialogTests : GameTest
 	[Fact]
 	public void E1_ADoneMissionIsNotAnnouncedAgain()
 	{
-		// Mission 0 (the tutorial) is done when the main scene starts.
+		// Mission 0 (the tutorial) is done when the main scene starts, and counted again at every start.
 		MainScene();
-		Animator banner = GameObject.Find("MisijeNotifikacija").GetComponent<Animator>();
-		banner.standInTriggers.Clear();
-		MissionsMainController.missionControl.MissionCompleted(MissionsMainController.missionName.Mission0_Go_through_the_tutorial, 1);
-		Assert.Empty(banner.standInTriggers);
+		Assert.NotEmpty(GameObject.Find("MisijeNotifikacija").GetComponent<Animator>().standInTriggers);
+		Relaunch();
+		Assert.Empty(GameObject.Find("MisijeNotifikacija").GetComponent<Animator>().standInTriggers);
 	}
 
 	[Fact]
