@@ -424,15 +424,14 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void A6_SplashTransitionAndTheSponsoredScreenFromTheSecondSession()
 	{
-		Load(3);
+		MainScene();
 		Assert.InRange(Constants.randomSplash, 0, 2);
 		Assert.False(GameObject.Find("MainHUD/NativeOnContinue") != null, "the first time the sponsored screen is skipped");
 		Player.Run(2.5f);
 		Assert.Null(GameObject.Find("MainSplash"));
 		Assert.Null(GameObject.Find("Transition"));
 
-		PlayerPrefs.SetInt("Sesija", 2);
-		Load(3);
+		Relaunch();
 		Assert.True(Constants.nativeNaContinue);
 		Device.Calls.Clear();
 		Tap(Main.hudCamera, "ShowNativeButton");
@@ -531,8 +530,10 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void A6_TheFirstEverStartSkipsTheSponsoredScreen()
 	{
-		PlayerPrefs.SetInt("Sesija", 2);
-		Load(3);
+		// A player back for a second session whose main scene never started before.
+		PlayerPrefs.SetInt("Sesija", 1);
+		MainScene();
+		Assert.Equal(2, PlayerPrefs.GetInt("Sesija"));
 		Assert.False(Constants.nativeNaContinue);
 		Assert.Null(GameObject.Find("MainHUD/NativeOnContinue"));
 		Assert.True(PlayerPrefs.HasKey("NativeOnContinue"));
