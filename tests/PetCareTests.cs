@@ -141,8 +141,8 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void B1_FirstStartWritesItsKeysAndShowsAtMostOneDialog()
 	{
-		Load(3);
-		Player.Run(2f);
+		MainScene();
+		Player.Run(1f);
 		Assert.True(PlayerPrefs.HasKey("SetTimeFirstTime2"));
 		Assert.True(PlayerPrefs.HasKey("StaroVremeIzlaz"));
 		Assert.True(PlayerPrefs.HasKey("OldTimeDailyMission"));
