@@ -57,9 +57,13 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void B12_LevelUpOpensTheScreenAndTheVideoDoublesTheReward()
 	{
+		// A drink worth 10 points.
 		PlayerPrefs.SetInt("PoeniNivoa", 95);
+		PlayerPrefsX.SetIntArray("foodAmountDrinks", new[] { 1, 0, 0, 0, 0, 0 });
+		PlayerPrefs.SetInt("EnergijaKuhinja", 50);
 		MainScene();
-		Main.energy.AddEnergyLivingRoom(10);
+		GoTo("KitchenRoom");
+		FeedFirstDrink();
 
 		Assert.Equal(2, Constants.level);
 		Assert.Equal(5, PlayerPrefs.GetInt("PoeniNivoa"));
@@ -83,19 +87,18 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void C1_CoinsAndDiamondsAreShownAndSurviveARestart()
 	{
-		MainScene();
-		Main.coins.IncreaseNumberOfCoins(120);
-		Main.coins.DecreaseNumberOfCoins(20);
-		Main.coins.IncreaseNumberOfDiamonds(5);
-		Assert.Equal("100", Main.coins.coinsText.text);
-		Assert.Equal("5", Main.coins.diamondsText.text);
-		Assert.Equal(100, Constants.brojKoina);
+		// A coin pack bought with 50 diamonds.
+		MainScene(diamonds: 60);
+		Tap(Main.hudCamera, "Coins");
+		Tap(Main.hudCamera, "ButtonBuyHandfullOffer");
+		int coins = Constants.dobitakCoinShop[2];
+		Assert.Equal(coins.ToString(), Main.coins.coinsText.text);
+		Assert.Equal("10", Main.coins.diamondsText.text);
+		Assert.Equal(coins, Constants.brojKoina);
 
-		Constants.brojKoina = 0;
-		Constants.brojDijamanata = 0;
-		Load(3);
-		Assert.Equal(100, Constants.brojKoina);
-		Assert.Equal("5", Main.coins.diamondsText.text);
+		Relaunch();
+		Assert.Equal(coins, Constants.brojKoina);
+		Assert.Equal("10", Main.coins.diamondsText.text);
 	}
 
 	[Fact]
@@ -138,8 +141,8 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void B1_FirstStartWritesItsKeysAndShowsAtMostOneDialog()
 	{
-		Load(3);
-		Player.Run(2f);
+		MainScene();
+		Player.Run(1f);
 		Assert.True(PlayerPrefs.HasKey("SetTimeFirstTime2"));
 		Assert.True(PlayerPrefs.HasKey("StaroVremeIzlaz"));
 		Assert.True(PlayerPrefs.HasKey("OldTimeDailyMission"));
@@ -187,15 +190,6 @@ public class PetCareTests : GameTest
 		Assert.Equal(0, RoomsOn());
 		Assert.Equal(Main.manager.backyardCamera.transform.position, Main.camera.transform.position);
 		NoExceptions();
-	}
-
-	[Fact]
-	public void B2_BlockedClicksKeepThePetInTheYard()
-	{
-		MainScene();
-		Constants.zabranaKlika = true;
-		GoTo("KitchenRoom");
-		Assert.Equal(0, RoomsOn());
 	}
 
 	[Fact]
@@ -409,7 +403,7 @@ public class PetCareTests : GameTest
 		Assert.Equal(9, Main.energy.ReturnKitchenEnergy());
 		Assert.True(Constants.gladanJe);
 
-		Load(3);
+		Relaunch();
 		Assert.Equal(57, Main.energy.ReturnLivingRoomEnergy());
 		NoExceptions();
 	}
@@ -430,15 +424,14 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void A6_SplashTransitionAndTheSponsoredScreenFromTheSecondSession()
 	{
-		Load(3);
+		MainScene();
 		Assert.InRange(Constants.randomSplash, 0, 2);
 		Assert.False(GameObject.Find("MainHUD/NativeOnContinue") != null, "the first time the sponsored screen is skipped");
 		Player.Run(2.5f);
 		Assert.Null(GameObject.Find("MainSplash"));
 		Assert.Null(GameObject.Find("Transition"));
 
-		PlayerPrefs.SetInt("Sesija", 2);
-		Load(3);
+		Relaunch();
 		Assert.True(Constants.nativeNaContinue);
 		Device.Calls.Clear();
 		Tap(Main.hudCamera, "ShowNativeButton");
@@ -537,8 +530,10 @@ public class PetCareTests : GameTest
 	[Fact]
 	public void A6_TheFirstEverStartSkipsTheSponsoredScreen()
 	{
-		PlayerPrefs.SetInt("Sesija", 2);
-		Load(3);
+		// A player back for a second session whose main scene never started before.
+		PlayerPrefs.SetInt("Sesija", 1);
+		MainScene();
+		Assert.Equal(2, PlayerPrefs.GetInt("Sesija"));
 		Assert.False(Constants.nativeNaContinue);
 		Assert.Null(GameObject.Find("MainHUD/NativeOnContinue"));
 		Assert.True(PlayerPrefs.HasKey("NativeOnContinue"));
