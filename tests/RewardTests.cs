@@ -189,8 +189,7 @@ public class RewardTests : GameTest
 
 		// Back six days later: the week is over and its total is paid.
 		PlayerPrefs.SetString("OldTimeDailyMission", Stored(DateTime.Now.AddHours(-145)));
-		Load(3);
-		Player.Run(1f);
+		Relaunch();
 		Assert.True(Active(DialogController.DialogMode.dailyReward));
 		Tap(Main.hudCamera, "SakupiNagraduDugme");
 		Player.Run(2f);
@@ -242,8 +241,7 @@ public class RewardTests : GameTest
 
 		// Seven days later the costume of the seven-day reward is the player's.
 		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddMinutes(-1).ToBinary().ToString());
-		Load(3);
-		Player.Run(1f);
+		Relaunch();
 		DressUpRoom();
 		Player.Run(3f);
 		Assert.True(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
@@ -362,8 +360,7 @@ public class RewardTests : GameTest
 		Assert.True(count < fresh);
 		Assert.True(PlayerPrefsX.GetBoolArray("characterSeen3", false, 5)[1]);
 
-		Load(3);
-		Player.Run(1f);
+		Relaunch();
 		Assert.True(Main.dress.dogArray[3].elements[1].bought);
 		Assert.True(Main.dress.dogArray[3].elements[1].seen);
 		Assert.Equal(count.ToString(), Main.dress.newElementsCountBadge.text);
