@@ -85,6 +85,25 @@ public class PetCareTests : GameTest
 	}
 
 	[Fact]
+	public void B12_LevelThreeNamesTheFastFoodItUnlocks()
+	{
+		PlayerPrefs.SetInt("Nivo", 2);
+		PlayerPrefs.SetInt("PoeniNivoa", 195);
+		PlayerPrefsX.SetIntArray("foodAmountDrinks", new[] { 1, 0, 0, 0, 0, 0 });
+		PlayerPrefs.SetInt("EnergijaKuhinja", 50);
+		MainScene();
+		GoTo("KitchenRoom");
+		FeedFirstDrink();
+		Assert.Equal(3, Constants.level);
+		Assert.Equal("Fast food", Object.FindObjectOfType<ElementsToUnlockInterface>().text[0].text);
+		Player.Run(5f);
+		Tap(Main.hudCamera, "DoubleCoinsVideoBtn");
+		Player.Run(1f);
+		Assert.False(Constants.poceoLevelUp);
+		NoExceptions();
+	}
+
+	[Fact]
 	public void C1_CoinsAndDiamondsAreShownAndSurviveARestart()
 	{
 		// A coin pack bought with 50 diamonds.
