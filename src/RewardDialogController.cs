@@ -44,20 +44,7 @@ public class RewardDialogController : MonoBehaviour
             }
             else
             {
-                screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation();
-                // The flags are cleared after the room is turned back on, so the return happens
-                // only once per share.
-                if (Constants.shareSlikeEkranIzSoba == true)
-                {
-                    screenFlowController.TurnOnPreviousRoom();
-                    Constants.shareSlikeEkranIzSoba = false;
-                    Constants.fullScreenActive = false;
-                }
-                else if (Constants.dialogIzShopa)
-                {
-                    Constants.dialogIzShopa = false;
-                    fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
-                }
+                CloseDialog();
             }
         }
 
@@ -76,41 +63,37 @@ public class RewardDialogController : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Close, Continue and Back: the dialog goes, and the player returns to the room of a share or
+    /// to the shop whose video paid. The flags are cleared after the return, so it happens once.
+    /// </summary>
+    void CloseDialog()
+    {
+        screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation();
+        if (Constants.shareSlikeEkranIzSoba == true)
+        {
+            screenFlowController.TurnOnPreviousRoom();
+            Constants.shareSlikeEkranIzSoba = false;
+            Constants.fullScreenActive = false;
+        }
+        else if (Constants.dialogIzShopa)
+        {
+            Constants.dialogIzShopa = false;
+            fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
+        }
+    }
+
     void ClickOn2DObject(string objectName)
     {
-        // Close and Continue run identical steps, so a change to one must be made to the other and
-        // to the Escape path.
         if (objectName == "DialogCloseButtonReward")
         {
             SoundController.soundController.PlayInterfaceSound(0);
-            screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation();
-            if (Constants.shareSlikeEkranIzSoba == true)
-            {
-                screenFlowController.TurnOnPreviousRoom();
-                Constants.shareSlikeEkranIzSoba = false;
-                Constants.fullScreenActive = false;
-            }
-            else if (Constants.dialogIzShopa)
-            {
-                Constants.dialogIzShopa = false;
-                fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
-            }
+            CloseDialog();
         }
         else if (objectName == "ContinueRewardDialogBtn")
         {
             SoundController.soundController.PlayInterfaceSound(0);
-            screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation();
-            if (Constants.shareSlikeEkranIzSoba == true)
-            {
-                screenFlowController.TurnOnPreviousRoom();
-                Constants.shareSlikeEkranIzSoba = false;
-                Constants.fullScreenActive = false;
-            }
-            else if (Constants.dialogIzShopa)
-            {
-                Constants.dialogIzShopa = false;
-                fullScreenController.TurnOnScreen((int)FullScreenController.screenMode.shopScreen);
-            }
+            CloseDialog();
         }
 
     }
