@@ -219,7 +219,7 @@ public class Constants
     public static bool animcijaDokMenjaStajlinge;
     public static bool introAnimationStart;
     public static bool zabranaKlika;
-    // Only ever cleared, when the tutorial's pet wakes up.
+    // Cleared when the tutorial's pet wakes up; set again when the tutorial is watched again.
     public static bool tutorial = true;
     public static bool drugiPutTutorial;
     public static bool posleTutorijaFlag;

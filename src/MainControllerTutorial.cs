@@ -32,6 +32,8 @@ public class MainControllerTutorial : MonoBehaviour
     {
         // The tutorial's sounds, as MainSceneManager sets up the main scene's.
         soundControler.InitializeSoundClass();
+        // A repeat viewing from Settings starts as the first one did, with the sleep still to come.
+        if (Constants.drugiPutTutorial) Constants.tutorial = true;
     }
 
     void Update()

@@ -139,6 +139,40 @@ public class TutorialTests : GameTest
 		RunToMainScene();
 	}
 
+	// From the skip-sleep dialog: its button, then the lights on, to the loader and the main scene.
+	static void WakeToMainScene(ScreenFlowControllerTutorial flow, MainControllerTutorial tutorial)
+	{
+		Player.Run(2f);
+		Tap(tutorial.hudCamera, tutorial.skipSleepDialog.GetComponent<SkipSleepDialogTutorial>().handTutorial);
+		Player.Run(2.5f);
+		Tap(tutorial.hudCamera, Pointer(flow));
+		Player.Run(4.1f);
+		Assert.True(flow.loader.activeSelf);
+		RunToMainScene();
+	}
+
+	[Fact]
+	public void A7_HowToPlayInTheLaunchThatPlayedTheTutorialReachesTheSleep()
+	{
+		ScreenFlowControllerTutorial flow = LoadTutorial();
+		WakeToMainScene(flow, PlayToSleep(flow));
+		Player.Run(6f);
+		// Any tap but the video's closes the level-up screen.
+		Vector3 empty = new Vector3(0.2f * UnityEngine.Screen.width, 0.2f * UnityEngine.Screen.height, 0f);
+		Input.PressMouse(empty);
+		Player.Frame();
+		Input.ReleaseMouse(empty);
+		Player.Run(1f);
+		Assert.False(Main.dialogs[(int)DialogController.DialogMode.levelUp].activeSelf);
+		Tap(Main.hudCamera, "SettingsButton");
+		Tap(Main.hudCamera, "HowToPlayButton");
+		for (int i = 0; i < 300 && SceneManager.GetActiveScene().buildIndex != 12; i++) Player.Frame();
+		Player.Run(1f);
+		flow = Object.FindObjectOfType<ScreenFlowControllerTutorial>();
+		WakeToMainScene(flow, PlayToSleep(flow));
+		NoExceptions();
+	}
+
 	[Fact]
 	public void A4_TheSkipButtonEndsTheTutorial()
 	{
