@@ -248,12 +248,17 @@ public class KrajIgriceDrawLines : MonoBehaviour {
 
     private void Update()
     {
-        // Back key: when the Chartboost flag is set it closes that overlay, otherwise it opens the
-        // loader.
+        // Back key: when the Chartboost flag is set it closes that overlay, otherwise it resets the
+        // round as ReturnToMenuButton does and opens the loader.
         if (Input.GetKeyUp(KeyCode.Escape))
         {
             if (!Constants.Chartboost)
             {
+                NoviTajmer.sekundeDoKraja = 13;
+                SelectLevelManualy.partijaPoRedu = 0;
+                SelectLevelManualy.brojOsvojenihPoena = 0;
+                SelectLevelManualy.brojOsvojenihNovcica = 0;
+                NoviTajmer.tajmerUpaljen = false;
                 loader.SetActive(true);
             }
             else

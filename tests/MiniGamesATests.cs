@@ -347,6 +347,34 @@ public class MiniGamesATests : GameTest
 		NoExceptions();
 	}
 
+	[Fact]
+	public void G7_BackOnTheEndScreenEndsTheRoundAndTheNextVisitWaitsForTapToStart()
+	{
+		IzGlavneScene("DrawLines", 7);
+		Player.Run(0.5f);
+		TapScreen();
+		Nivo();
+		Nivo();
+		Player.Run(20f);
+		// The offers declined: the revive, then its second stage.
+		Tap(Camera.main, "Ekrani/ReviveEkran/NoDugme");
+		Player.Frames(2);
+		Tap(Camera.main, "Ekrani/ReviveEkran2/NoDugme");
+		Player.Frames(2);
+		Assert.True(Upaljen("Ekrani/KrajEkran"));
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		Back();
+		DoScene(3);
+		Tap(Main.hudCamera, "DrawLines");
+		DoScene(7);
+		Player.Run(3f);
+		Assert.True(Upaljen("TapToStart") && !NoviTajmer.tajmerUpaljen);
+		Assert.Equal("15", GameObject.Find("tajmerTXT").GetComponent<TextMesh>().text);
+		Assert.False(Upaljen("Ekrani/ReviveEkran") || Upaljen("Ekrani/KrajEkran"));
+		Assert.Equal(10, PlayerPrefs.GetInt("brojKoina"));
+		NoExceptions();
+	}
+
 	// ---- A5. Back to the main scene ----
 
 	[Fact]
