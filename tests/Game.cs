@@ -59,7 +59,12 @@ public abstract class GameTest
 	/// <summary>Presses and releases the pointer on an object, as seen through a camera.</summary>
 	protected static void Tap(Camera camera, GameObject target)
 	{
-		Vector3 screen = camera.WorldToScreenPoint(target.transform.position);
+		TapAt(camera.WorldToScreenPoint(target.transform.position));
+	}
+
+	/// <summary>Presses and releases the pointer at a point of the screen.</summary>
+	protected static void TapAt(Vector3 screen)
+	{
 		Input.PressMouse(screen);
 		Player.Frame();
 		Input.ReleaseMouse(screen);

@@ -138,10 +138,7 @@ public class MiniGamesATests : GameTest
 	static void Prolaz()
 	{
 		Player.Run(0.7f);
-		Vector3 levo = new Vector3(200f, 960f, 0f);
-		Input.PressMouse(levo);
-		Player.Frame();
-		Input.ReleaseMouse(levo);
+		TapAt(new Vector3(200f, 960f, 0f));
 		Player.Run(0.7f);
 		// The jump animation's end event.
 		Object.FindObjectOfType<ZavrshioSkok>().SendMessage("Hop");

@@ -20,14 +20,6 @@ public class ShopTests : GameTest
 		Player.Run(1.6f);
 	}
 
-	static void TapAt(Vector3 screen)
-	{
-		Input.PressMouse(screen);
-		Player.Frame();
-		Input.ReleaseMouse(screen);
-		Player.Frame();
-	}
-
 	[Fact]
 	public void C2_FridgeFoodCostsAmountTimesPriceAndIsStored()
 	{

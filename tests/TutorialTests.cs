@@ -158,10 +158,7 @@ public class TutorialTests : GameTest
 		WakeToMainScene(flow, PlayToSleep(flow));
 		Player.Run(6f);
 		// Any tap but the video's closes the level-up screen.
-		Vector3 empty = new Vector3(0.2f * UnityEngine.Screen.width, 0.2f * UnityEngine.Screen.height, 0f);
-		Input.PressMouse(empty);
-		Player.Frame();
-		Input.ReleaseMouse(empty);
+		TapAt(new Vector3(0.2f * UnityEngine.Screen.width, 0.2f * UnityEngine.Screen.height, 0f));
 		Player.Run(1f);
 		Assert.False(Main.dialogs[(int)DialogController.DialogMode.levelUp].activeSelf);
 		Tap(Main.hudCamera, "SettingsButton");
