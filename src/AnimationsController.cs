@@ -737,7 +737,7 @@ public class AnimationsController : MonoBehaviour {
 	}
 	public void FollowFingerVer(float arg) {
 
-		avatarAnimator.SetFloat("PomeranjeGlaveX", arg);
+		avatarAnimator.SetFloat("PomeranjeGlaveY", arg);
 	}
 
 	/// <summary>
