@@ -28,7 +28,7 @@ public class CameraShake : MonoBehaviour
 	void Update()
 	{      
 			// Each frame adds a random offset no longer than shakeVrednost.
-			camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeVrednost;
+			camTransform.position = originalPos + Random.insideUnitSphere * shakeVrednost;
           
 	}
 }
