@@ -266,6 +266,11 @@ public class DailyRewardController : MonoBehaviour
     
     PlayerPrefs.SetInt("dayEntered",(dayEntered));
     
+    if (divisor > 1) {
+     TimeSpan period = Constants.dnevniBonustest ? TimeSpan.FromSeconds(minimumTimeForCollecting) : TimeSpan.FromHours(minimumTimeForCollecting);
+     PlayerPrefs.SetString("OldTimeDailyMission", currentDate.Subtract(period).ToBinary().ToString());
+    }
+    
     SetFieldState(dayEntered);
 
 
@@ -501,8 +506,8 @@ public class DailyRewardController : MonoBehaviour
     if (Constants.dobijaNovciceDnevneNagrade) {
 
      if (numberOfWonND < 200) {
-      // Steps of 2 or 5 can overshoot the target by one or more, so currentlyShownNum can end
-      // above numberOfWonND.
+      // Steps of 2 or 5 can overshoot the target by one or more, so currentlyShownNum is clamped
+      // to numberOfWonND below.
       currentlyShownNum = currentlyShownNum + 2;
      }
      else {
@@ -511,6 +516,10 @@ public class DailyRewardController : MonoBehaviour
     }
     else {
      currentlyShownNum = currentlyShownNum + 1;
+    }
+    
+    if (currentlyShownNum > numberOfWonND) {
+     currentlyShownNum = numberOfWonND;
     }
     
     

@@ -210,6 +210,22 @@ public class RewardTests : GameTest
 		NoExceptions();
 	}
 
+	[Fact]
+	public void C12_DaysAwayAreCountedOnceOverRelaunches()
+	{
+		// Three days away after collecting day 0: days 1 and 2 are skipped and day 3 is due.
+		DailyRewardDue(1);
+		PlayerPrefs.SetString("OldTimeDailyMission", Stored(DateTime.Now.AddHours(-73)));
+		MainScene();
+		Assert.True(Active(DialogController.DialogMode.dailyReward));
+		Assert.Equal(3, PlayerPrefs.GetInt("dayEntered"));
+		Relaunch();
+		Assert.True(Active(DialogController.DialogMode.dailyReward));
+		Assert.Equal(3, PlayerPrefs.GetInt("dayEntered"));
+		Assert.False(PlayerPrefs.HasKey("SkippedDay3"));
+		NoExceptions();
+	}
+
 	static void DressUpRoom()
 	{
 		Tap(Main.hudCamera, "DressUp Button");
