@@ -327,8 +327,8 @@ public class DailyRewardDialog : MonoBehaviour {
 	void PlayAnimationForDay()
 	{
 		// dayEntered indexes fieldHolder's children, so only 0 to 5 play; the saved default of -1
-		// is not caught here.
-		if(dayEntered > 5)
+		// is skipped too.
+		if(dayEntered < 0 || dayEntered > 5)
 		{
 			return;
 		}
