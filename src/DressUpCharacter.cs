@@ -1194,9 +1194,8 @@ public class DressUpCharacter : MonoBehaviour {
             PlayerPrefs.SetInt("colorActiveCharacterC" + categoryIndex.ToString() + "E" + getCurrentElementIndex(categoryIndex).ToString(), dogArray[categoryIndex].elements[getCurrentElementIndex(categoryIndex)].currentColorIndex);
         }
 
-        // getActiveElementIndex is read after the clears above, so for costume category 2 cleared
-        // by a piece choice it falls back to 0.
-        SetElement(categoryIndex, getActiveElementIndex(categoryIndex));
+        // The current element is rendered and marked active, matching the value saved above.
+        SetElement(categoryIndex, getCurrentElementIndex(categoryIndex));
     }
 
     public void SetElement(int categoryIndex, int elementIndex) {
