@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using ArabicSupport;
@@ -66,9 +67,9 @@ public class DressUpLocalization : MonoBehaviour
         xmldoc.LoadXml(aset.ToString());
         XmlNode node = xmldoc.FirstChild;
 
-     // Only the first attribute is read, whatever its name; float.Parse uses the current culture's
+     // Only the first attribute is read, whatever its name; float.Parse uses the invariant culture's
      // decimal separator.
-     numberAsFloat = float.Parse(node.ChildNodes[arg].Attributes[0].Value);
+     numberAsFloat = float.Parse(node.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
 
       string tekst = node.ChildNodes[arg].InnerText;
         Debug.Log("Tekst je " + tekst);
