@@ -14,10 +14,13 @@ public class FirebaseSve : MonoBehaviour
 
 
     /// <summary>
-    /// This check runs in the constructor, so it happens during component creation and not in
-    /// Awake.
+    /// This check runs in Awake, after the engine has created the component.
     /// </summary>
     public FirebaseSve()
+    {
+    }
+
+    void Awake()
     {
         if (_instanca == null)
         {
