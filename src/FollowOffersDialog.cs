@@ -517,9 +517,8 @@ public class FollowOffersDialog : MonoBehaviour {
 		}
 		int ActiveCounter = 0;
 		for (int i = 0; i < sorter.Length; i++) {
-			// Unlike CountActiveOffers, the key here uses the row index i rather than
-			// currentNumber. The two agree only when each row's currentNumber equals its position.
-			if (!PlayerPrefs.HasKey ("ponudaFollow" + i.ToString ()) && CheckAppInstalled (i) == true) {
+			// As in CountActiveOffers, the key uses the row's currentNumber.
+			if (!PlayerPrefs.HasKey ("ponudaFollow" + sorter [i].currentNumber.ToString ()) && CheckAppInstalled (i) == true) {
 				sorter [i].buttonHolder.SetActive (true);
 				ActiveCounter++;
 			} else {
