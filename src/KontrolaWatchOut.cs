@@ -319,10 +319,9 @@ public class KontrolaWatchOut : MonoBehaviour
                                 KlikLevo();
                                 BrojKlikaLevo++;
 
-                                // On the first jump of a pass an earlier pending check is stopped;
-                                // the second jump restarts it, so the check runs 0.5 s after the
-                                // latest jump.
-                                if (BrojKlikaDesno + BrojKlikaLevo == 1)
+                                // Any pending check is stopped before a new one starts, so the
+                                // check runs 0.5 s after the latest jump.
+                                if (BrojKlikaDesno + BrojKlikaLevo >= 1)
                                 {
                                     StopCoroutine("ProveriSkok");
                                 }
@@ -337,7 +336,7 @@ public class KontrolaWatchOut : MonoBehaviour
                                 KlikDesno();
                                 BrojKlikaDesno++;
 
-                                if (BrojKlikaDesno + BrojKlikaLevo == 1)
+                                if (BrojKlikaDesno + BrojKlikaLevo >= 1)
                                 {
                                     StopCoroutine("ProveriSkok");
                                 }
@@ -400,6 +399,7 @@ public class KontrolaWatchOut : MonoBehaviour
     /// </summary>
     public void PocniOpet()
     {
+        Kraj = false;
         VratiPozicije();
         broj = 0;
         scoreWatchOut = 0;

@@ -134,11 +134,12 @@ public class MiniGamesATests : GameTest
 		Assert.True(Upaljen("Kontrola"));
 	}
 
-	/// <summary>One pass: the left one jumps as the two meet, the jump is judged, and its animation ends.</summary>
-	static void Prolaz()
+	/// <summary>One pass: the left one (or both) jumps as the two meet, the jump is judged, and its animation ends.</summary>
+	static void Prolaz(bool obaSkacu = false)
 	{
 		Player.Run(0.7f);
 		TapAt(new Vector3(200f, 960f, 0f));
+		if (obaSkacu) TapAt(new Vector3(880f, 960f, 0f));
 		Player.Run(0.7f);
 		// The jump animation's end event.
 		Object.FindObjectOfType<ZavrshioSkok>().SendMessage("Hop");
@@ -159,12 +160,16 @@ public class MiniGamesATests : GameTest
 		Prolaz();
 		Assert.Equal("3", Tekst("HUD/Score"));
 		Assert.Equal("1", Tekst("HUD/Coins"));
+		// Both sides jump in the next pass, which still scores once.
+		Prolaz(true);
+		Assert.Equal("6", Tekst("HUD/Score"));
+		Assert.Equal("2", Tekst("HUD/Coins"));
 		Pogini();
 		// A video is available, but one coin is too few for the revive offer.
 		Assert.True(Upaljen("KrajEkran") && !Upaljen("ReviveEkran"));
-		Assert.Equal(1, PlayerPrefs.GetInt("brojKoina"));
-		Assert.Equal(3, PlayerPrefs.GetInt("HighScoreClash"));
-		Assert.Equal("+ 1", Tekst("Ekrani/KrajEkran/BrojCoina"));
+		Assert.Equal(2, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(6, PlayerPrefs.GetInt("HighScoreClash"));
+		Assert.Equal("+ 2", Tekst("Ekrani/KrajEkran/BrojCoina"));
 		NoExceptions();
 	}
 
