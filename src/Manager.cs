@@ -646,6 +646,7 @@ public class Manager : MonoBehaviour
 			switch (Tezina) {
 			case 1:
 				brojPobedaOEasy++;
+				brojPobeda = 0;
 				break;
 			case 2:
 				brojPobedaOMedium++;
@@ -669,6 +670,7 @@ public class Manager : MonoBehaviour
 			switch (Tezina) {
 			case 1:
 				brojNeresenoEasy++;
+				brojPobeda = 0;
 				break;
 			case 2:
 				brojNeresenoMedium++;
