@@ -143,7 +143,6 @@ public class Manager2P : MonoBehaviour
         {
             Stanje[i] = -1;
         }
-        Resetuj(1);
         mat = new int[3][];
         for (int i = 0; i < 3; i++)
         {
@@ -157,6 +156,7 @@ public class Manager2P : MonoBehaviour
             PrviIgrac = true;
             Igrac1 = true;
         }
+        Resetuj(1);
 
     }
     /// <summary>
@@ -166,6 +166,7 @@ public class Manager2P : MonoBehaviour
     /// </summary>
     IEnumerator SacekajIResetuj(float t, int rez)
     {
+        KrajIgre = true;
         if (rez == 1)
         {
             PobedioText.SetActive(true);
@@ -284,6 +285,8 @@ public class Manager2P : MonoBehaviour
     /// </summary>
     void Unesi(int polje, int igrac)
     {
+        if (KrajIgre)
+            return;
         if (igrac == 0)
         {
             ///Igrac je 0 ili 1, Stanje igraca
@@ -341,6 +344,7 @@ public class Manager2P : MonoBehaviour
         }
 
         brojPoteza = 0;
+        KrajIgre = false;
 
         Rezultati[0].text = brojPobedaX.ToString();
         Rezultati[1].text = brojPobedaO.ToString();

@@ -113,6 +113,8 @@ public class MiniGamesBTests : GameTest
 			Tap(cam, "Polje0");
 			Assert.Equal(2, m.Stanje.Count(s => s != -1));
 			foreach (int p in new[] { 1, 4, 2 }) Tap(cam, "Polje" + p);
+			// The game is over: a tap on an empty cell before OK counts nothing more.
+			Tap(cam, "Polje5");
 			Tap(cam, "OkDugme");
 		}
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPobedaXMulti"));
