@@ -294,10 +294,11 @@ public class MissionController : MonoBehaviour {
 	/// </summary>
 	IEnumerator SortElements(int arg)
 	{
+		GameObject target = sliderHolder.GetChild (arg).gameObject;
 		yield return new WaitForSeconds (0.5f);
-		if (sliderHolder.GetChild (arg).gameObject != null)
+		if (target != null)
 		{
-			Destroy (sliderHolder.GetChild (arg).gameObject);
+			Destroy (target);
 		}
 		yield return new WaitForSeconds (0.001f);
 		AddOneButton();
