@@ -286,10 +286,11 @@ public class MusicController : MonoBehaviour
 
         float endVolume = 0;
         float currentTime = 0;
+        float startVolume = allMusicTracks[trackNum].musicTrack.volume;
 
         do
         {
-            allMusicTracks[trackNum].musicTrack.volume = Mathf.MoveTowards(maxVolume, endVolume, currentTime / fadeInSpeed);
+            allMusicTracks[trackNum].musicTrack.volume = Mathf.MoveTowards(startVolume, endVolume, currentTime / fadeInSpeed);
             currentTime += Time.deltaTime;
             yield return null;
 
