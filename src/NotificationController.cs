@@ -175,12 +175,12 @@ public class NotificationController : MonoBehaviour
 		DateTime notificationTime = ReturnNotificationTime(inWhatTime);
 
 		// Times after 21:59 move to the next morning. For example, 23:30 plus 9 h is 08:30, and
-		// adding 24 − 8 = 16 h gives 00:30 two days on. The minutes are kept, so the result is not
+		// adding 9 − 8 = 1 h gives 09:30 the next day. The minutes are kept, so the result is not
 		// exactly 09:00.
 		if (notificationTime.Hour > 21)
 		{
 			notificationTime = notificationTime.AddHours(9);
-			notificationTime = notificationTime.AddHours(24 - notificationTime.Hour);
+			notificationTime = notificationTime.AddHours(9 - notificationTime.Hour);
 		}
 		else if (notificationTime.Hour < 9)
 		{
@@ -331,9 +331,8 @@ public class NotificationController : MonoBehaviour
 		}
 		int currentHour = DateTime.Now.Hour;
 		// The check adds only whole hours to the current hour, with no wrap at midnight. At 20:00
-		// with 3 h left, 23 ≥ 22 triggers the shift. Any delay of a day or more also passes the ≥
-		// 22 test.
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		// with 3 h left, 23 ≥ 22 triggers the shift. A delay of a day or more skips this check.
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
@@ -369,7 +368,7 @@ public class NotificationController : MonoBehaviour
 			seconds = 0;
 		}
 		int currentHour = DateTime.Now.Hour;
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
@@ -398,7 +397,7 @@ public class NotificationController : MonoBehaviour
 		// clamped at zero.
 		int seconds = (100 - (int)energySleepingRoom) * secondsForIncreasingSleepingRoom;
 		int currentHour = DateTime.Now.Hour;
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
@@ -429,7 +428,7 @@ public class NotificationController : MonoBehaviour
 			seconds = 0;
 		}
 		int currentHour = DateTime.Now.Hour;
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
@@ -461,7 +460,7 @@ public class NotificationController : MonoBehaviour
 			seconds = 0;
 		}
 		int currentHour = DateTime.Now.Hour;
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
@@ -492,7 +491,7 @@ public class NotificationController : MonoBehaviour
 			seconds = 0;
 		}
 		int currentHour = DateTime.Now.Hour;
-		if (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8)
+		if (seconds < 86400 && (currentHour + (seconds / 3600) >= 22 || currentHour + (seconds / 3600) <= 8))
 		{
 			if (currentHour < 9)
 			{
