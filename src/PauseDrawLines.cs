@@ -17,16 +17,21 @@ public class PauseDrawLines : MonoBehaviour {
 
     string pom = string.Empty;
 
+    bool napustaPartiju = false;
+
     void OnEnable()
     {
+        napustaPartiju = false;
         NoviTajmer.tajmerUpaljen = false;
     }
 
     void OnDisable()
     {
-        // Disabling restarts the timer whatever caused the disable, including Exit and scene
-        // unload.
-        NoviTajmer.tajmerUpaljen = true;
+        // Disabling restarts the timer unless Restart or Exit is leaving the round.
+        if (!napustaPartiju)
+        {
+            NoviTajmer.tajmerUpaljen = true;
+        }
     }
 
     void Update()
@@ -71,9 +76,11 @@ public class PauseDrawLines : MonoBehaviour {
                 {
                     if (temp == "RestartDugme")
                     {
-                        // Pause Restart does not stop the timer or restore timeScale; the disable
-                        // on reload sets tajmerUpaljen back to true.
+                        // Pause Restart restores timeScale and leaves the timer stopped across
+                        // the reload.
                         KlikZvuk.Play();
+                        Time.timeScale = 1f;
+                        napustaPartiju = true;
                         NoviTajmer.sekundeDoKraja = 13;
                         SelectLevelManualy.partijaPoRedu = 0;
                         SelectLevelManualy.brojOsvojenihPoena = 0;
@@ -94,6 +101,7 @@ public class PauseDrawLines : MonoBehaviour {
                         // timeScale is restored before the loader opens so that time runs normally
                         // again.
                         Time.timeScale = 1f;
+                        napustaPartiju = true;
 
                         NoviTajmer.sekundeDoKraja = 13;
                         SelectLevelManualy.partijaPoRedu = 0;

@@ -377,6 +377,23 @@ public class MiniGamesATests : GameTest
 		NoExceptions();
 	}
 
+	[Fact]
+	public void G7_RestartInThePauseMenuStartsARoundThatWaitsForTapToStart()
+	{
+		IzGlavneScene("DrawLines", 7);
+		Player.Run(0.5f);
+		TapScreen();
+		Nivo();
+		TapScreen();
+		Pritisni("HudHolder/PauseDugme");
+		Tap(Camera.main, "Ekrani/PauseEkran/RestartDugme");
+		Player.Run(3f);
+		Assert.True(Upaljen("TapToStart") && !NoviTajmer.tajmerUpaljen);
+		Assert.Equal("15", GameObject.Find("tajmerTXT").GetComponent<TextMesh>().text);
+		Assert.Equal(0, SelectLevelManualy.brojOsvojenihPoena);
+		NoExceptions();
+	}
+
 	// ---- A5. Back to the main scene ----
 
 	[Fact]
