@@ -79,6 +79,7 @@ public class PauseScript : MonoBehaviour {
                     if (rezv1 == "RestartDugme")
                     {
                         KlikZvuk.Play();
+                        Time.timeScale = 1;
                         Application.LoadLevel(Application.loadedLevel);
                     }
                     else if (rezv1 == "ExitDugme")
