@@ -37,8 +37,8 @@ public class ScreenShot : MonoBehaviour
         {
             // Saves at 3× resolution into a Screen folder next to the project's Assets folder;
             // captures taken within the same second share a name.
-            ScreenCapture.CaptureScreenshot(Application.dataPath + "/../Screen/Screen" + System.DateTime.Now.ToLongTimeString() + ".png",3);
-            Debug.Log(Application.dataPath + "/../Screen/Screen" + System.DateTime.Now.ToLongTimeString() + ".png");
+            ScreenCapture.CaptureScreenshot(Application.dataPath + "/../Screen/Screen" + System.DateTime.Now.ToString("HHmmss") + ".png",3);
+            Debug.Log(Application.dataPath + "/../Screen/Screen" + System.DateTime.Now.ToString("HHmmss") + ".png");
 
         }
     }
