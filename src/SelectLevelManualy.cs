@@ -142,11 +142,11 @@ public class SelectLevelManualy : MonoBehaviour
 
     public void MozeUcitavanje()
     {
-        int redniBrojMoraLevela = leveliHolder.transform.childCount;
+        int redniBrojMoraLevela = leveliHolder.transform.GetChild(0).childCount;
 
         int brojLevela = Random.Range(0, redniBrojMoraLevela);
 
-        int brojIzBrojeva = leveliHolder.transform.GetChild(brojLevela).childCount;
+        int brojIzBrojeva = leveliHolder.transform.GetChild(0).GetChild(brojLevela).childCount;
 
         int drugiBroj = Random.Range(0, brojIzBrojeva);
 
@@ -201,11 +201,11 @@ public class SelectLevelManualy : MonoBehaviour
 
     public void PromeniLevel()
     {
-        int redniBrojMoraLevela = leveliHolder.transform.childCount;
+        int redniBrojMoraLevela = leveliHolder.transform.GetChild(0).childCount;
 
         int brojLevela = Random.Range(0, redniBrojMoraLevela);
 
-        int brojIzBrojeva = leveliHolder.transform.GetChild(brojLevela).childCount;
+        int brojIzBrojeva = leveliHolder.transform.GetChild(0).GetChild(brojLevela).childCount;
 
         int drugiBroj = Random.Range(0, brojIzBrojeva);
 
