@@ -20,6 +20,8 @@ public class ShareScreenController : MonoBehaviour {
     public GameObject rightArrow;
     public ScreenFlowController screenFlowController;
     private string pom = string.Empty;
+    private Texture2D tex1;
+    private Texture2D tex2;
 
     void Start() {
 
@@ -42,9 +44,9 @@ public class ShareScreenController : MonoBehaviour {
         int cur = number;
         string path = string.Empty;
 
-        // The scan starts one below "number", so a photo stored at index "number" itself is never
-        // the first shown. currentlyShown stays at "number" even when a lower photo is loaded.
-        int i = number - 1;
+        // The scan starts at "number" and goes down, and currentlyShown follows the photo that is
+        // loaded.
+        int i = number;
         bool postoji = false;
         while(postoji == false && i > -1) {
             // Photo paths take a "Photo0" prefix plus the index: index 12 gives "Photo012.png",
@@ -64,6 +66,7 @@ public class ShareScreenController : MonoBehaviour {
         if (postoji == true) {
             // The opening photo always goes into image2 (primary false), while showPrimary stays
             // true.
+            currentlyShown = cur;
             ChangeMaterial(path, false);
             leftArraow.SetActive(true);
             rightArrow.SetActive(true);
@@ -111,10 +114,18 @@ public class ShareScreenController : MonoBehaviour {
             image1.sizeDelta = new Vector2(1200f / Screen.height * Screen.width, 1200);
             frame1.sizeDelta = new Vector2(image1.sizeDelta.x + 80, frame1.sizeDelta.y);
             image1.GetComponent<RawImage>().texture = tex;
+            if (tex1 != null) {
+                Destroy(tex1);
+            }
+            tex1 = tex;
         } else {
             image2.sizeDelta = new Vector2(1200f / Screen.height * Screen.width, 1200);
             frame2.sizeDelta = new Vector2(image2.sizeDelta.x + 80, frame2.sizeDelta.y);
             image2.GetComponent<RawImage>().texture = tex;
+            if (tex2 != null) {
+                Destroy(tex2);
+            }
+            tex2 = tex;
         }
     }
 

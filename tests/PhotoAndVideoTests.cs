@@ -80,6 +80,8 @@ public class PhotoAndVideoTests : GameTest
 	{
 		MainScene();
 		TakePhoto();
+		// The only photo is shown.
+		Assert.NotNull(GameObject.Find("Image2").GetComponent<RawImage>().texture);
 		Tap(Main.hudCamera, "DeleteButton");
 		Player.Run(1f);
 		Assert.False(File.Exists(Photos + "/Photo01.png"));
