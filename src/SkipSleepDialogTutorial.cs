@@ -19,6 +19,7 @@ public class SkipSleepDialogTutorial : MonoBehaviour
     public MainControllerTutorial mainControllerTutorial;
 
     public float timeLeft = 300.0f;
+    float initialTimeLeft;
     public bool stop = true;
     float minutes;
     float seconds;
@@ -28,13 +29,18 @@ public class SkipSleepDialogTutorial : MonoBehaviour
 
     public GameObject handTutorial;
 
+    private void Awake()
+    {
+        initialTimeLeft = timeLeft;
+    }
+
     /// <summary>
     /// The hand hint is hidden first, then shown again 2 s after each enable, so it reappears after
     /// reopening.
     /// </summary>
     private void OnEnable()
     {
-        startTimer(timeLeft);
+        startTimer(timeLeft > 0 ? timeLeft : initialTimeLeft);
         GetComponent<Animator>().SetInteger("moveSkipDialog", 1);
         mainCamera.GetComponent<Animator>().SetInteger("moveSleepCamera", 1);
 
