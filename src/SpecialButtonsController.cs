@@ -189,6 +189,7 @@ public class SpecialButtonsController : MonoBehaviour
             buttonWithTimer.SetActive(true);
             buttonWithoutTimer.SetActive(false);
             // Ticks once per second. TimesUp cancels the ticking.
+            CancelInvoke("StartTimer");
             InvokeRepeating("StartTimer", 1.0f, 1.0f);
         }
         else
