@@ -95,6 +95,12 @@ public class TapTheColorKontroler : MonoBehaviour
 	{
 		// Each enable starts from round 0 with fresh colours and a full timer.
 		brojRunde = 0;
+		tezina = 1;
+		faktorUbrzanja = 1;
+		score = 0;
+		brojNovcica = 0;
+		brojKoinaNOVO = 0;
+		scoreHudTXT.text = score.ToString();
 		IzaberiBoje();
 		PodesiElementeIBoje();
 		UkljuciTimer();
@@ -706,6 +712,8 @@ public class TapTheColorKontroler : MonoBehaviour
 	{
 		// 11.55 is the full bar width; PovecajVreme clamps to the same value.
 		timerSkale.localScale = new Vector3(11.55f, 1, 1);
+		timer = 10;
+		poginuoJeFinal = false;
 		krajIgre = false;
 		radiTimer = true;
 		timerText.text = timer.ToString();
