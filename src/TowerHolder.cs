@@ -426,7 +426,7 @@ public class TowerHolder : MonoBehaviour
         // The view rises one unit per floor only from floor 4 on; lower towers stay in frame.
         if (SetCameraPos())
         {
-            targetY = base.transform.position.y +1f;
+            targetY = (lerp ? targetY : base.transform.position.y) +1f;
             lerp = true;
         }
 
