@@ -112,6 +112,7 @@ public class WatchVideoDialog : MonoBehaviour {
 						}
 					} else {										//u protivnom zatvori po defaultu
 						screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation ();
+						ResetConst ();
 					}
 
 			}
