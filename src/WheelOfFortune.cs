@@ -223,6 +223,9 @@ public class WheelOfFortune : MonoBehaviour {
     void ResetWheelState()
     {
         time = 0;
+        smallReverseTime = 0;
+        smallReverse = false;
+        stopWheelOnButtonPress = false;
         wheelAnim.enabled = true;
         wheelAnim.speed = 1;
         wheelAnim.SetBool("startSpinning", false);       
