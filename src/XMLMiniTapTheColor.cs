@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System.Xml;
+using System.Globalization;
 
 
 public class XMLMiniTapTheColor : MonoBehaviour
@@ -87,9 +88,9 @@ public class XMLMiniTapTheColor : MonoBehaviour
 		for (int i = 0; i < brojkeZaTekstove.Length; i++)
 		{
 			Tekstovi[i].text = lok.ChildNodes[brojkeZaTekstove[i]].InnerText;
-			// The first attribute of each text node holds its scale, parsed with the current
+			// The first attribute of each text node holds its scale, parsed with the invariant
 			// culture's number format.
-			velicina = float.Parse(lok.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			velicina = float.Parse(lok.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
 
 			nesto.x = velicina;
