@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// Loads the chosen language's XML from Resources and puts its texts and scales on the TextMesh
@@ -97,8 +98,8 @@ public class XMLWatchOut : MonoBehaviour {
             Tekstovi[xx].text = root.ChildNodes[brojkeZaTekstove[xx]].InnerText;
             #region popravka za level menu i potomke igre
             // The first attribute of each node is the uniform scale, e.g. 0.8 gives scale (0.8,
-            // 0.8, 0.8); float.Parse uses the current culture.
-            velicina = float.Parse(root.ChildNodes[brojkeZaTekstove[xx]].Attributes[0].Value.ToString());
+            // 0.8, 0.8); float.Parse uses the invariant culture.
+            velicina = float.Parse(root.ChildNodes[brojkeZaTekstove[xx]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
 
             poz.x = velicina;
