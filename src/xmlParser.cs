@@ -1,4 +1,5 @@
 using System.Text;
+using System.Globalization;
 using UnityEngine;
 using System.Xml;
 
@@ -140,14 +141,14 @@ public class xmlParser : MonoBehaviour {
 
         for (int i = 0; i < texts.Length; i++)
         {
-            // Stops at the first entry not to be localized, so later entries are skipped as well.
+            // Skips only the entries not to be localized.
             if (texts[i].lokalizuj == false)
-                return;
+                continue;
 
             texts[i].textTransform.GetComponent<TextMesh>().text = bajt[texts[i].xmlIndex];
-            // The first attribute of each node is the scale, parsed with the current culture's
+            // The first attribute of each node is the scale, parsed with the invariant
             // number format.
-            izmenaHitbox = float.Parse(pomicna.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString());
+            izmenaHitbox = float.Parse(pomicna.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
             texts[i].textScale = izmenaHitbox;
             texts[i].textTransform.localScale = new Vector3(izmenaHitbox, izmenaHitbox, izmenaHitbox);
@@ -238,7 +239,7 @@ public class xmlParser : MonoBehaviour {
 
         // Returns the scale from the node's first attribute; the file is loaded again on each
         // call.
-        izmenaHitbox = float.Parse(pomicna.ChildNodes[arg].Attributes[0].Value.ToString());
+        izmenaHitbox = float.Parse(pomicna.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
         string bajt = pomicna.ChildNodes[arg].InnerText;
 
         return izmenaHitbox;
