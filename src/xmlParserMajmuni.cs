@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// Loads the chosen language's texts from an XML resource into the TextMeshes, sets the font and
@@ -89,7 +90,7 @@ private int brojPom;
 			 Tekstovi[i].text = tekst.ChildNodes[brojkeZaTekstove[i]].InnerText;  
 			 // The first attribute of each node is a uniform scale factor and must parse as a
 			 // float.
-			 velicinaFonta = float.Parse((tekst.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value).ToString());
+			 velicinaFonta = float.Parse((tekst.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value).ToString(), CultureInfo.InvariantCulture);
 			 skalaFonta.x = velicinaFonta;
 			 skalaFonta.y = velicinaFonta;
 			 skalaFonta.z = velicinaFonta;
