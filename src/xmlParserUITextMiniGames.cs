@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using ArabicSupport;
 using Malee;
@@ -213,7 +214,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reads the first attribute of the node as a float with the current culture; a node with no
+	/// Reads the first attribute of the node as a float with the invariant culture; a node with no
 	/// attribute throws.
 	/// </summary>
 	public float VratiVelicinu(int arg)
@@ -224,7 +225,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString());
+		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;
