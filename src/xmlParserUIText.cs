@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using ArabicSupport;
 using Malee;
@@ -255,9 +256,9 @@ public class xmlParserUIText : MonoBehaviour
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		// float.Parse uses the current culture, so a decimal comma or dot in the XML must suit the
+		// float.Parse uses the invariant culture, so the XML's decimal dot reads the same on every
 		// device locale.
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString());
+		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;
