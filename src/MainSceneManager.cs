@@ -975,49 +975,49 @@ public class MainSceneManager : MonoBehaviour
         // name is eaten without an energy change.
         if (name.Contains("FoodDrinks") || name.Contains("FoodFast") ||  name.Contains("FoodFruits") ||  name.Contains("FoodMeals") ||  name.Contains("FoodSweets") || name.Contains("FoodVeggies")  )
         {
-            int tYpe = 0;
-            int nuMber = 0;
+            int foodType = 0;
+            int foodNumber = 0;
 
             if (name.Contains("FoodDrinks"))
             {
-                tYpe = 0;
+                foodType = 0;
                 // Each Substring offset equals the length of its prefix. "FoodDrinks" is 10
                 // characters, so "FoodDrinks3" gives 3. int.Parse throws if what follows the
                 // prefix is not a plain integer, so food object names must end in digits only.
-                nuMber = int.Parse(name.Substring(10));
+                foodNumber = int.Parse(name.Substring(10));
             }
             if (name.Contains("FoodFast"))
             {
-                tYpe = 1;
-                nuMber = int.Parse(name.Substring(8));
+                foodType = 1;
+                foodNumber = int.Parse(name.Substring(8));
 
             }
             if (name.Contains("FoodFruits"))
             {
-                tYpe = 2;
-                nuMber = int.Parse(name.Substring(10));
+                foodType = 2;
+                foodNumber = int.Parse(name.Substring(10));
 
             }
             if (name.Contains("FoodMeals"))
             {
-                tYpe = 3;
-                nuMber = int.Parse(name.Substring(9));
+                foodType = 3;
+                foodNumber = int.Parse(name.Substring(9));
             }
             if (name.Contains("FoodSweets"))
             {
-                tYpe = 4;
-                nuMber = int.Parse(name.Substring(10));
+                foodType = 4;
+                foodNumber = int.Parse(name.Substring(10));
             }
             if (name.Contains("FoodVeggies"))
             {
-                tYpe = 5;
-                nuMber = int.Parse(name.Substring(11));
+                foodType = 5;
+                foodNumber = int.Parse(name.Substring(11));
             }
 
-            // tYpe runs 0 to 5 in the order Drinks, Fast, Fruits, Meals, Sweets, Veggies, and
-            // nuMber is the suffix from the name. Both are handed to the food shop, which returns
-            // the energy for that item.
-            energyController.AddKitchenEnergy(foodShop.ReturnEnergyOfTheCurrentFood(tYpe, nuMber));
+            // foodType runs 0 to 5 in the order Drinks, Fast, Fruits, Meals, Sweets, Veggies, and
+            // foodNumber is the suffix from the name. Both are handed to the food shop, which
+            // returns the energy for that item.
+            energyController.AddKitchenEnergy(foodShop.ReturnEnergyOfTheCurrentFood(foodType, foodNumber));
         }
     }
 

@@ -34,9 +34,9 @@ public class SetBubbleForNativeAd : MonoBehaviour
             bytes = File.ReadAllBytes(url);
             // The 100x100 size is only a placeholder; LoadImage resizes the texture to the decoded
             // image.
-            Texture2D texxx = new Texture2D(100, 100);
-            texxx.LoadImage(bytes);
-           icon.sprite = Sprite.Create(texxx, new Rect(0.0f, 0.0f, texxx.width, texxx.height), new Vector2(0.5f, 0.5f));
+            Texture2D logoTex = new Texture2D(100, 100);
+            logoTex.LoadImage(bytes);
+           icon.sprite = Sprite.Create(logoTex, new Rect(0.0f, 0.0f, logoTex.width, logoTex.height), new Vector2(0.5f, 0.5f));
 
 
         }
@@ -153,9 +153,9 @@ public class SetBubbleForNativeAd : MonoBehaviour
         RaycastHit hit;
         // Returns the hit object's name, or empty on a miss; the ray needs a 3D collider within 30
         // units.
-        Ray rayy = hudCamera.ScreenPointToRay(touch + Vector3.forward * 4.71f);
+        Ray ray = hudCamera.ScreenPointToRay(touch + Vector3.forward * 4.71f);
 
-        if (Physics.Raycast(rayy, out hit, 30))
+        if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;
         }

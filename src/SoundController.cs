@@ -4,8 +4,8 @@ using System.Collections;
 public class SoundController : MonoBehaviour {
     public static SoundController soundController;
     public Sounds[] allSounds;
-    private Coroutine cor1;
-    private Coroutine cor2;
+    private Coroutine delayedSoundCoroutine;
+    private Coroutine fadeOutCoroutine;
     private int lastSoundForFadeOut = -1;
     // Use this for initialization
 
@@ -87,10 +87,10 @@ public class SoundController : MonoBehaviour {
 
     public void PlayLoop(int sound) {
         // Playing a sound that is fading out cancels the fade and restores full volume. Only the
-        // most recent fade is tracked, through cor2.
+        // most recent fade is tracked, through fadeOutCoroutine.
         if (sound == lastSoundForFadeOut) {
-            if (cor2 != null) {
-                StopCoroutine(cor2);
+            if (fadeOutCoroutine != null) {
+                StopCoroutine(fadeOutCoroutine);
             }
             allSounds[sound].clip.volume = 1; // vratiti zvuk ako se igra lift sa fejdom pre nego sto je pusten
         }
@@ -119,15 +119,15 @@ public class SoundController : MonoBehaviour {
     }
 
     public void StopTheCoroutine() {
-        if (cor1 != null) {
-            StopCoroutine(cor1);
+        if (delayedSoundCoroutine != null) {
+            StopCoroutine(delayedSoundCoroutine);
         }
     }
 
     public void PlaySoundWithDelayFunction(int sound, float delay) {
-        // Only the last delayed call is kept in cor1; an earlier pending one can no longer be
-        // cancelled by StopTheCoroutine.
-        cor1 = StartCoroutine(PlaySoundWithDelay(sound, delay));
+        // Only the last delayed call is kept in delayedSoundCoroutine; an earlier pending one can no
+        // longer be cancelled by StopTheCoroutine.
+        delayedSoundCoroutine = StartCoroutine(PlaySoundWithDelay(sound, delay));
     }
     public void PlaySoundWithDelayWithoutStopingTheFunction(int sound, float delay) {
         StartCoroutine(PlaySoundWithDelay2(sound, delay));
@@ -151,7 +151,7 @@ public class SoundController : MonoBehaviour {
         lastSoundForFadeOut = sound;
         // The fade time passed on is clip length divided by fadeDuration: a 4 s clip with
         // fadeDuration 2 fades over 2 s, not 2 s of duration as given.
-        cor2 = StartCoroutine(FadeOut(allSounds[sound].clip, allSounds[sound].clip.clip.length / fadeDuration, false));
+        fadeOutCoroutine = StartCoroutine(FadeOut(allSounds[sound].clip, allSounds[sound].clip.clip.length / fadeDuration, false));
     }
 
 
@@ -176,7 +176,7 @@ public class SoundController : MonoBehaviour {
             if (allSounds[i] != null) {
                 if (allSounds[i].animationSound) {
                     // When the avatar sleeps the whole method returns at the first animation
-                    // sound, so later sounds keep playing and cor1 is not stopped.
+                    // sound, so later sounds keep playing and delayedSoundCoroutine is not stopped.
                     if (Constants.spavaAvatar == true) {
                         
                         return;

@@ -115,43 +115,43 @@ public class SpinTheWheelController : MonoBehaviour
 
     void SetWinnings()
     {
-        float poraz = Mathf.Abs(wheel.transform.localEulerAngles.z);
+        float ugao = Mathf.Abs(wheel.transform.localEulerAngles.z);
 
         // Each 45-degree band maps to one field. An angle of exactly 0 matches no band and keeps
         // the previous winField.
-        if (poraz > 0f && poraz <= 45f)
+        if (ugao > 0f && ugao <= 45f)
         {
             winField = 0;
         }
-        else if (poraz > 45f && poraz <= 90f)
+        else if (ugao > 45f && ugao <= 90f)
         {
             winField = 1;
         }
-        else if (poraz > 90f && poraz <= 135f)
+        else if (ugao > 90f && ugao <= 135f)
         {
             winField = 2;
         }
-        else if (poraz > 135f && poraz <= 180f)
+        else if (ugao > 135f && ugao <= 180f)
         {
             winField = 3;
         }
-        else if (poraz > 180f && poraz <= 225f)
+        else if (ugao > 180f && ugao <= 225f)
         {
             winField = 4;
         }
-        else if (poraz > 225f && poraz <= 270f)
+        else if (ugao > 225f && ugao <= 270f)
         {
             winField = 5;
         }
-        else if (poraz > 270f && poraz <= 315f)
+        else if (ugao > 270f && ugao <= 315f)
         {
             winField = 6;
         }
-        else if (poraz > 315f && poraz <= 360f)
+        else if (ugao > 315f && ugao <= 360f)
         {
             winField = 7;
         }
-        Debug.Log("Wheel stops at: " + poraz + " field: " + winField);
+        Debug.Log("Wheel stops at: " + ugao + " field: " + winField);
 
         // for diamonds
         if (fields[winField].GetComponent<FieldSettingsOnWheel>().receivingDiamonds)

@@ -15,9 +15,9 @@ public class StackJumpModelAnimator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        float aa = GetComponent<Rigidbody2D>().velocity.y;
+        float brzinaY = GetComponent<Rigidbody2D>().velocity.y;
         // A fall faster than 100 units per second down ends the game, once only.
-        if(aa < -100f && jednomPosalji)
+        if(brzinaY < -100f && jednomPosalji)
         {
             jednomPosalji = false;
             KontrolaBlokova._instanca.GameOverStackJump(false, true);

@@ -41,15 +41,15 @@ public class WatchVideoDialog : MonoBehaviour {
 			// current dress-up element.
 			if (Constants.gledajVideoZaHranu == true) {
 				
-				string pomBr = xml.VratiMiTekstInterfejs (10);
-				string sranje = xml.VratiMiTekstInterfejs (303);
+				string naslov = xml.VratiMiTekstInterfejs (10);
+				string tekstHrana = xml.VratiMiTekstInterfejs (303);
 
-				dressUpText.text = pomBr + "\n" + sranje;
+				dressUpText.text = naslov + "\n" + tekstHrana;
 			}else{
 				
-				string bebeLaza = xml.VratiMiTekstInterfejs (10);		
-				string bebe = dressUp.GetCurrentElementName ();			
-				dressUpText.text = bebeLaza + "\n" + bebe;
+				string naslov = xml.VratiMiTekstInterfejs (10);		
+				string imeElementa = dressUp.GetCurrentElementName ();			
+				dressUpText.text = naslov + "\n" + imeElementa;
 			}
 
 		}
