@@ -240,13 +240,13 @@ public class DailyRewardController : MonoBehaviour
    
    // Integer division: under 24 hours gives 0, so nothing advances. Only whole 24-hour periods
    // count, so 47 hours still counts as one.
-   int divisor = diffInHours / minimumTimeForCollecting;
+   int elapsedPeriods = diffInHours / minimumTimeForCollecting;
 
-   if (divisor > 0) {
+   if (elapsedPeriods > 0) {
     
     // Several elapsed periods are collapsed into one step: 24h moves one day ahead, 72h moves
     // three. Every earlier uncollected day below the new index gets a SkippedDay key.
-    dayEntered = (dayEntered + divisor)  - 1;
+    dayEntered = (dayEntered + elapsedPeriods)  - 1;
 
     for (int i = 0; i < dayEntered; i++) {
      // ako igrac nije ni dan kajlije sakupio poklon setujemo skipp tag
@@ -266,7 +266,7 @@ public class DailyRewardController : MonoBehaviour
     
     PlayerPrefs.SetInt("dayEntered",(dayEntered));
     
-    if (divisor > 1) {
+    if (elapsedPeriods > 1) {
      TimeSpan period = Constants.dnevniBonustest ? TimeSpan.FromSeconds(minimumTimeForCollecting) : TimeSpan.FromHours(minimumTimeForCollecting);
      PlayerPrefs.SetString("OldTimeDailyMission", currentDate.Subtract(period).ToBinary().ToString());
     }

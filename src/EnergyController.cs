@@ -410,8 +410,8 @@ public class EnergyController : MonoBehaviour
         long temp = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz", System.DateTime.Now.ToBinary().ToString()));
         System.DateTime oldDate = System.DateTime.FromBinary(temp);
         System.TimeSpan difference = timeNow.Subtract(oldDate);
-        int energyLossSpavacaSoba = (int)(difference.TotalSeconds) / secondsForDecreasingBathRoom;
-        DecreaseEnergyBathroom(energyLossSpavacaSoba);
+        int energyLossBathroom = (int)(difference.TotalSeconds) / secondsForDecreasingBathRoom;
+        DecreaseEnergyBathroom(energyLossBathroom);
 
     }
 

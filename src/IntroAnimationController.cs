@@ -63,11 +63,10 @@ public class IntroAnimationController : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            string ray = null;
-            ray = RaycastFunct3DCamera(Input.mousePosition);
+            string hitName = RaycastFunct3DCamera(Input.mousePosition);
             // alreadyClicked makes the bag trigger only once, so the Invoke chain cannot be
             // started twice.
-            if (ray == "IntroCollider" && !alreadyClicked)
+            if (hitName == "IntroCollider" && !alreadyClicked)
             {
                 animation.ClickedOnBag();
                 Instantiate(effects[0], effectLocations[0].position, Quaternion.identity);

@@ -172,7 +172,7 @@ public class MainSceneManager : MonoBehaviour
     bool clickOnBelly;
     bool clickOnHead;
 
-    float timeSinceTheStartOfPetting;
+    float pettingStartTime;
 
     /// <summary>
     /// Starts at float.MaxValue so the first IsItPetting call always sees a huge distance and goes
@@ -629,7 +629,7 @@ public class MainSceneManager : MonoBehaviour
                     {
                         // Petting that lasted 8 seconds or more from its first tick gets a
                         // separate end animation.
-                        if (Time.time - timeSinceTheStartOfPetting >= 8f)
+                        if (Time.time - pettingStartTime >= 8f)
                             animManager.EndedPettingAfter8Sec();
                         else
                             animManager.EndedPetting();
@@ -648,7 +648,7 @@ public class MainSceneManager : MonoBehaviour
                     }
                     else
                     {
-                        if (Time.time - timeSinceTheStartOfPetting >= 8f)
+                        if (Time.time - pettingStartTime >= 8f)
                             animManager.EndedPettingAfter8Sec();
                         else
                             animManager.EndedPetting();
@@ -863,19 +863,19 @@ public class MainSceneManager : MonoBehaviour
                     {
                         soapOutOfCollision = false;
                         energyController.PuttingSoapIncreaseEnergy(3);
-                        GameObject gameObject;
-                        int counter = UnityEngine.Random.Range(0, 3);
+                        GameObject foam;
+                        int foamIndex = UnityEngine.Random.Range(0, 3);
                         // Picks one of the first three foam prefabs, so foamPrefab needs at least
                         // three entries. Each piece is parented to foamHolder and pinned to its z,
                         // so the childCount checks elsewhere count it.
-                        gameObject = Instantiate(foamPrefab[counter], new Vector3(soapTransform.position.x, soapTransform.position.y, foamHolder.position.z), Quaternion.identity);
-                        gameObject.transform.parent = foamHolder;
-                        gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, foamHolder.transform.position.z);
+                        foam = Instantiate(foamPrefab[foamIndex], new Vector3(soapTransform.position.x, soapTransform.position.y, foamHolder.position.z), Quaternion.identity);
+                        foam.transform.parent = foamHolder;
+                        foam.transform.position = new Vector3(foam.transform.position.x, foam.transform.position.y, foamHolder.transform.position.z);
 
                         // Random uniform scale from 1 to 2, applied to the first child, so every
                         // foam prefab needs at least one child.
-                        float counter1 = UnityEngine.Random.Range(1f, 2.0f);
-                        gameObject.transform.GetChild(0).localScale = new Vector3(counter1, counter1, counter1);
+                        float foamScale = UnityEngine.Random.Range(1f, 2.0f);
+                        foam.transform.GetChild(0).localScale = new Vector3(foamScale, foamScale, foamScale);
                     }
                 }
                 else
@@ -2095,7 +2095,7 @@ public class MainSceneManager : MonoBehaviour
             {
                 // The start time is recorded only on the first petting tick. The release uses it
                 // to choose the 8-second end animation.
-                timeSinceTheStartOfPetting = Time.time;
+                pettingStartTime = Time.time;
                 Constants.mazisAvatara = true;
                 animManager.StartedPetting();
             }

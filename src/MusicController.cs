@@ -281,7 +281,7 @@ public class MusicController : MonoBehaviour
     /// Lowers volume only; the track is not muted or stopped, so it keeps playing silently and
     /// GroupFadeIn can raise it again.
     /// </summary>
-    IEnumerator MusicFadeOut(int trackNum, float maxVolume, float fadeInSpeed)
+    IEnumerator MusicFadeOut(int trackNum, float maxVolume, float fadeOutSpeed)
     {
 
         float endVolume = 0;
@@ -290,11 +290,11 @@ public class MusicController : MonoBehaviour
 
         do
         {
-            allMusicTracks[trackNum].musicTrack.volume = Mathf.MoveTowards(startVolume, endVolume, currentTime / fadeInSpeed);
+            allMusicTracks[trackNum].musicTrack.volume = Mathf.MoveTowards(startVolume, endVolume, currentTime / fadeOutSpeed);
             currentTime += Time.deltaTime;
             yield return null;
 
-        } while (currentTime <= fadeInSpeed);
+        } while (currentTime <= fadeOutSpeed);
     }
 
     /// <summary>

@@ -642,8 +642,8 @@ public class ShopCoinsEkran : MonoBehaviour {
 		// The countdown ends at 23:59:59 local time on the next Sunday. If today is Sunday, that
 		// means tonight, not next week.
 		DateTime now = DateTime.Now;
-		DateTime nextMonday = GetNextWeekday(DayOfWeek.Sunday);
-		TimeSpan difference = nextMonday.Subtract(now);
+		DateTime nextSunday = GetNextWeekday(DayOfWeek.Sunday);
+		TimeSpan difference = nextSunday.Subtract(now);
 		timeLeftSpecialOffer = difference.TotalSeconds;
 		// TotalSeconds of a real difference is almost never exactly -1, so in practice the timer
 		// is always started here.
@@ -670,8 +670,8 @@ public class ShopCoinsEkran : MonoBehaviour {
 		DateTime result = DateTime.Now;
 		while (result.DayOfWeek != day)
 			result = result.AddDays(1);
-		DateTime fridayAfterPayday = new DateTime(result.Year, result.Month, result.Day, 23, 59, 59);
-		return fridayAfterPayday;
+		DateTime endOfThatDay = new DateTime(result.Year, result.Month, result.Day, 23, 59, 59);
+		return endOfThatDay;
 	}
 
 	void SetUpShopOffers()
