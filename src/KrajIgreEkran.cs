@@ -115,9 +115,8 @@ public class KrajIgreEkran : MonoBehaviour {
 		int __curr_coins = PlayerPrefs.GetInt ("brojKoina");
 		int __final_coins = __curr_coins + kontrolaMajmuni.coinsBroj;
 		PlayerPrefs.SetInt ("brojKoina", __final_coins);
-		int __forleaderalbord = System.Convert.ToInt32 (__best);
 		if (GameObject.Find ("Komunikacija") != null) {
-			GameObject.Find ("Komunikacija").SendMessage ("ScoreZaMajmune", __forleaderalbord);
+			GameObject.Find ("Komunikacija").SendMessage ("ScoreZaMajmune", __best);
 		}
 
 	}

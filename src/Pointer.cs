@@ -15,7 +15,7 @@ public class Pointer : MonoBehaviour
 			return;
 		}
 
-		GameObject pointer = Instantiate(pointerPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject pointer = Instantiate(pointerPrefab, Vector3.zero, Quaternion.identity);
 		pointer.transform.SetParent(pointersParent);
 		pointer.name = "Pointer-" + CommonUtil.IntToString(groupIndex + 1);
 		pointer.transform.localScale = Vector3.one;

@@ -122,7 +122,7 @@ public class ScreenFlowController : MonoBehaviour
     {
         // Resets the time scale in case the previous scene left it paused.
         Time.timeScale = 1f;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         pause = true;
         Constants.toTiredIzMiniGames = false;
         Constants.prethodnaSoba = 0;

@@ -186,7 +186,7 @@ public class ScreenShotController : MonoBehaviour
             // width of 675, and the frame is 80 wider.
             pictureHolder.sizeDelta = new Vector2((1200f / Screen.height) * Screen.width, 1200f);
             frame1.sizeDelta = new Vector2(pictureHolder.sizeDelta.x + 80f, frame1.sizeDelta.y);
-            pictureHolder.GetComponent<UnityEngine.UI.RawImage>().texture = tex as Texture;
+            pictureHolder.GetComponent<UnityEngine.UI.RawImage>().texture = tex;
         }
 
         picAvailable = true;

@@ -167,7 +167,7 @@ public class ShopCoinsEkran : MonoBehaviour {
 			// The countdown is rounded up to whole seconds, so the display reads 00m:01s until the
 			// time is fully gone. Example: 93784 s gives 1 day, 26 hours in hourTime, and remHour
 			// 2, shown as "01d:02h:03m".
-			int intTime = (int)Mathf.CeilToInt((float)timeLeftSpecialOffer);
+			int intTime = Mathf.CeilToInt((float)timeLeftSpecialOffer);
 			// These are integer divisions stored in floats, so the values are already whole
 			// numbers before the casts in the format calls.
 			float dayTime = intTime / (24 * 3600);

@@ -90,7 +90,7 @@ public class XMLMiniTapTheColor : MonoBehaviour
 			Tekstovi[i].text = lok.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			// The first attribute of each text node holds its scale, parsed with the invariant
 			// culture's number format.
-			velicina = float.Parse(lok.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+			velicina = float.Parse(lok.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, CultureInfo.InvariantCulture);
 
 
 			nesto.x = velicina;

@@ -99,7 +99,7 @@ public class XMLWatchOut : MonoBehaviour {
             #region popravka za level menu i potomke igre
             // The first attribute of each node is the uniform scale, e.g. 0.8 gives scale (0.8,
             // 0.8, 0.8); float.Parse uses the invariant culture.
-            velicina = float.Parse(root.ChildNodes[brojkeZaTekstove[xx]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+            velicina = float.Parse(root.ChildNodes[brojkeZaTekstove[xx]].Attributes[0].Value, CultureInfo.InvariantCulture);
 
 
             poz.x = velicina;

@@ -148,7 +148,7 @@ public class xmlParser : MonoBehaviour {
             texts[i].textTransform.GetComponent<TextMesh>().text = bajt[texts[i].xmlIndex];
             // The first attribute of each node is the scale, parsed with the invariant
             // number format.
-            izmenaHitbox = float.Parse(pomicna.ChildNodes[texts[i].xmlIndex].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+            izmenaHitbox = float.Parse(pomicna.ChildNodes[texts[i].xmlIndex].Attributes[0].Value, CultureInfo.InvariantCulture);
 
             texts[i].textScale = izmenaHitbox;
             texts[i].textTransform.localScale = new Vector3(izmenaHitbox, izmenaHitbox, izmenaHitbox);
@@ -239,7 +239,7 @@ public class xmlParser : MonoBehaviour {
 
         // Returns the scale from the node's first attribute; the file is loaded again on each
         // call.
-        izmenaHitbox = float.Parse(pomicna.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+        izmenaHitbox = float.Parse(pomicna.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
         string bajt = pomicna.ChildNodes[arg].InnerText;
 
         return izmenaHitbox;

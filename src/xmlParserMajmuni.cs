@@ -90,7 +90,7 @@ private int brojPom;
 			 Tekstovi[i].text = tekst.ChildNodes[brojkeZaTekstove[i]].InnerText;  
 			 // The first attribute of each node is a uniform scale factor and must parse as a
 			 // float.
-			 velicinaFonta = float.Parse((tekst.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value).ToString(), CultureInfo.InvariantCulture);
+			 velicinaFonta = float.Parse(tekst.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, CultureInfo.InvariantCulture);
 			 skalaFonta.x = velicinaFonta;
 			 skalaFonta.y = velicinaFonta;
 			 skalaFonta.z = velicinaFonta;

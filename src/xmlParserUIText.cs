@@ -258,7 +258,7 @@ public class xmlParserUIText : MonoBehaviour
 		XmlNode firstChild = xmlDocument.FirstChild;
 		// float.Parse uses the invariant culture, so the XML's decimal dot reads the same on every
 		// device locale.
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;

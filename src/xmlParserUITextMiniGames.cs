@@ -225,7 +225,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;
