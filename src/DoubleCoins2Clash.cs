@@ -142,9 +142,8 @@ public class DoubleCoins2Clash : MonoBehaviour
 	/// </summary>
 	string RaycastFunct (Vector3 tach) // 2d dugmici Koristim kameru koja je za GUI
 	{
-			Vector3 tach2 = tach;
 			RaycastHit hit;
-			Ray ray = hudCamera.ScreenPointToRay(tach2 + Vector3.forward * 4.71f);
+			Ray ray = hudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 						
 																 
 						if (Physics.Raycast (ray, out hit, 30))

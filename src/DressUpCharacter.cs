@@ -1843,9 +1843,7 @@ public class DressUpCharacter : MonoBehaviour {
     }
 
     public TypeOfDressElement ReturnGlobalType(int category) {
-        TypeOfDressElement toReturn;
-        toReturn = TypeOfDressElement.Odeca;
-        return toReturn;
+        return TypeOfDressElement.Odeca;
     }
 
     public List<LevelElement> ReturnElementsOnLevelDressUp(int level) {

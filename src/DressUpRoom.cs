@@ -135,10 +135,9 @@ public class DressUpRoom : MonoBehaviour {
 			obj.gameObject.SetActive(false);
 		}
 		//proveri da li ima nov item u svakoj od kategorija da ne bi bila prazna node
-		List<int> temp = new List<int>();
 		// Each list entry is matched to the badge at the same position, so newItemBadges must have
 		// at least as many entries as categories returned.
-		temp = logicScript.GetCategoryIndecesAndElementsNumberForUnseenElements();
+		List<int> temp = logicScript.GetCategoryIndecesAndElementsNumberForUnseenElements();
 		for (int i=0; i<temp.Count; i++) {
 			if(temp[i]>0){
 				newItemBadges[i].SetActive(true);

@@ -17,8 +17,7 @@ public class FoodDrop : MonoBehaviour
     {
         // The target is found by name at start; if the object is missing, Find returns null and
         // this line throws.
-        Transform new_target = GameObject.Find("PozicijaNaKojojPadaHrana").gameObject.transform;
-        target = new_target;
+        target = GameObject.Find("PozicijaNaKojojPadaHrana").transform;
 
         food = gameObject.GetComponent<Rigidbody>();
         food.constraints = RigidbodyConstraints.FreezeRotation;

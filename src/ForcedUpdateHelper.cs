@@ -74,12 +74,10 @@ public class ForcedUpdateHelper : MonoBehaviour
     {
 
 
-        JsonKlasa nesto = new JsonKlasa();
+        JsonKlasa podaci = JsonUtility.FromJson<JsonKlasa>(jsonString);
+        verzijaIgreIzJsona = podaci.app_version_goole_play;
 
-        nesto = JsonUtility.FromJson<JsonKlasa>(jsonString);
-        verzijaIgreIzJsona = nesto.app_version_goole_play;
-
-        Debug.Log("---> Verzija igre iz Jsona: " + nesto.app_version_goole_play);
+        Debug.Log("---> Verzija igre iz Jsona: " + podaci.app_version_goole_play);
 
         Constants.imaUpdate = CheckUpdateRequired();
     }

@@ -198,8 +198,7 @@ public class MissionController : MonoBehaviour {
 		GameObject newBtnObj = (GameObject) Instantiate(Resources.Load("Misije/DugmeMisije"));
 		newBtnObj.gameObject.name="MisijaDugme"+missionNum.ToString();
 		newBtnObj.transform.parent = sliderHolder.transform;
-		MissionElement tempHolder = new MissionElement (); 
-		tempHolder = MissionsMainController.missionControl.ReturnMissionElements (missionNum); 
+		MissionElement tempHolder = MissionsMainController.missionControl.ReturnMissionElements (missionNum); 
 		newBtnObj.GetComponent<PodesiDugmeZaMisije> ().PodesiImeMisije (this.xmlParser.VratiMiTekstMisijeNOVO (tempHolder.xmlNumber));
 		string _temp1 = this.xmlParser.VratiMiTekstInterfejs(204);
 		string _temp2 = this.xmlParser.VratiMiTekstInterfejs(196);
@@ -274,8 +273,7 @@ public class MissionController : MonoBehaviour {
 		}
 		missionHolderAnim.GetChild (childNumber).GetComponent<Animator> ().SetTrigger ("unistiDugme"); 
 		sliderHolder.GetChild (childNumber).gameObject.SetActive (false); 
-		MissionElement tempHolder = new MissionElement (); 
-		tempHolder = MissionsMainController.missionControl.ReturnMissionElements (mission); 
+		MissionElement tempHolder = MissionsMainController.missionControl.ReturnMissionElements (mission); 
 		// Comparing with 0 matches missionRewardType.Diamonds, which is the first enum value.
 		if (tempHolder.rewardType == 0) {
 			coinsController.IncreaseNumberOfDiamonds (tempHolder.numberOfCoins);

@@ -194,11 +194,10 @@ public class PauseScriptCatch : MonoBehaviour
 							
 			        string RaycastFunct (Vector3 tach)
 					{
-						Vector3 tach2 = tach;
 						RaycastHit hit;
 						// The z offset sets the ray origin depth for the HUD camera. The 30-unit
 						// range limits hits to the HUD.
-						Ray ray = HudCamera.ScreenPointToRay(tach2 + Vector3.forward * 4.71f);
+						Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 						
 						
 						

@@ -165,9 +165,8 @@ public class PauzaEkranMajmuni : MonoBehaviour
 							
 			        string RaycastFunct (Vector3 tach)
 					{
-						Vector3 tach2 = tach;
 						RaycastHit hit;
-						Ray ray = HudCamera.ScreenPointToRay(tach2 + Vector3.forward * 4.71f);
+						Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 						
 						
 						

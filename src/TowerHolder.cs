@@ -527,11 +527,8 @@ public class TowerHolder : MonoBehaviour
     /// </summary>
     void FreezBlocks()
     {
-        int from = 0;
-        int to = 0;
-
-        from = counter - tezinaIgre;
-        to = counter;
+        int from = counter - tezinaIgre;
+        int to = counter;
 
         for (int i = from; i < to; i++)
         {

@@ -250,7 +250,6 @@ public class xmlParserUIText : MonoBehaviour
 	/// </summary>
 	public float VratiVelicinu(int arg)
 	{
-		float result = 1f;
 		string text = PlayerPrefs.GetString("jezik", "Engleski");
 		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + text);
 		XmlDocument xmlDocument = new XmlDocument();
@@ -258,7 +257,7 @@ public class xmlParserUIText : MonoBehaviour
 		XmlNode firstChild = xmlDocument.FirstChild;
 		// float.Parse uses the invariant culture, so the XML's decimal dot reads the same on every
 		// device locale.
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
+		float result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;

@@ -219,13 +219,12 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	/// </summary>
 	public float VratiVelicinu(int arg)
 	{
-		float result = 1f;
 		string text = PlayerPrefs.GetString("jezik", "Engleski");
 		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
+		float result = float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value, CultureInfo.InvariantCulture);
 		string str = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + str);
 		return result;
