@@ -188,7 +188,7 @@ public class DressUpRoom : MonoBehaviour {
 				// rounded to the nearest whole: 250 missing gives 2.5, which Mathf.RoundToInt
 				// rounds to the even 2; 350 gives 4.
 				int coinsNedstaje = logicScript.getCurrentElementPrice()-Constants.brojKoina;
-				float diamondsDoNovca = (((float)coinsNedstaje/100));
+				float diamondsDoNovca = (((float)coinsNedstaje/Constants.cenaDijamantaUKoinima));
 				diamondsDoNovca = Mathf.RoundToInt(diamondsDoNovca);
 				// Any shortfall of 100 coins or less costs exactly one diamond, so a tiny gap
 				// never rounds down to a free trade of zero diamonds.

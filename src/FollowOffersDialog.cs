@@ -146,7 +146,7 @@ public class FollowOffersDialog : MonoBehaviour {
 
 		if (objName == "xButtonFollow") {
 			screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation ();
-			fullScreenController.TurnOnScreen (2);
+			fullScreenController.TurnOnScreen ((int)FullScreenController.screenMode.shopScreen);
 			SoundController.soundController.PlayInterfaceSound (0);
 		} else if (objName == "Field1") {
 			if (Constants.ImaNet) {

@@ -274,8 +274,7 @@ public class MissionController : MonoBehaviour {
 		missionHolderAnim.GetChild (childNumber).GetComponent<Animator> ().SetTrigger ("unistiDugme"); 
 		sliderHolder.GetChild (childNumber).gameObject.SetActive (false); 
 		MissionElement tempHolder = MissionsMainController.missionControl.ReturnMissionElements (mission); 
-		// Comparing with 0 matches missionRewardType.Diamonds, which is the first enum value.
-		if (tempHolder.rewardType == 0) {
+		if (tempHolder.rewardType == MissionsMainController.missionRewardType.Diamonds) {
 			coinsController.IncreaseNumberOfDiamonds (tempHolder.numberOfCoins);
 		} else if (tempHolder.rewardType == MissionsMainController.missionRewardType.Coins) {
 			coinsController.IncreaseNumberOfCoins (tempHolder.numberOfCoins);

@@ -72,10 +72,6 @@ public class MissionsMainController : MonoBehaviour {
         Mission55_Reach_a_score_of_14000_in_the_game_Juicy_Splash
     };
 
-    /// <summary>
-    /// Diamonds must stay first, because MissionController compares rewardType with 0 to pay
-    /// diamonds.
-    /// </summary>
     public enum missionRewardType
     {
         Diamonds,

@@ -122,7 +122,7 @@ public class ShareOffersDialog : MonoBehaviour {
 
 		if (objName == "xButtonShare") {
 			screenFlowController.TurnOFfAllDialogsWithoutPlayingAnimation ();
-			fullScreenController.TurnOnScreen (2);
+			fullScreenController.TurnOnScreen ((int)FullScreenController.screenMode.shopScreen);
 			SoundController.soundController.PlayInterfaceSound (0);
 			return;
 		}

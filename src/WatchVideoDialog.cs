@@ -139,7 +139,7 @@ public class WatchVideoDialog : MonoBehaviour {
 					// Checks the shop flag before ResetConst clears it, so cancelling a shop video
 					// returns to screen 2.
 					if (Constants.gledajVideoUProdavnici) {						//ukoliko je za shop
-						fullScreenController.TurnOnScreen (2);
+						fullScreenController.TurnOnScreen ((int)FullScreenController.screenMode.shopScreen);
 					}
 					ResetConst ();
 					
