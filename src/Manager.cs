@@ -632,10 +632,10 @@ public class Manager : MonoBehaviour
 	/// Blocks input, shows the result and updates and saves the counters. Waiting out the time does
 	/// not reset the board; play resumes only through "OkDugme" calling NastaviIgru.
 	/// </summary>
-	IEnumerator SacekajIResetuj(float t,int rez)
+	IEnumerator SacekajIResetuj(float t,int ishod)
 	{
 		mozeDaIgra = false;
-		switch(rez){
+		switch(ishod){
 		case 1: 
 			zvukIzgubioSi.Play ();
 			PobedioText.SetActive (true);

@@ -160,14 +160,14 @@ public class Manager2P : MonoBehaviour
 
     }
     /// <summary>
-    /// Result codes are 1 for an O win, 2 for a draw and 3 for an X win. The parameter rez hides
-    /// the tap field of the same name. Tallies are bumped and saved at once. Nothing runs after the
-    /// wait; the message stays up until OkDugme calls NastaviIgru.
+    /// Result codes are 1 for an O win, 2 for a draw and 3 for an X win. Tallies are bumped and
+    /// saved at once. Nothing runs after the wait; the message stays up until OkDugme calls
+    /// NastaviIgru.
     /// </summary>
-    IEnumerator SacekajIResetuj(float t, int rez)
+    IEnumerator SacekajIResetuj(float t, int ishod)
     {
         KrajIgre = true;
-        if (rez == 1)
+        if (ishod == 1)
         {
             PobedioText.SetActive(true);
             NereshenoText.SetActive(false);
@@ -175,7 +175,7 @@ public class Manager2P : MonoBehaviour
             PorukaY.SetActive(true);
             brojPobedaO++;
         }
-        else if (rez == 2)
+        else if (ishod == 2)
         {
             PobedioText.SetActive(false);
             NereshenoText.SetActive(true);
@@ -183,7 +183,7 @@ public class Manager2P : MonoBehaviour
             PorukaY.SetActive(false);
             brojNereseno++;
         }
-        else if (rez == 3)
+        else if (ishod == 3)
         {
             PobedioText.SetActive(true);
             NereshenoText.SetActive(false);

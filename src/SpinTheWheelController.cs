@@ -161,11 +161,9 @@ public class SpinTheWheelController : MonoBehaviour
             icoCoin.SetActive(false);
             icoDiamond.SetActive(true);
 
-            // The diamond branch stores its value in coinsAmountReceived, and the coin branch
-            // stores its value in diamondsAmountReceive. The payout itself is read from the field
-            // in CollectRewards.
-            coinsAmountReceived = fields[winField].GetComponent<FieldSettingsOnWheel>().rewardForField;
-            rewardText[1].text = "+" + coinsAmountReceived.ToString();
+            // The payout itself is read from the field in CollectRewards.
+            diamondsAmountReceive = fields[winField].GetComponent<FieldSettingsOnWheel>().rewardForField;
+            rewardText[1].text = "+" + diamondsAmountReceive.ToString();
         }
         else if (fields[winField].GetComponent<FieldSettingsOnWheel>().receivingCoins)
         {
@@ -174,8 +172,8 @@ public class SpinTheWheelController : MonoBehaviour
             icoDiamond.SetActive(false);
             icoCoin.SetActive(true);
             // for coins
-            diamondsAmountReceive = fields[winField].GetComponent<FieldSettingsOnWheel>().rewardForField;
-            rewardText[0].text = "+" + diamondsAmountReceive.ToString();
+            coinsAmountReceived = fields[winField].GetComponent<FieldSettingsOnWheel>().rewardForField;
+            rewardText[0].text = "+" + coinsAmountReceived.ToString();
         }
     }
 

@@ -105,8 +105,8 @@ public class xmlParserUIText : MonoBehaviour
 	/// </summary>
 	private void ProveriLokalizaciju()
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		if (Resources.Load(xmlParserUIText.pathToLocalizationFile + text) != null)
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		if (Resources.Load(xmlParserUIText.pathToLocalizationFile + jezik) != null)
 		{
 			this.proveriLokalizaciju = true;
 		}
@@ -147,8 +147,8 @@ public class xmlParserUIText : MonoBehaviour
 
 	public void PromeniJezik()
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		// The first node of the document is taken as the root, so the XML should start directly
 		// with it, with no declaration before it.
@@ -160,15 +160,15 @@ public class xmlParserUIText : MonoBehaviour
 			array[i] = firstChild.ChildNodes[i].InnerText;
 		}
 		// Thai is checked first because ProveriJezikZaFont would otherwise give it specijalniFont.
-		if (text == "Tajlandski")
+		if (jezik == "Tajlandski")
 		{
 			this.PromeniFontZaTai();
 		}
-		else if (this.ProveriJezikZaFont(text))
+		else if (this.ProveriJezikZaFont(jezik))
 		{
 			this.VratiSpecijalniFont();
 		}
-		else if (text != "Tajlandski")
+		else if (jezik != "Tajlandski")
 		{
 			this.VartiObicanFont();
 		}
@@ -194,7 +194,7 @@ public class xmlParserUIText : MonoBehaviour
 		}
 		// Arabic shaping runs last, over the text of every element, because the assignments above
 		// would overwrite it.
-		if (text == "Arapski")
+		if (jezik == "Arapski")
 		{
 			this.SrediArapskiObicni();
 		}
@@ -250,8 +250,8 @@ public class xmlParserUIText : MonoBehaviour
 	/// </summary>
 	public float VratiVelicinu(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
@@ -268,31 +268,31 @@ public class xmlParserUIText : MonoBehaviour
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string text2 = firstChild.ChildNodes[arg].InnerText;
-		if (text == "Arapski")
+		string tekst = firstChild.ChildNodes[arg].InnerText;
+		if (jezik == "Arapski")
 		{
-			text2 = ArabicFixer.Fix(text2);
+			tekst = ArabicFixer.Fix(tekst);
 		}
-		return text2;
+		return tekst;
 	}
 
 	public string VratiMiTekst2(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUIText.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string text2 = firstChild.ChildNodes[arg].InnerText;
-		if (text == "Arapski")
+		string tekst = firstChild.ChildNodes[arg].InnerText;
+		if (jezik == "Arapski")
 		{
-			text2 = ArabicFixer.Fix(text2);
+			tekst = ArabicFixer.Fix(tekst);
 		}
-		return text2;
+		return tekst;
 	}
 }

@@ -90,8 +90,8 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	/// </summary>
 	private void ProveriLokalizaciju()
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		if (Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text) != null)
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		if (Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + jezik) != null)
 		{
 			this.proveriLokalizaciju = true;
 		}
@@ -129,9 +129,9 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 
 	public void PromeniJezik()
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		Debug.Log("*************************** Jezik je *************************** " + text);
-		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		Debug.Log("*************************** Jezik je *************************** " + jezik);
+		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
@@ -142,15 +142,15 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 			array[i] = firstChild.ChildNodes[i].InnerText;
 		}
 		// Checked first so Thai gets its own font rather than specijalniFont.
-		if (text == "Tajlandski")
+		if (jezik == "Tajlandski")
 		{
 			this.PromeniFontZaTai();
 		}
-		else if (this.ProveriJezikZaFont(text))
+		else if (this.ProveriJezikZaFont(jezik))
 		{
 			this.VratiSpecijalniFont();
 		}
-		else if (text != "Tajlandski")
+		else if (jezik != "Tajlandski")
 		{
 			this.VartiObicanFont();
 		}
@@ -163,7 +163,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 			}
 		}
 		// Must follow the text assignment so shaping applies to the new strings.
-		if (text == "Arapski")
+		if (jezik == "Arapski")
 		{
 			this.SrediArapskiObicni();
 		}
@@ -219,8 +219,8 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	/// </summary>
 	public float VratiVelicinu(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
@@ -235,31 +235,31 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string text2 = firstChild.ChildNodes[arg].InnerText;
-		if (text == "Arapski")
+		string tekst = firstChild.ChildNodes[arg].InnerText;
+		if (jezik == "Arapski")
 		{
-			text2 = ArabicFixer.Fix(text2);
+			tekst = ArabicFixer.Fix(tekst);
 		}
-		return text2;
+		return tekst;
 	}
 
 	public string VratiMiTekst2(int arg)
 	{
-		string text = PlayerPrefs.GetString("jezik", "Engleski");
-		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + text);
+		string jezik = PlayerPrefs.GetString("jezik", "Engleski");
+		this.aset = (TextAsset)Resources.Load(xmlParserUITextMiniGames.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(this.aset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string text2 = firstChild.ChildNodes[arg].InnerText;
-		if (text == "Arapski")
+		string tekst = firstChild.ChildNodes[arg].InnerText;
+		if (jezik == "Arapski")
 		{
-			text2 = ArabicFixer.Fix(text2);
+			tekst = ArabicFixer.Fix(tekst);
 		}
-		return text2;
+		return tekst;
 	}
 }
