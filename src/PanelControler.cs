@@ -7,11 +7,11 @@ public class PanelControler : MonoBehaviour
 {
 	private void Start()
 	{
-		float num = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / (float)Screen.height;
 		// At 16:9 (1.778) the inset is 694.24 * 1.778 - 320.68 ≈ 914 on each side.
-		float num2 = 694.23737f * num - 320.67804f;
-		base.GetComponent<RectTransform>().offsetMax = new Vector2(-num2, base.GetComponent<RectTransform>().offsetMax.y);
-		base.GetComponent<RectTransform>().offsetMin = new Vector2(num2, base.GetComponent<RectTransform>().offsetMin.y);
+		float inset = 694.23737f * aspect - 320.67804f;
+		base.GetComponent<RectTransform>().offsetMax = new Vector2(-inset, base.GetComponent<RectTransform>().offsetMax.y);
+		base.GetComponent<RectTransform>().offsetMin = new Vector2(inset, base.GetComponent<RectTransform>().offsetMin.y);
 	}
 
 	private void OnEnable()

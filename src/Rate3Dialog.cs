@@ -72,9 +72,9 @@ public class Rate3Dialog : MonoBehaviour
         else if (objname == "SendButton")
         {
             SoundController.soundController.PlayInterfaceSound(0);
-            string email = input.text;
+            string feedback = input.text;
             // GameRated is stored even when the text is empty and nothing gets sent.
-            SendEmail(email);
+            SendFeedback(feedback);
             screenFlowController.TurnOffAllDialogs();
             PlayerPrefs.SetString("GameRated", "rate");
         }
@@ -84,15 +84,15 @@ public class Rate3Dialog : MonoBehaviour
     /// Sends only when the text is non-empty and FirebaseSve._instanca exists; otherwise nothing is
     /// sent or logged.
     /// </summary>
-    void SendEmail(string arg)
+    void SendFeedback(string arg)
     {
         // Sender is device name and model joined by " : ", for example "Phone : ModelX".
-        string name = SystemInfo.deviceName + " : " + SystemInfo.deviceModel;
+        string sender = SystemInfo.deviceName + " : " + SystemInfo.deviceModel;
         string msg = arg;//tekst od korisnika
         string gv = Constants.gameVersionNumber;
         if (!string.IsNullOrEmpty(msg) && FirebaseSve._instanca != null)
         {
-            FirebaseSve._instanca.PosaljiPorukuIzRateDijaloga(name, msg, gv);
+            FirebaseSve._instanca.PosaljiPorukuIzRateDijaloga(sender, msg, gv);
             if (GameObject.Find("Komunikacija") != null)
             {
                 GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "Rate_feedback_sent");
