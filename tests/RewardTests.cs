@@ -266,6 +266,21 @@ public class RewardTests : GameTest
 	}
 
 	[Fact]
+	public void C14_AResumeKeepsTheSevenDayCountdownAtOneSecondASecond()
+	{
+		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddSeconds(20).ToBinary().ToString());
+		MainScene();
+		DressUpRoom();
+		Player.Run(3f);
+		Player.Pause(true);
+		Player.Pause(false);
+		Player.Run(15f);
+		Assert.NotNull(GameObject.Find("WithTimer"));
+		Assert.False(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
+		NoExceptions();
+	}
+
+	[Fact]
 	public void C14_TheSessionAfterTheSevenDayRewardShowsTheCodeButtonAndTheCodesItem()
 	{
 		// A player who collected the seven-day reward in the last session.
