@@ -236,7 +236,7 @@ public class RewardTests : GameTest
 	public void C14_OfflineTheSevenDayAndCodeButtonsAreHiddenAndNothingUnlocks()
 	{
 		Player.internetReachability = NetworkReachability.NotReachable;
-		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddDays(-1).ToBinary().ToString());
+		PlayerPrefs.SetString("Vreme7DanaUnapred", Stored(DateTime.UtcNow.AddDays(-1)));
 		MainScene();
 		DressUpRoom();
 		Player.Run(3f);
@@ -256,7 +256,7 @@ public class RewardTests : GameTest
 		Assert.False(PlayerPrefsX.GetBoolArray("boughtCharacter2", false, 14)[5]);
 
 		// Seven days later the costume of the seven-day reward is the player's.
-		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddMinutes(-1).ToBinary().ToString());
+		PlayerPrefs.SetString("Vreme7DanaUnapred", Stored(DateTime.UtcNow.AddMinutes(-1)));
 		Relaunch();
 		DressUpRoom();
 		Player.Run(3f);
@@ -268,7 +268,7 @@ public class RewardTests : GameTest
 	[Fact]
 	public void C14_AResumeKeepsTheSevenDayCountdownAtOneSecondASecond()
 	{
-		PlayerPrefs.SetString("Vreme7DanaUnapred", DateTime.UtcNow.AddSeconds(20).ToBinary().ToString());
+		PlayerPrefs.SetString("Vreme7DanaUnapred", Stored(DateTime.UtcNow.AddSeconds(20)));
 		MainScene();
 		DressUpRoom();
 		Player.Run(3f);
