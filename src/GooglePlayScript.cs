@@ -309,9 +309,9 @@ public class GooglePlayScript : MonoBehaviour
         }
         else
         {
+            logged = true;
             LoggedIn();
             Debug.Log("Finaly Logged In!");
-            logged = true;
             if (kom != null)
             {
                 kom.OnemoguciResume();
@@ -349,9 +349,9 @@ public class GooglePlayScript : MonoBehaviour
     void LoggedCallback()
     {
 
+        logged = true;
         LoggedIn();
         Debug.Log("Finaly Logged In!");
-        logged = true;
         PlayerPrefs.SetString("LogovanSaGoogle", "aaa");
         Debug.Log("logovao se");
         logging_in = false;
