@@ -39,6 +39,7 @@ public class PauseScriptConnect : MonoBehaviour {
 		if(Input.GetKeyUp(KeyCode.Escape)){
 
 			if(Constants.Chartboost==false){
+				Time.timeScale = 1f;
 				LevelManager.THIS.gameStatus = GameState.Playing;
 				this.gameObject.SetActive(false);
 			}else if(GameObject.Find("Komunikacija") != null ){
