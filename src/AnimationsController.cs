@@ -1551,18 +1551,18 @@ public class AnimationsController : MonoBehaviour {
 	//Moving
 	public void StartMovingRight() {
 		StopCoroutine ("Wait");
-		PlayAnimation (2000);
+		avatarAnimator.SetInteger (animatorVariableName, 2000);
 		ResetIdleCounters ();
 		Invoke ("WalkRightLoop", 1.24f);
 	}
 	void WalkRightLoop() {
 		StopCoroutine ("Wait");
-		PlayAnimation (2001);
+		avatarAnimator.SetInteger (animatorVariableName, 2001);
 		ResetIdleCounters ();
 	}
 	public void EndMovingRight() {
 		StopCoroutine ("Wait");
-		PlayAnimation (2002);
+		avatarAnimator.SetInteger (animatorVariableName, 2002);
 		ResetIdleCounters ();
 	}
    
