@@ -152,13 +152,13 @@ public class CheckExternalApps : MonoBehaviour {
 	/// from that lookup are logged and treated as not installed.
 	/// </summary>
 	public bool IsAppInstalled(string bundleID){
-		AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject> ("getPackageManager");
 		Debug.Log (" ********LaunchOtherApp ");
 		AndroidJavaObject launchIntent = null;
 		try
 		{
+			AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject ca = up.GetStatic<AndroidJavaObject> ("currentActivity");
+			AndroidJavaObject packageManager = ca.Call<AndroidJavaObject> ("getPackageManager");
 			launchIntent =  packageManager.Call<AndroidJavaObject> ("getLaunchIntentForPackage",bundleID);
 		} catch (System.Exception e) {
 			Debug.Log("exception"+e.Message);
